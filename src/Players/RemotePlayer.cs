@@ -1,0 +1,105 @@
+using Zalvozo.MusicPlayer.Core;
+using Zalvozo.MusicPlayer.SoundServer.Protocol;
+using Zalvozo.MusicPlayer.Interop.SoundServer;
+
+namespace Zalvozo.MusicPlayer.Players
+{
+    partial class RemotePlayer : IPlayer, IPlayable
+    {
+        private Client client;
+        private string serverName;
+
+        public event StreamEndedEvent StreamEnded;
+        public event StreamPositionChangedEvent StreamPositionChanged;
+        
+        /// <summary>
+        /// Binds the shared sound-server client to this server and opens a connection right away;
+        /// Dispose must be called to send the close message and unhook the handler.
+        /// </summary>
+        public RemotePlayer(string serverName)
+        {
+            this.serverName = serverName;
+
+            this.client = Program.Istance.SoundServer;
+			this.client.SelectedServer = this.serverName;
+            this.client.MessageReceived += new MessageReceivedEvent(client_MessageReceived);
+
+            Message message = new Message(ProtocolHeader.OpenConnection);
+            client.Send(message);
+        }
+
+        public void Dispose()
+        {
+            Message message = new Message(ProtocolHeader.CloseConnection);
+            client.Send(message);
+
+            // Removing a freshly created delegate works because delegate equality compares the
+            // target object and the method.
+            client.MessageReceived -= new MessageReceivedEvent(client_MessageReceived);
+        }
+
+        public void Play()
+        {
+        }
+
+        public void Play(Song song)
+        {
+        }
+
+        public void Stop()
+        {
+        }
+
+        public float Balance
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        public string Device
+        {
+            get
+            {
+                return "Speaker Server @ " + this.serverName;
+            }
+        }
+
+        public float Gain
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        public long Position
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        public float Volume
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+    }
+}

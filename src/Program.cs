@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.IO;
+using System.Reflection;
+using System.Diagnostics;
+using System.Drawing.Text;
+using System.Threading;
+using Zalvozo.MusicPlayer.Core;
+using Zalvozo.MusicPlayer.Players;
+using Zalvozo.MusicPlayer.Forms;
+using Zalvozo.MusicPlayer.Threading;
+using Zalvozo.MusicPlayer.Interop;
+using Zalvozo.MusicPlayer.Interop.Controllers;
+
+namespace Zalvozo.MusicPlayer
+{
+  class Program : IDisposable
+  {
+    private List<IController> controllers;
+    private PrivateFontCollection fontCollection;
+    private static FormPlayer mainForm;
+    private static Program mainIstance;
+    private List<IPlayable> playables;
+    private List<IPlayer> players;
+    private List<Process> services;
+    private SongList songList;
+    private Interop.SoundServer.Client soundServer;
+
+    public static void Start()
+    {
+      mainIstance = new Program();
+      mainForm.Initialize();
+    }
+
+    public static void Run()
+    {
+      Application.Run(mainForm);
+    }
+
+    public static void Terminate()
+    {
+      Core.Database.Destroy();
+      AsynchronousQueuedWorker.Destroy();
+      mainIstance.Dispose();
+      Environment.Exit(0);
+    }
+
+    protected Program()
+    {
+      InitializePlayer();
+      InitializePlayables();
+      Thread initializeThread = new Thread(AsyncInitialize);
+      initializeThread.Priority = ThreadPriority.BelowNormal;
+      initializeThread.Start();
+    }
+
+    private void AsyncInitialize()
+    {
+      InitializeFonts();
+      InitializeControllers();
+      InitializeServices();
+    }
+
+    private void InitializePlayer()
+    {
+      songList = new SongList();
+      songList.CurrentChanged += NotifyCurrentSongChanged;
+      players = new List<IPlayer>();
+      playables = new List<IPlayable>();
+      IPlayer main = new FmodPlayer();
+      main.StreamEnded += NotifyStreamEnded;
+      playables.Add((IPlayable)main);
+      players.Add(main);
+      if (Properties.Settings.Default.MultipleDevice)
+      {
+        List<string> devices = new List<string>(FmodPlayer.Devices);
+        devices.Remove(main.Device);
+        foreach (string d in devices) 
+        {
+          if (!d.ToUpper().Contains("SPD"))
+          {
+            IPlayer p = new FmodPlayer(d);
+            playables.Add((IPlayable)p);
+            players.Add(p);
+          }
+        }
+      }
+    }
+
+    private void InitializePlayables()
+    {
+      mainForm = new FormPlayer();
+      mainForm.PlayPause += NotifyPlayPause;
+      mainForm.SkipNext += NotifySkipNext;
+      mainForm.SkipPrevious += NotifySkipPrevious;
+      mainForm.VolumeChanged += NotifyVolumeChanged;
+      mainForm.BalanceChanged += NotifyBalanceChanged;
+      mainForm.FormClosed += NotifyFormClosed;
+      playables.Add(mainForm);
+      if (Properties.Settings.Default.MessengerDisplay)
+        playables.Add(new MessengerDisplayer());
+    }
+
+    private void InitializeControllers()
+    {
+      controllers = new List<IController>();
+      controllers.Add(mainForm);
+      if (Properties.Settings.Default.ControlEnabled)
+      {
+        RemoteUdpController remoteCntrl = new RemoteUdpController();
+        remoteCntrl.PlayPause += NotifyPlayPause;
+        remoteCntrl.SkipNext += NotifySkipNext;
+        remoteCntrl.SkipPrevious += NotifySkipPrevious;
+        remoteCntrl.VolumeChanged += NotifyVolumeChanged;
+        remoteCntrl.BalanceChanged += NotifyBalanceChanged;
+        remoteCntrl.CurrentSongRequested += NotifyCurrentSongRequested;
+        controllers.Add(remoteCntrl);
+        playables.Add(remoteCntrl);
+      }
+    }
+
+    private void InitializeServices()
+    {
+      services = new List<Process>();
+      if (Properties.Settings.Default.ControlEnabled)
+      {
+        Process rcb = new Process();
+        rcb.StartInfo.WorkingDirectory = GetProgramFolder();
+        rcb.StartInfo.FileName = "java";
+        rcb.StartInfo.Arguments = "-jar services/RemoteControllerBridge.jar";
+        rcb.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+        rcb.Start();
+        services.Add(rcb);
+      }
+      if (Properties.Settings.Default.SoundServerEnabled)
+      {
+        try
+        {
+          soundServer = new Interop.SoundServer.Client();
+          soundServer.NewServerFound += mainForm.SoundServerDiscovered;
+          soundServer.Start();
+        }
+        catch { }
+      }
+    }
+
+    private void InitializeFonts()
+    {
+      fontCollection = new PrivateFontCollection();
+      string[] fonts = Directory.GetFiles(GetProgramFolder() + @"resources\fonts", "*.ttf");
+      foreach (string font in fonts)
+      {
+        fontCollection.AddFontFile(font);
+      }
+    }
+
+    public static Program Istance
+    {
+      get
+      {
+        return mainIstance;
+      }
+    }
+
+    public Core.SongList Songlist
+    {
+      get
+      {
+        return songList;
+      }
+    }
+
+    public List<IPlayer> Players
+    {
+      get
+      {
+        return players;
+      }
+    }
+
+    public List<IFmodPlayer> NativePlayers
+    {
+      get
+      {
+        List<IFmodPlayer> nplayers = new List<IFmodPlayer>();
+        foreach (IPlayable p in playables)
+          if (p.GetType().Equals(typeof(FmodPlayer)))
+            nplayers.Add((IFmodPlayer)p);
+        return nplayers;
+      }
+    }
+
+    public List<IPlayable> Playables
+    {
+      get
+      {
+        return playables;
+      }
+    }
+
+    public List<IController> Controllers
+    {
+      get
+      {
+        return controllers;
+      }
+    }
+
+    public List<Process> Services
+    {
+      get
+      {
+        return services;
+      }
+    }
+
+    public System.Drawing.Text.PrivateFontCollection FontCollection
+    {
+      get
+      {
+        return fontCollection;
+      }
+    }
+
+    public Interop.SoundServer.Client SoundServer
+    {
+      get
+      {
+        return soundServer;
+      }
+    }
+
+    public void Dispose()
+    {
+      if (mainForm.Location.X > 0 && mainForm.Location.Y > 0)
+      {
+        Properties.Settings.Default.FormPosition = mainForm.Location;
+        Properties.Settings.Default.FormSize = mainForm.Size;
+      }
+      Properties.Settings.Default.FormSeparation = mainForm.SeparationDistance;
+      Properties.Settings.Default.PlayerVolume = players[0].Volume;
+      Properties.Settings.Default.Save();
+      foreach (IDisposable disposer in controllers)
+        try { disposer.Dispose(); }
+        catch { }
+      foreach (Process service in services)
+        try { service.Kill(); }
+        catch { }
+    }
+
+    public void Enqueue(string filename, bool forceStart)
+    {
+      string[] filter = { filename };
+      Core.Extractors.Extractor extractor = new Core.Extractors.FileSystemExtractor(songList);
+      if (forceStart)
+        songList.SetWaitAndPlay();
+      extractor.StartFill(filter);
+    }
+
+    private void NotifyBalanceChanged(object sender, double value)
+    {
+      foreach (IPlayer player in players)
+        player.Balance = (float)value;
+      if (sender != mainForm)
+        mainForm.SetBalance(value);
+    }
+
+    private void NotifyCurrentSongChanged(object sender, SongListIndexEventArgs e)
+    {
+      foreach (IPlayable playable in playables)
+        if (playable != null)
+          playable.Play(e.Song);
+    }
+
+    private void NotifyCurrentSongRequested(object asker, out Song current)
+    {
+      current = songList.Current;
+    }
+
+    private void NotifyFormClosed(object sender, FormClosedEventArgs e)
+    {
+      Terminate();
+    }
+
+    private void NotifyPlayPause(object sender)
+    {
+      foreach (IPlayable player in players)
+        player.Play();
+    }
+
+    private void NotifySkipNext(object sender)
+    {
+      songList.SkipNext();
+    }
+
+    private void NotifySkipPrevious(object sender)
+    {
+      songList.SkipPrevious();
+    }
+
+    private void NotifyStreamEnded(object sender)
+    {
+      Song playing = songList.Current;
+      songList.SkipNext();
+      if (playing.GetBinder() != null && 
+         playing.GetBinder().GetType().Equals(typeof(Core.DataBinders.MusicDatabaseBinder)))
+      {
+        ((Core.DataBinders.MusicDatabaseBinder)playing.GetBinder()).UpdateListenCount(playing);
+      }
+    }
+
+    private void NotifyVolumeChanged(object sender, double value)
+    {
+      foreach (IPlayer player in players)
+        player.Volume = (float)value;
+      if (sender != mainForm)
+        mainForm.SetVolume(value);
+    }
+
+    public static string GetProgramFolder()
+    {
+      return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + Path.DirectorySeparatorChar;
+    }
+  }
+}

@@ -1,0 +1,217 @@
+using System.Threading;
+using System.IO;
+using System;
+using Zalvozo.MusicPlayer.Core;
+using System.Security.Cryptography;
+using System.Collections.Generic;
+using Zalvozo.MusicPlayer.Properties;
+
+namespace Zalvozo.MusicPlayer.Threading
+{
+	/// <summary>
+	/// Base for work run on its own thread: subclasses implement AsyncAction and report through
+	/// NotifyStart, NotifyProgress and NotifyEnd. Handlers are raised on the worker thread, not the
+	/// UI thread.
+	/// </summary>
+	abstract class AsynchronousProgressAction : IDisposable
+	{
+		protected bool enabled;
+		private ActionEndedEvent eventActionEnded;
+		private ActionProgressEvent eventActionProgress;
+		private ActionStartEvent eventActionStart;
+		protected string log = "";
+
+		protected abstract void AsyncAction();
+
+		public event ActionEndedEvent ActionEnded
+		{
+			add
+			{
+				eventActionEnded += value;
+			}
+			remove
+			{
+				eventActionEnded -= value;
+			}
+		}
+
+		public event ActionProgressEvent ActionProgress
+		{
+			add
+			{
+				eventActionProgress += value;
+			}
+			remove
+			{
+				eventActionProgress -= value;
+			}
+		}
+
+		public event ActionStartEvent ActionStart
+		{
+			add
+			{
+				eventActionStart += value;
+			}
+			remove
+			{
+				eventActionStart -= value;
+			}
+		}
+
+		/// <summary>
+		/// Clearing enabled lets a running loop that checks it stop at its next pass; the handlers
+		/// are dropped so a late notification reaches no one.
+		/// </summary>
+		public void Dispose()
+		{
+			enabled = false;
+			eventActionStart = null;
+			eventActionProgress = null;
+			eventActionEnded = null;
+		}
+
+		protected void Log(string message)
+		{
+			log = log + message + "\n";
+		}
+
+		/// <summary>
+		/// The accumulated log is shown once at the end, and only when something was logged.
+		/// </summary>
+		protected void NotifyEnd()
+		{
+			if (log != "")
+				Notifier.NotifyInfo(log);
+
+			if (eventActionEnded != null)
+				eventActionEnded(this);
+		}
+
+		protected void NotifyProgress(string currentAction, int progress)
+		{
+			if (eventActionProgress != null)
+				eventActionProgress(this, new ActionProgressEventArgs(currentAction, progress));
+		}
+
+		protected void NotifyStart(string actionName)
+		{
+			if (eventActionStart != null)
+				eventActionStart(this, new ActionStartEventArgs(actionName));
+		}
+
+		/// <summary>
+		/// enabled is set before the thread starts so the first check inside AsyncAction already
+		/// sees it true.
+		/// </summary>
+		public void Start()
+		{
+			enabled = true;
+			new Thread(AsyncAction).Start();
+		}
+
+		public string Report
+		{
+			get {
+				return log;
+			}
+		}
+	}
+
+	class AsynchronousSyncAction : AsynchronousProgressAction
+	{
+		private string folder;
+
+		public AsynchronousSyncAction(string folder)
+		{
+			this.folder = folder;
+		}
+
+		protected override void AsyncAction()
+		{
+		}
+	}
+	
+	class AsynchronousCheckId3Action : AsynchronousProgressAction
+	{
+		protected override void AsyncAction()
+		{
+			NotifyStart("verifica files");
+			NotifyProgress("Avvio della verifica sulla consistenza dei tag ID3", 0);
+			// The right joins keep songs that have no album or track number, so Album, Year and
+			// Tracknumber can arrive empty and are guarded below.
+			List<Song> list = Database.GetSongs("SELECT Songs.CodSong AS Codice, Songs.Title AS Titolo, Artists.Name AS Artista, Songs.Filename AS Percorso, Genres.Genre AS Genere, Songs.Comment AS Commento, Songs.Videoclip AS Videoclip, Albums.Title AS Album, Albums.Years AS Anno, TrackNumber.Ordinal AS NumTrack, Songs.Preference AS Preferenza, Songs.StoreDate AS DbData, Songs.ListenCount AS Ascolti FROM Albums RIGHT JOIN (TrackNumber RIGHT JOIN (Genres INNER JOIN (Artists INNER JOIN Songs ON Artists.CodArtist = Songs.CodArtist) ON Genres.CodGenre = Songs.CodGenre) ON TrackNumber.CodSong = Songs.CodSong) ON Albums.CodAlbum = TrackNumber.CodAlbum ORDER BY Artists.Name, Songs.Title");
+			int i = 0;
+			foreach (Song song in list) {
+				if (!enabled) break;
+				
+				// Percentage is taken before the increment, so it runs from 0 up to just under
+				// 100; with 4 songs it reports 0, 25, 50, 75.
+				NotifyProgress("Verifica della canzone: " + song.ToString(), (int)(i++ * 100.0 / list.Count));
+				try {
+					song.Load();
+				} catch {
+					Log("Impossibile accedere al file " + Path.GetFileName(song.Filename));
+					continue;
+				}
+				
+				TagLib.File file = TagLib.File.Create(song.Filename);
+				// Despite its name, saveFile turns false as soon as any tag differs, and false
+				// means the file must be written.
+				bool saveFile = true;
+				if (file.Tag.Title != song.Title) {
+					file.Tag.Title = song.Title;
+					saveFile = false;
+				}
+				if (file.Tag.FirstPerformer != song.Artist) {
+					file.Tag.Performers = new string[] {
+						song.Artist
+					};
+					saveFile = false;
+				}
+				if (file.Tag.Comment != song.Comment) {
+					file.Tag.Comment = song.Comment;
+					saveFile = false;
+				}
+				if ((song.Genre != "") && (file.Tag.FirstGenre != song.Genre)) {
+					file.Tag.Genres = new string[] {
+						song.Genre
+					};
+					saveFile = false;
+				}
+				if ((song.Album != "") && (file.Tag.Album != song.Album)) {
+					file.Tag.Album = song.Album;
+					saveFile = false;
+				}
+				if (song.Year != "") {
+					uint y = file.Tag.Year;
+					if (y.ToString() != song.Year) {
+						file.Tag.Year = Convert.ToUInt32(song.Year);
+						saveFile = false;
+					}
+				}
+				if (song.Tracknumber != "") {
+					if (file.Tag.Track.ToString() != song.Tracknumber) {
+						file.Tag.Track = Convert.ToUInt32(song.Tracknumber);
+						saveFile = false;
+					}
+				}
+				// Embedded pictures are always stripped from the tag.
+				if (file.Tag.Pictures.Length > 0) {
+					file.Tag.Pictures = new TagLib.IPicture[0];
+					saveFile = false;
+				}
+				if (!saveFile) {
+					// The read-only flag set at the end of a previous pass would block the save,
+					// so attributes are reset first.
+					File.SetAttributes(song.Filename, FileAttributes.Normal);
+					file.Save();
+					Log("Aggiornato file " + Path.GetFileName(song.Filename));
+				}
+				// Every checked file is left read-only, whether or not it was written.
+				File.SetAttributes(song.Filename, File.GetAttributes(song.Filename) | FileAttributes.ReadOnly);
+			}
+			NotifyEnd();
+		}
+	}
+}
