@@ -27,6 +27,22 @@ namespace Zalvozo.MusicPlayer
     private SongList songList;
     private Interop.SoundServer.Client soundServer;
 
+    [STAThread]
+    static void Main(string[] args)
+    {
+      // I comandi della jump list vanno alla copia del programma già in esecuzione
+      int command = Array.IndexOf(new string[] { "/play", "/next", "/previous" }, args.Length > 0 ? args[0] : "");
+      if (command >= 0)
+      {
+        Interop.WindowsMessaging.SendMessage(0x64 + command);
+        return;
+      }
+      Start();
+      foreach (string argument in args)
+        Istance.Enqueue(argument, true);
+      Run();
+    }
+
     public static void Start()
     {
       mainIstance = new Program();

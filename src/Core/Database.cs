@@ -552,13 +552,15 @@ namespace Zalvozo.MusicPlayer.Core
 		/// </summary>
 		/// <param name="query">Query da cui si vuole ottenere i risultati</param>
 		/// <param name="songlist">Elenco in cui inserire le canzoni</param>
-		public static void GetSongsFromQuery(string query, SongList songlist)
+		/// <param name="parameters">Valori dei parametri della query</param>
+		public static void GetSongsFromQuery(string query, SongList songlist, params SQLiteParameter[] parameters)
 		{
 			// The priority is raised only while rows are read, and is set back to Normal after the
 			// reader closes.
 			Thread.CurrentThread.Priority = ThreadPriority.Highest;
 			//eseguo
 			SQLiteCommand command = new SQLiteCommand(query, Connection);
+			command.Parameters.AddRange(parameters);
 			SQLiteDataReader reader = command.ExecuteReader();
 			//ottengo l'elenco della canzoni
 			while(reader.Read()){
@@ -662,8 +664,32 @@ namespace Zalvozo.MusicPlayer.Core
 		/// </summary>
 		private static void OpenConnection()
 		{
+			bool create = !File.Exists(Properties.Settings.Default.DatabaseFilename);
 			connection = new SQLiteConnection("Version=3; Data Source=" + Properties.Settings.Default.DatabaseFilename + ";");
 			connection.Open();
+			if (create)
+				CreateTables();
+		}
+		
+		/// <summary>
+		/// Crea le tabelle di un archivio nuovo e vi inserisce i generi di TagLib
+		/// </summary>
+		private static void CreateTables()
+		{
+			using (StreamReader schema = new StreamReader(typeof(Database).Assembly.GetManifestResourceStream("Zalvozo.MusicPlayer.Core.Database.sql")))
+				new SQLiteCommand(schema.ReadToEnd(), connection).ExecuteNonQuery();
+			using (SQLiteTransaction transaction = connection.BeginTransaction())
+			{
+				SQLiteCommand command = new SQLiteCommand("INSERT INTO Genres (CodGenre, Genre) VALUES (@cod, @genre)", connection, transaction);
+				foreach (string genre in TagLib.Genres.Audio)
+				{
+					command.Parameters.Clear();
+					command.Parameters.AddWithValue("@cod", (int)TagLib.Genres.AudioToIndex(genre));
+					command.Parameters.AddWithValue("@genre", genre);
+					command.ExecuteNonQuery();
+				}
+				transaction.Commit();
+			}
 		}
 		
 		/// <summary>

@@ -29,9 +29,8 @@ namespace Zalvozo.MusicPlayer.Core
         private double totalDuration = 0;
 
         public Song Current {
-            // Also null while waiting at -2, since this[-2] is never read when -1 is checked
-            // first... only -1 is checked, so -2 would index out of range.
-            get { return currentIndex == -1 || currentIndex >= Count ? null : this[currentIndex]; }
+            // Also null while waiting at -2.
+            get { return currentIndex < 0 || currentIndex >= Count ? null : this[currentIndex]; }
         }
         public int CurrentIndex {
             get { return currentIndex; }
@@ -172,13 +171,14 @@ namespace Zalvozo.MusicPlayer.Core
 
         public void SkipNext() {
             int nextIndex = -1;
+            // An empty list has no next song in any mode.
+            if (this.Count > 0)
             switch (this.playMode) {
                 case PlayMode.Sequential:
                     if (currentIndex < this.Count - 1)
                         nextIndex = currentIndex + 1;
                     break;
                 case PlayMode.SequentialLoop:
-                    // On an empty list this is a modulo by zero and throws DivideByZeroException.
                     nextIndex = (this.currentIndex + 1) % this.Count;
                     break;
                 case PlayMode.Random:
@@ -191,6 +191,7 @@ namespace Zalvozo.MusicPlayer.Core
 
         public void SkipPrevious() {
             int prevIndex = -1;
+            if (this.Count > 0)
             switch (this.playMode) {
                 case PlayMode.Sequential:
                 case PlayMode.SequentialLoop:

@@ -125,6 +125,9 @@ namespace Zalvozo.MusicPlayer.Forms
         /// </summary>
         private void FormShown(object sender, EventArgs e)
         {
+            // Mono places the split panels' windows only when the splitter moves after showing.
+            SeparationDistance += 1;
+            SeparationDistance -= 1;
             windowsTaskbar = Microsoft.WindowsAPICodePack.Taskbar.TaskbarManager.Instance;
             windowsTaskbar.ApplicationId = Assembly.GetExecutingAssembly().FullName;
             jumpList = Microsoft.WindowsAPICodePack.Taskbar.JumpList.CreateJumpList();
@@ -242,8 +245,9 @@ namespace Zalvozo.MusicPlayer.Forms
             imageComboCollection.Width = splitterPanel.Panel2.Width - 6;
             listViewSongs.Size = new Size(splitterPanel.Panel2.Width - 6, splitterPanel.Panel2.Height - 95);
             // Tiles span the visible list width, so each song takes one full row of the configured
-            // height.
-            listViewSongs.TileSize = new Size(listViewSongs.DisplayRectangle.Width, Zalvozo.MusicPlayer.Properties.Settings.Default.UIListRowHeight);
+            // height. Mono's split container passes through a zero-wide panel while it lays out,
+            // and a tile needs a positive width.
+            listViewSongs.TileSize = new Size(Math.Max(1, listViewSongs.DisplayRectangle.Width), Zalvozo.MusicPlayer.Properties.Settings.Default.UIListRowHeight);
             labelSonglistCount.Location = new Point(labelSonglistCount.Location.X,  listViewSongs.Location.Y + listViewSongs.Height + 1);
             labelSonglistDuration.Location = new Point(splitterPanel.Panel2.Width - labelSonglistDuration.Width - 4,  listViewSongs.Location.Y + listViewSongs.Height + 1);
         }

@@ -2,7 +2,6 @@ using System.IO;
 using System.Drawing;
 using Zalvozo.MusicPlayer.Core.Extractors;
 using Zalvozo.MusicPlayer.Core;
-using Zalvozo.MusicPlayer.Core.Secondary;
 using Zalvozo.MusicPlayer.Properties;
 
 namespace Zalvozo.MusicPlayer.Graphic

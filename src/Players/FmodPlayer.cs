@@ -15,7 +15,7 @@ namespace Zalvozo.MusicPlayer.Players
     /// Two-channel FMOD player: each new song plays on the other slot and the two are cross-faded
     /// by a 20 ms timer.
     /// </summary>
-    class FmodPlayer : IFmodPlayer
+    class FmodPlayer : IFmodPlayer, IPlayable
     {
         private FMOD.System system = null;
         private ChannelGroup channelsGroup = null;

@@ -8,6 +8,8 @@ namespace Zalvozo.MusicPlayer.Players
     {
         private Client client;
         private string serverName;
+        private long duration;
+        private bool playing;
 
         public event StreamEndedEvent StreamEnded;
         public event StreamPositionChangedEvent StreamPositionChanged;
@@ -24,18 +26,42 @@ namespace Zalvozo.MusicPlayer.Players
 			this.client.SelectedServer = this.serverName;
             this.client.MessageReceived += new MessageReceivedEvent(client_MessageReceived);
 
-            Message message = new Message(ProtocolHeader.OpenConnection);
+            Message message = new Message(ProtocolHeader.Connect);
             client.Send(message);
         }
 
         public void Dispose()
         {
-            Message message = new Message(ProtocolHeader.CloseConnection);
+            Message message = new Message(ProtocolHeader.Disconnect);
             client.Send(message);
 
             // Removing a freshly created delegate works because delegate equality compares the
             // target object and the method.
             client.MessageReceived -= new MessageReceivedEvent(client_MessageReceived);
+        }
+
+        /// <summary>
+        /// Only the messages of the selected server are read: PositionChanged carries Position and
+        /// Duration in milliseconds, TrackEnded closes the song.
+        /// </summary>
+        private void client_MessageReceived(object sender, Message message)
+        {
+            if (client.SelectedServer != serverName)
+                return;
+            switch (message.Header)
+            {
+                case ProtocolHeader.PositionChanged:
+                    playing = true;
+                    duration = long.Parse(message["Duration"]);
+                    if (StreamPositionChanged != null)
+                        StreamPositionChanged(this, new StreamPositionChangedEventArgs(long.Parse(message["Position"]), duration));
+                    break;
+                case ProtocolHeader.TrackEnded:
+                    playing = false;
+                    if (StreamEnded != null)
+                        StreamEnded(this);
+                    break;
+            }
         }
 
         public void Play()
@@ -66,6 +92,30 @@ namespace Zalvozo.MusicPlayer.Players
             get
             {
                 return "Speaker Server @ " + this.serverName;
+            }
+        }
+
+        public long Duration
+        {
+            get
+            {
+                return duration;
+            }
+        }
+
+        public bool IsPaused
+        {
+            get
+            {
+                return !playing;
+            }
+        }
+
+        public bool IsPlaying
+        {
+            get
+            {
+                return playing;
             }
         }
 

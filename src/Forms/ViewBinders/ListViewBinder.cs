@@ -24,13 +24,14 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
             }
 
             // Refresh reads songlist, so the song list must be set before this control. Example: a
-            // view 400 px wide gives tiles 390 px wide and UIListRowHeight high.
+            // view 400 px wide gives tiles 390 px wide and UIListRowHeight high. Under Mono the view
+            // is still zero wide before the form shows, and a tile needs a positive width.
             set
             {
                 listview = value;
                 listview.BackColor = Settings.Default.UIListBackground;
                 listview.Font = Settings.Default.UIListFont;
-                listview.TileSize = new System.Drawing.Size(listview.Width - 10, Settings.Default.UIListRowHeight);
+                listview.TileSize = new System.Drawing.Size(System.Math.Max(1, listview.Width - 10), Settings.Default.UIListRowHeight);
                 Refresh();
             }
         }
@@ -239,6 +240,19 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
             }
 
             listview.Items[e.Index].ForeColor = Settings.Default.UIListErrorForeground;
+        }
+
+        private void songlist_SongMoved(object sender, SongListIndexEventArgs e)
+        {
+            if (listview.InvokeRequired)
+            {
+                listview.Invoke(new ListSongMovedEvent(songlist_SongMoved), sender, e);
+                return;
+            }
+
+            ListViewItem item = listview.Items[e.OldIndex];
+            listview.Items.RemoveAt(e.OldIndex);
+            listview.Items.Insert(e.Index, item);
         }
 
         private void songlist_SongRemoved(object sender, SongListEventArgs e)

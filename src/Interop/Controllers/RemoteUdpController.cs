@@ -9,7 +9,7 @@ using Zalvozo.MusicPlayer.Properties;
 
 namespace Zalvozo.MusicPlayer.Interop.Controllers
 {
-    internal class RemoteUdpController : IController
+    internal class RemoteUdpController : IController, IPlayable, IDisposable
     {
         // Members
         private bool disposing;
@@ -55,7 +55,7 @@ namespace Zalvozo.MusicPlayer.Interop.Controllers
         public void Play(Song song)
         {
             RemoteControlMessage message = new RemoteControlMessage(
-                RemoteControlMessageType.CURRENT_SONG,
+                RemoteControlMessageType.RESPONSE_CURRENT,
                 (song == null) ?
                     "title=(Silence)" :
                     "title=" + song.Title +

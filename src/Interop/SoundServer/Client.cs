@@ -154,7 +154,7 @@ namespace Zalvozo.MusicPlayer.Interop.SoundServer
     {
       lastDiscover = DateTime.Now;
       Send(new Message(ProtocolHeader.Discover), 
-        new IPEndPoint(IPAddress.Broadcast, Properties.Settings.Default.SoundServerPort));
+        new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.SoundServerAddress), Properties.Settings.Default.SoundServerPort));
     }
 
     public static IPEndPoint StringToEndPoint(string value)

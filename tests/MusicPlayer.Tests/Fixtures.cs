@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Zalvozo.MusicPlayer.Core;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Zalvozo.MusicPlayer.Tests
+{
+    /// <summary>
+    /// A music folder and a database file in a new temporary folder, set in the program's settings.
+    /// </summary>
+    public class TempLibrary : IDisposable
+    {
+        public readonly string Root;
+
+        public TempLibrary()
+        {
+            Database.Destroy();
+            Root = Path.Combine(Path.GetTempPath(), "mp-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(Root + "Music");
+            Properties.Settings.Default.MusicFolder = Root;
+            Properties.Settings.Default.DatabaseFilename = Root + "Music" + Path.DirectorySeparatorChar + "music.db";
+            Properties.Settings.Default.AutoReplace = true;
+            // The runner's own configuration is read, not the shipped one: outside services stay on
+            // this machine all the same.
+            Properties.Settings.Default.SoundServerAddress = "127.0.0.1";
+            Properties.Settings.Default.MusicBrainzUrl = "http://127.0.0.1:7880/ws/1/";
+        }
+
+        /// <summary>
+        /// A mono 8 kHz WAV of the given length, tagged with title and artist when given.
+        /// </summary>
+        public string Wav(string name, double seconds, string title = null, string artist = null)
+        {
+            string path = Root + name;
+            int samples = (int)(8000 * seconds);
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + samples * 2); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
+                w.Write("data".ToCharArray()); w.Write(samples * 2);
+                for (int i = 0; i < samples; i++) w.Write((short)(Math.Sin(i / 10.0) * 8000));
+            }
+            if (title != null)
+                using (TagLib.File file = TagLib.File.Create(path))
+                {
+                    file.Tag.Title = title;
+                    file.Tag.Performers = new[] { artist };
+                    file.Save();
+                }
+            return path;
+        }
+
+        /// <summary>
+        /// A song stored through Database.AddSong, as the program stores one.
+        /// </summary>
+        public Song Store(string title, string artist, string genre = "Rock")
+        {
+            Song song = new Song(Wav(Guid.NewGuid().ToString("N") + ".wav", 1, title, artist));
+            song.Title = title;
+            song.Artist = artist;
+            song.Genre = genre;
+            Database.AddSong(song);
+            return song;
+        }
+
+        public void Dispose()
+        {
+            Database.Destroy();
+            foreach (string file in Directory.GetFiles(Root, "*", SearchOption.AllDirectories))
+                File.SetAttributes(file, FileAttributes.Normal);
+            Directory.Delete(Root, true);
+        }
+    }
+
+    public static class Wait
+    {
+        /// <summary>
+        /// Pumps the window messages until the condition holds or the time runs out.
+        /// </summary>
+        public static bool Until(Func<bool> condition, int milliseconds = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+    }
+}
