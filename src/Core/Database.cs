@@ -35,7 +35,7 @@ namespace Zalvozo.MusicPlayer.Core
 	{
 		
 		private const string ERROR_MSG = "Errore durante operazione su database:\n";
-		public const string MUSIC_ROOT_DIR = @"Music\";
+		public static readonly string MUSIC_ROOT_DIR = "Music" + Path.DirectorySeparatorChar;
 		
 		private static SQLiteConnection connection = null;
 		private static readonly object connectionLock = new object();
@@ -47,7 +47,8 @@ namespace Zalvozo.MusicPlayer.Core
 		public static void AddAlbum(string name, string artist, string year)
 		{
 			// MAX over an empty table yields NULL, which GetInteger turns into -1, so the first
-			// album gets id 0. The same rule applies to every "MAX(...) + 1" id in this class.
+			// album gets id 0. The same rule applies to every "MAX(...) + 1" id in this class but
+			// the songs'.
 			int id = GetInteger("SELECT MAX(CodAlbum) FROM Albums") + 1;
 			int artistId = -1;
 			// An empty artist skips the lookup. Together with an unknown artist (-1), this leads
@@ -126,8 +127,9 @@ namespace Zalvozo.MusicPlayer.Core
 				song.Filename = savepath;
 				
 				// The new id is also written back to the song. This lets AddToAlbum and
-				// AddToPlaylist, which need DbId > 0, use it right away.
-				int id = GetInteger("SELECT MAX(CodSong) FROM Songs") + 1;
+				// AddToPlaylist, which need DbId > 0, use it right away; so song ids start at 1, as
+				// DbId 0 means a song not stored.
+				int id = Math.Max(1, GetInteger("SELECT MAX(CodSong) FROM Songs") + 1);
 				song.DbId = id;
 				int artistId = GetArtistId(song.Artist);
 				if (artistId < 0)
@@ -672,7 +674,8 @@ namespace Zalvozo.MusicPlayer.Core
 		}
 		
 		/// <summary>
-		/// Crea le tabelle di un archivio nuovo e vi inserisce i generi di TagLib
+		/// Crea le tabelle di un archivio nuovo e vi inserisce i generi di TagLib; un genere ripetuto
+		/// nell'elenco di TagLib resta all'indice della sua prima comparsa
 		/// </summary>
 		private static void CreateTables()
 		{
@@ -680,7 +683,7 @@ namespace Zalvozo.MusicPlayer.Core
 				new SQLiteCommand(schema.ReadToEnd(), connection).ExecuteNonQuery();
 			using (SQLiteTransaction transaction = connection.BeginTransaction())
 			{
-				SQLiteCommand command = new SQLiteCommand("INSERT INTO Genres (CodGenre, Genre) VALUES (@cod, @genre)", connection, transaction);
+				SQLiteCommand command = new SQLiteCommand("INSERT OR IGNORE INTO Genres (CodGenre, Genre) VALUES (@cod, @genre)", connection, transaction);
 				foreach (string genre in TagLib.Genres.Audio)
 				{
 					command.Parameters.Clear();

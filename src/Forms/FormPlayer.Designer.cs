@@ -469,6 +469,7 @@ namespace Zalvozo.MusicPlayer.Forms
             // 
             this.treeViewSongs.Location = new System.Drawing.Point(4, 81);
             this.treeViewSongs.Name = "treeViewSongs";
+            this.treeViewSongs.ContextMenuStrip = this.contextMenuView;
             this.treeViewSongs.Size = new System.Drawing.Size(190, 309);
             this.treeViewSongs.TabIndex = 23;
             this.treeViewSongs.Visible = false;
@@ -487,6 +488,7 @@ namespace Zalvozo.MusicPlayer.Forms
             this.menuAppDb.Name = "menuAppDb";
             this.menuAppDb.Size = new System.Drawing.Size(152, 22);
             this.menuAppDb.Text = "Database";
+            this.menuAppDb.Click += new System.EventHandler(this.menuAppDbOpen_Click);
             // 
             // menuAppDbStat
             // 
@@ -875,12 +877,14 @@ namespace Zalvozo.MusicPlayer.Forms
             this.copiaTutteToolStripMenuItem.Name = "copiaTutteToolStripMenuItem";
             this.copiaTutteToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.copiaTutteToolStripMenuItem.Text = "Seleziona tutte";
+            this.copiaTutteToolStripMenuItem.Click += new System.EventHandler(this.menuListSelectAll_Click);
             // 
             // pulisciToolStripMenuItem
             // 
             this.pulisciToolStripMenuItem.Name = "pulisciToolStripMenuItem";
             this.pulisciToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.pulisciToolStripMenuItem.Text = "Pulisci";
+            this.pulisciToolStripMenuItem.Click += new System.EventHandler(this.menuListClear_Click);
             // 
             // esportaToolStripMenuItem
             // 
@@ -929,18 +933,22 @@ namespace Zalvozo.MusicPlayer.Forms
             this.sequenzialeToolStripMenuItem.Name = "sequenzialeToolStripMenuItem";
             this.sequenzialeToolStripMenuItem.Size = new System.Drawing.Size(142, 22);
             this.sequenzialeToolStripMenuItem.Text = "Sequenziale";
+            this.sequenzialeToolStripMenuItem.Checked = true;
+            this.sequenzialeToolStripMenuItem.Click += new System.EventHandler(this.menuListPlayMode_Click);
             // 
             // continuaToolStripMenuItem
             // 
             this.continuaToolStripMenuItem.Name = "continuaToolStripMenuItem";
             this.continuaToolStripMenuItem.Size = new System.Drawing.Size(142, 22);
             this.continuaToolStripMenuItem.Text = "Continua";
+            this.continuaToolStripMenuItem.Click += new System.EventHandler(this.menuListPlayMode_Click);
             // 
             // casualeToolStripMenuItem
             // 
             this.casualeToolStripMenuItem.Name = "casualeToolStripMenuItem";
             this.casualeToolStripMenuItem.Size = new System.Drawing.Size(142, 22);
             this.casualeToolStripMenuItem.Text = "Casuale";
+            this.casualeToolStripMenuItem.Click += new System.EventHandler(this.menuListPlayMode_Click);
             // 
             // visualizzazioneToolStripMenuItem
             // 
@@ -966,18 +974,21 @@ namespace Zalvozo.MusicPlayer.Forms
             this.perArtistaToolStripMenuItem.Name = "perArtistaToolStripMenuItem";
             this.perArtistaToolStripMenuItem.Size = new System.Drawing.Size(175, 22);
             this.perArtistaToolStripMenuItem.Text = "Per artista";
+            this.perArtistaToolStripMenuItem.Click += new System.EventHandler(this.menuListViewMode_Click);
             // 
             // perArtistaEAlbumToolStripMenuItem
             // 
             this.perArtistaEAlbumToolStripMenuItem.Name = "perArtistaEAlbumToolStripMenuItem";
             this.perArtistaEAlbumToolStripMenuItem.Size = new System.Drawing.Size(175, 22);
             this.perArtistaEAlbumToolStripMenuItem.Text = "Per artista e album";
+            this.perArtistaEAlbumToolStripMenuItem.Click += new System.EventHandler(this.menuListViewMode_Click);
             // 
             // perGenereToolStripMenuItem
             // 
             this.perGenereToolStripMenuItem.Name = "perGenereToolStripMenuItem";
             this.perGenereToolStripMenuItem.Size = new System.Drawing.Size(175, 22);
             this.perGenereToolStripMenuItem.Text = "Per genere";
+            this.perGenereToolStripMenuItem.Click += new System.EventHandler(this.menuListViewMode_Click);
             // 
             // listaToolStripMenuItem
             // 
@@ -986,6 +997,7 @@ namespace Zalvozo.MusicPlayer.Forms
             this.listaToolStripMenuItem.Name = "listaToolStripMenuItem";
             this.listaToolStripMenuItem.Size = new System.Drawing.Size(116, 22);
             this.listaToolStripMenuItem.Text = "Lista";
+            this.listaToolStripMenuItem.Click += new System.EventHandler(this.menuListViewMode_Click);
             // 
             // statusCancel
             // 

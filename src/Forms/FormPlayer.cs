@@ -244,6 +244,7 @@ namespace Zalvozo.MusicPlayer.Forms
             buttonAlbum.Width = (toolStripSections.Width - 25) / 3;
             imageComboCollection.Width = splitterPanel.Panel2.Width - 6;
             listViewSongs.Size = new Size(splitterPanel.Panel2.Width - 6, splitterPanel.Panel2.Height - 95);
+            treeViewSongs.Bounds = listViewSongs.Bounds;
             // Tiles span the visible list width, so each song takes one full row of the configured
             // height. Mono's split container passes through a zero-wide panel while it lays out,
             // and a tile needs a positive width.
@@ -463,6 +464,44 @@ namespace Zalvozo.MusicPlayer.Forms
                 AsynchronousProgressAction progressAction = new AsynchronousCopyAction(viewBinder.Selecteds, folderBrowser.SelectedPath);
                 EnqueueBatch(progressAction);
             }
+        }
+
+        private void menuListClear_Click(object sender, EventArgs e)
+        {
+            songlist.Clear();
+        }
+
+        private void menuListSelectAll_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in listViewSongs.Items)
+                item.Selected = true;
+        }
+
+        private void menuListPlayMode_Click(object sender, EventArgs e)
+        {
+            songlist.PlayMode = (sender == continuaToolStripMenuItem ? PlayMode.SequentialLoop : (sender == casualeToolStripMenuItem ? PlayMode.Random : PlayMode.Sequential));
+            sequenzialeToolStripMenuItem.Checked = (songlist.PlayMode == PlayMode.Sequential);
+            continuaToolStripMenuItem.Checked = (songlist.PlayMode == PlayMode.SequentialLoop);
+            casualeToolStripMenuItem.Checked = (songlist.PlayMode == PlayMode.Random);
+        }
+
+        /// <summary>
+        /// "Lista" shows the list view; the tree items show the tree grouped their way. The old
+        /// binder is disposed before the new one binds.
+        /// </summary>
+        private void menuListViewMode_Click(object sender, EventArgs e)
+        {
+            ViewBinders.ViewMode mode = (sender == perArtistaToolStripMenuItem ? ViewBinders.ViewMode.GroupedByArtist :
+                (sender == perArtistaEAlbumToolStripMenuItem ? ViewBinders.ViewMode.GroupedByArtistAlbum :
+                (sender == perGenereToolStripMenuItem ? ViewBinders.ViewMode.GroupedByGenre : ViewBinders.ViewMode.Ungrouped)));
+            viewBinder.Dispose();
+            listViewSongs.Visible = (mode == ViewBinders.ViewMode.Ungrouped);
+            treeViewSongs.Visible = !listViewSongs.Visible;
+            SetViewBinder(ViewBinders.ViewBinder.Create(songlist, (listViewSongs.Visible ? (Control)listViewSongs : treeViewSongs), mode));
+            listaToolStripMenuItem.Checked = (sender == listaToolStripMenuItem);
+            perArtistaToolStripMenuItem.Checked = (sender == perArtistaToolStripMenuItem);
+            perArtistaEAlbumToolStripMenuItem.Checked = (sender == perArtistaEAlbumToolStripMenuItem);
+            perGenereToolStripMenuItem.Checked = (sender == perGenereToolStripMenuItem);
         }
 
         private void menuViewDeleteFromList_Click(object sender, EventArgs e)

@@ -12,7 +12,7 @@ namespace Zalvozo.MusicPlayer.Graphic
     /// </summary>
     class AlbumImageProvider : IImageProvider
     {
-        protected const string ALBUM_COVER_DIR = @"Resources\Album\";
+        protected static readonly string ALBUM_COVER_DIR = "Resources" + Path.DirectorySeparatorChar + "Album" + Path.DirectorySeparatorChar;
         protected string album;
         protected string artist;
         private Image current = null;

@@ -23,7 +23,7 @@ namespace Zalvozo.MusicPlayer.Graphic
 		{
 			this.random = new Random((int)DateTime.Now.Ticks);
 			this.artist = artist;
-			this.images = ImageUtil.GetImagesFromDirectory(Path.GetDirectoryName(Settings.Default.DatabaseFilename) + Path.DirectorySeparatorChar + artist + @"\Photos");
+			this.images = ImageUtil.GetImagesFromDirectory(Path.GetDirectoryName(Settings.Default.DatabaseFilename) + Path.DirectorySeparatorChar + artist + Path.DirectorySeparatorChar + "Photos");
 			this.currentIndex = -1;
 		}
 

@@ -25,7 +25,7 @@ namespace Zalvozo.MusicPlayer.Threading
                 base.NotifyProgress("Ricerca sull'artista: " + each, (int)((i * 100.0) / artists.Length));
                 List<string> photos = ImageUtil.GetImagesFromDirectory(
                     Settings.Default.MusicFolder + 
-                    "Music\\" + each + 
+                    Database.MUSIC_ROOT_DIR + each + 
                     Path.DirectorySeparatorChar + "Photos"
                 );
                 if ((photos == null) || (photos.Count <= 0))

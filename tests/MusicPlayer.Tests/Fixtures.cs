@@ -93,4 +93,40 @@ namespace Zalvozo.MusicPlayer.Tests
             return true;
         }
     }
+
+    public static class Dialogs
+    {
+        /// <summary>
+        /// Answers the next modal window of type T that opens, from the window loop it runs.
+        /// </summary>
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            Answer(form => form is T, form => answer((T)form));
+        }
+
+        /// <summary>
+        /// Answers the next message box with the given result.
+        /// </summary>
+        public static void AnswerMessageBox(DialogResult result)
+        {
+            Answer(form => form.GetType().Name == "MessageBoxForm", form => form.DialogResult = result);
+        }
+
+        private static void Answer(Func<Form, bool> match, Action<Form> answer)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (match(form) && form.Visible)
+                    {
+                        timer.Stop();
+                        answer(form);
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+    }
 }

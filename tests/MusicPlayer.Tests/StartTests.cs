@@ -60,5 +60,50 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.True(Wait.Until(() => Started.Field<Label>(form, "labelPlayerPosition").Text != "00:00"));
             }
         }
+
+        [Fact]
+        public void ListMenuSetsPlayModeSwitchesViewsSelectsAndClears()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                FormPlayer form = Started.Form;
+                SongList songlist = Program.Istance.Songlist;
+                songlist.Clear();
+                foreach (string name in new[] { "Rossi - Uno", "Bianchi - Due", "Rossi - Tre" })
+                {
+                    Song song = new Song(library.Wav(name + ".wav", 1));
+                    song.Artist = name.Split('-')[0].Trim();
+                    song.Title = name.Split('-')[1].Trim();
+                    songlist.Add(song);
+                }
+                ListView list = Started.Field<ListView>(form, "listViewSongs");
+                TreeView tree = Started.Field<TreeView>(form, "treeViewSongs");
+
+                Started.Field<ToolStripMenuItem>(form, "continuaToolStripMenuItem").PerformClick();
+                Assert.Equal(PlayMode.SequentialLoop, songlist.PlayMode);
+                Assert.False(Started.Field<ToolStripMenuItem>(form, "sequenzialeToolStripMenuItem").Checked);
+                songlist.SkipAt(2);
+                Started.Field<Button>(form, "buttonNext").PerformClick();
+                Assert.Equal(0, songlist.CurrentIndex);
+                Started.Field<ToolStripMenuItem>(form, "sequenzialeToolStripMenuItem").PerformClick();
+
+                Started.Field<ToolStripMenuItem>(form, "perArtistaToolStripMenuItem").PerformClick();
+                Assert.True(tree.Visible);
+                Assert.False(list.Visible);
+                Assert.Same(list.ContextMenuStrip, tree.ContextMenuStrip);
+                Assert.Equal(new[] { "Bianchi", "Rossi" }, new[] { tree.Nodes[0].Nodes[0].Text, tree.Nodes[0].Nodes[1].Text });
+
+                Started.Field<ToolStripMenuItem>(form, "listaToolStripMenuItem").PerformClick();
+                Assert.True(list.Visible);
+                Assert.Equal(3, list.Items.Count);
+                Started.Field<ToolStripMenuItem>(form, "copiaTutteToolStripMenuItem").PerformClick();
+                Assert.Equal(3, list.SelectedIndices.Count);
+
+                Started.Field<ToolStripMenuItem>(form, "pulisciToolStripMenuItem").PerformClick();
+                Assert.Empty(songlist);
+                Assert.Equal(0, list.Items.Count);
+                Assert.Equal("0 Songs", Started.Field<Label>(form, "labelSonglistCount").Text);
+            }
+        }
     }
 }

@@ -199,6 +199,7 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
             }
 
             listview.Items.Clear();
+            NotifyStateChanged();
         }
 
         private void songlist_SongAdded(object sender, SongListEventArgs e)
