@@ -26,6 +26,7 @@ namespace Zalvozo.MusicPlayer.Forms
         #region Constructor & Variables area
 
         private List<AsynchronousProgressAction> batches;
+        private Dictionary<ToolStripMenuItem, RemotePlayer> remotePlayers = new Dictionary<ToolStripMenuItem, RemotePlayer>();
 
         public FormPlayer()
         {
@@ -839,10 +840,29 @@ namespace Zalvozo.MusicPlayer.Forms
             menuAppSoundServer.DropDownItems.Add(senderItem);
         }
 
+        /// <summary>
+        /// Checking a device connects a RemotePlayer to its server, which then plays along with the
+        /// other players; unchecking it disconnects and drops that player.
+        /// </summary>
         void SoundServerItem_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
             menuItem.Checked = !menuItem.Checked;
+            if (menuItem.Checked)
+            {
+                RemotePlayer remote = new RemotePlayer(((string)menuItem.Tag).Split('/')[0]);
+                remotePlayers.Add(menuItem, remote);
+                Program.Istance.Players.Add(remote);
+                Program.Istance.Playables.Add(remote);
+            }
+            else
+            {
+                RemotePlayer remote = remotePlayers[menuItem];
+                remotePlayers.Remove(menuItem);
+                remote.Dispose();
+                Program.Istance.Players.Remove(remote);
+                Program.Istance.Playables.Remove(remote);
+            }
         }
 
         #endregion

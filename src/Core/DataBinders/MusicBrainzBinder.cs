@@ -16,7 +16,8 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
     /// </summary>
     class MusicBrainzBinder : ISongBinder
     {
-        private const string SERVICE_URL = "http://musicbrainz.org/ws/1/";
+        // The service's address is a setting, by default "http://musicbrainz.org/ws/1/".
+        private static string SERVICE_URL { get { return Properties.Settings.Default.MusicBrainzUrl; } }
         
         //Non sarebbe necessario si potrebbero distruggere meglio certi parametri.
         private static MusicBrainzBinder mbBinder = null;
@@ -240,7 +241,7 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
                 // The pieces are joined with no encoding of title or artist; UriBuilder handles
                 // the escaping when the Uri is built.
                 String[] uri = {
-					"http://musicbrainz.org/ws/1/track/?type=xml&offset=",
+					SERVICE_URL + "track/?type=xml&offset=",
 					offset.ToString(),
 					"&query= ",
                     song.Title,

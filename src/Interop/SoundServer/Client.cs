@@ -27,6 +27,9 @@ namespace Zalvozo.MusicPlayer.Interop.SoundServer
     public Client()
     {
       this.connector = new UdpClient(); 
+      // Receive gives up after a discover interval, so the listener can send the next Discover
+      // even when no server answers.
+      this.connector.Client.ReceiveTimeout = DISCOVER_INTERVAL_MS;
       this.listener = null;
       this.enabled = false;
       this.serverEndPoints = new Dictionary<string, IPEndPoint>();
