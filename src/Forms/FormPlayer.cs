@@ -151,14 +151,15 @@ namespace Zalvozo.MusicPlayer.Forms
         }
 
         /// <summary>
-        /// Clears the preferred album first. Only the Album section sets it again. Data[1] holds
+        /// Clears the preferred album first. Only an album of the Album section, not its "Nuovo
+        /// album..." entry or a separator, sets it again. Data[1] holds
         /// the album text; everything from the first "(" on is dropped and the trailing spaces are
         /// trimmed. For example, "Blue (12)" gives "Blue". Data[0] is passed as the second value.
         /// </summary>
         private void imageComboCollection_SelectedIndexChanged(object sender, EventArgs e)
         {
             photoViewer.SetPrefearAlbum("","");
-            if ((extractorBinder.GetType() == typeof(ViewBinders.AlbumExtractorBinder)) && (imageComboCollection.SelectedItem != null))
+            if ((extractorBinder.GetType() == typeof(ViewBinders.AlbumExtractorBinder)) && (imageComboCollection.SelectedItem is Zalvozo.MusicPlayer.Forms.Components.ImageComboTileItem))
             {
                 string s = ((Zalvozo.MusicPlayer.Forms.Components.ImageComboTileItem)imageComboCollection.SelectedItem).Data[1];
                 string[] values = s.Split('(');

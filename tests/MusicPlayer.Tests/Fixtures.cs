@@ -16,6 +16,16 @@ namespace Zalvozo.MusicPlayer.Tests
     {
         public readonly string Root;
 
+        /// <summary>
+        /// Mono saves colour settings empty: every setting is read before any test saves them, so
+        /// the values in use stay the ones configured.
+        /// </summary>
+        static TempLibrary()
+        {
+            foreach (System.Configuration.SettingsProperty property in Properties.Settings.Default.Properties)
+                GC.KeepAlive(Properties.Settings.Default[property.Name]);
+        }
+
         public TempLibrary()
         {
             Database.Destroy();
@@ -67,8 +77,13 @@ namespace Zalvozo.MusicPlayer.Tests
             return song;
         }
 
+        /// <summary>
+        /// Work the program started in the background may still open the database: it is let
+        /// finish first.
+        /// </summary>
         public void Dispose()
         {
+            Wait.Until(() => false, 300);
             Database.Destroy();
             foreach (string file in Directory.GetFiles(Root, "*", SearchOption.AllDirectories))
                 File.SetAttributes(file, FileAttributes.Normal);

@@ -22,17 +22,16 @@ namespace Zalvozo.MusicPlayer.Tests
         [Fact]
         public void SettingsDialogSavesWhatItShowsOnClose()
         {
+            new TempLibrary().Dispose();
             int before = Properties.Settings.Default.PlaylistRandomCount;
             FormConfig form = new FormConfig();
             form.Show();
             Assert.Same(Properties.Settings.Default, Started.Field<PropertyGrid>(form, "propertySettings").SelectedObject);
             Properties.Settings.Default.PlaylistRandomCount = before + 7;
             form.Close();
+            // A new instance reads what was saved, as the program does at its next start.
+            Assert.Equal(before + 7, new Properties.Settings().PlaylistRandomCount);
             Properties.Settings.Default.PlaylistRandomCount = before;
-            Properties.Settings.Default.Reload();
-            Assert.Equal(before + 7, Properties.Settings.Default.PlaylistRandomCount);
-            Properties.Settings.Default.PlaylistRandomCount = before;
-            Properties.Settings.Default.Save();
         }
 
         [Fact]

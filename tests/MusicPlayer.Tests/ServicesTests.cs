@@ -67,7 +67,7 @@ namespace Zalvozo.MusicPlayer.Tests
             {
                 FormPlayer form = Started.Form;
                 ToolStripMenuItem menu = Started.Field<ToolStripMenuItem>(form, "menuAppSoundServer");
-                Assert.True(Wait.Until(() => menu.DropDownItems[0].Text == "stanza", 8000));
+                Assert.True(Wait.Until(() => menu.DropDownItems.Count > 0 && menu.DropDownItems[0].Text == "stanza" && ((ToolStripMenuItem)menu.DropDownItems[0]).DropDownItems.Count == 2, 8000));
                 ToolStripMenuItem serverItem = (ToolStripMenuItem)menu.DropDownItems[0];
                 Assert.Contains("Connected clients: 0", serverItem.ToolTipText);
                 Assert.Equal(new[] { "Uscita principale", "Cuffie" }, new[] { serverItem.DropDownItems[0].Text, serverItem.DropDownItems[1].Text });
