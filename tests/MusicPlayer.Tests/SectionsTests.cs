@@ -130,6 +130,9 @@ namespace Zalvozo.MusicPlayer.Tests
                 library.Store("Due", "Bianchi");
                 Database.AddPlaylist("Mia");
                 Database.AddAlbum("Disco", "Rossi", "2000");
+                // The editors reload the cached names after a change.
+                Core.Extractors.PlaylistExtractor.Reload();
+                Core.Extractors.AlbumExtractor.Reload();
                 Control<ToolStripButton>("buttonPlaylist").PerformClick();
                 Choose("Tutte");
                 SongList songlist = Loaded("Due", "Uno");

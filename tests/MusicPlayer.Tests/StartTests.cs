@@ -21,6 +21,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 if (form == null)
                 {
                     Properties.Settings.Default.SoundServerAddress = "127.0.0.1";
+                    Properties.Settings.Default.MultipleDevice = true;
                     Program.Start();
                     form = (FormPlayer)typeof(Program).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                     form.Show();
@@ -58,6 +59,10 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.True(Wait.Until(() => player.Position > 300));
                 Assert.True(player.IsPlaying);
                 Assert.True(Wait.Until(() => Started.Field<Label>(form, "labelPlayerPosition").Text != "00:00"));
+                // The spectrum viewer reads the engine's spectrum while playing: silence here.
+                object spectrum = Started.Field<object>(form, "spectrumViewer");
+                Assert.True(Wait.Until(() => Started.Field<float[]>(spectrum, "sxSpectrum") != null && Started.Field<System.Timers.Timer>(spectrum, "timer").Enabled));
+                Assert.All(Started.Field<float[]>(spectrum, "sxSpectrum"), value => Assert.Equal(0f, value));
             }
         }
 

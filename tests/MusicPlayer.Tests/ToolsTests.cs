@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.WindowsAPICodePack.Taskbar;
+using Xunit;
+using Zalvozo.MusicPlayer.Core;
+using Zalvozo.MusicPlayer.Forms;
+using Zalvozo.MusicPlayer.Players;
+using Zalvozo.MusicPlayer.Players.Filters;
+using Zalvozo.MusicPlayer.Threading;
+
+namespace Zalvozo.MusicPlayer.Tests
+{
+    /// <summary>
+    /// The application menu's tools and the window's taskbar and system menu.
+    /// </summary>
+    public class ToolsTests
+    {
+        private static T Control<T>(string name)
+        {
+            return Started.Field<T>(Started.Form, name);
+        }
+
+        /// <summary>
+        /// Waits for a batch's closing report, with its progress on the taskbar, then answers it.
+        /// </summary>
+        private static string FinishBatch()
+        {
+            List<AsynchronousProgressAction> batches = Control<List<AsynchronousProgressAction>>("batches");
+            Assert.True(Wait.Until(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")));
+            Assert.Equal(TaskbarProgressBarState.Normal, TaskbarManager.Instance.ProgressState);
+            Assert.True(Control<StatusStrip>("statusPanel").Visible);
+            string report = batches[0].Report;
+            Dialogs.AnswerMessageBox(DialogResult.OK);
+            Assert.True(Wait.Until(() => batches.Count == 0 && !Control<StatusStrip>("statusPanel").Visible));
+            Assert.Equal(TaskbarProgressBarState.NoProgress, TaskbarManager.Instance.ProgressState);
+            return report;
+        }
+
+        [Fact]
+        public void Id3CheckWritesTheDatabaseTagsBackWithProgressOnTheTaskbar()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                Song song = library.Store("Uno", "Rossi");
+                File.SetAttributes(song.Filename, FileAttributes.Normal);
+                using (TagLib.File file = TagLib.File.Create(song.Filename))
+                {
+                    file.Tag.Title = "Sbagliato";
+                    file.Save();
+                }
+                Started.Form.ToString();
+                Dialogs.AnswerMessageBox(DialogResult.Yes);
+                Control<ToolStripMenuItem>("menuAppDBFileCheck").PerformClick();
+                Assert.Contains("Aggiornato file " + Path.GetFileName(song.Filename), FinishBatch());
+                using (TagLib.File file = TagLib.File.Create(song.Filename))
+                    Assert.Equal("Uno", file.Tag.Title);
+                Assert.True((File.GetAttributes(song.Filename) & FileAttributes.ReadOnly) != 0);
+            }
+        }
+
+        [Fact]
+        public void ArtistsWithoutPhotosAreReported()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                library.Store("Uno", "Rossi");
+                library.Store("Due", "Bianchi");
+                string photos = library.Root + "Music" + Path.DirectorySeparatorChar + "Rossi" + Path.DirectorySeparatorChar + "Photos";
+                Directory.CreateDirectory(photos);
+                new System.Drawing.Bitmap(2, 2).Save(photos + Path.DirectorySeparatorChar + "a.png");
+                Started.Form.ToString();
+                Control<ToolStripMenuItem>("menuAppDBNoPhoto").PerformClick();
+                string report = FinishBatch();
+                Assert.Contains("Bianchi", report);
+                Assert.DoesNotContain("Rossi", report);
+                Assert.DoesNotContain("Various", report);
+            }
+        }
+
+        [Fact]
+        public void StatisticsAndPlaylistEditorWorkOnTheDatabase()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                Started.Form.ToString();
+                library.Store("Uno", "Rossi");
+                library.Store("Due", "Bianchi");
+                FormDbStat stat = new FormDbStat();
+                stat.Show();
+                Assert.True(Wait.Until(() => Started.Field<Label>(stat, "labelDbSize").Text.EndsWith("GB")));
+                Assert.Equal(new[] { "2", "3", "0" }, new[] { "labelDbSongs", "labelDbArtists", "labelDbAlbums" }.Select(n => Started.Field<Label>(stat, n).Text));
+                stat.Close();
+
+                FormPlaylistEditor editor = new FormPlaylistEditor();
+                editor.Show();
+                DataGridView grid = Started.Field<DataGridView>(editor, "dataGridPlaylists");
+                Dialogs.Answer<FormPlaylistEdit>(dialog =>
+                {
+                    Started.Field<TextBox>(dialog, "textName").Text = "Mia";
+                    Started.Field<Button>(dialog, "buttonOk").PerformClick();
+                });
+                Started.Field<Button>(editor, "buttonNew").PerformClick();
+                Assert.Equal("Mia", ((DataTable)grid.DataSource).Rows[0][0]);
+
+                grid.Rows[0].Selected = true;
+                Dialogs.Answer<FormPlaylistEdit>(dialog =>
+                {
+                    Started.Field<TextBox>(dialog, "textName").Text = "Nostra";
+                    Started.Field<Button>(dialog, "buttonOk").PerformClick();
+                });
+                Started.Field<Button>(editor, "buttonEdit").PerformClick();
+                Assert.Equal("Nostra", ((DataTable)grid.DataSource).Rows[0][0]);
+
+                grid.Rows[0].Selected = true;
+                Dialogs.AnswerMessageBox(DialogResult.Yes);
+                Started.Field<Button>(editor, "buttonDelete").PerformClick();
+                Assert.Equal(0, Database.GetPlaylistCount());
+                editor.Close();
+            }
+        }
+
+        [Fact]
+        public void EachOutputDeviceHasItsPlayerAndItsEqualizer()
+        {
+            Started.Form.ToString();
+            Assert.Equal(FmodPlayer.Devices, Program.Istance.Players.Where(p => p is FmodPlayer).Select(p => p.Device));
+            Control<ToolStripMenuItem>("menuAppEqualizer").PerformClick();
+            FormEqualizer form = Application.OpenForms.OfType<FormEqualizer>().Single();
+            Assert.Equal(2, Started.Field<ComboBox[]>(form, "comboStyle").Length);
+            Started.Field<CheckBox[]>(form, "checkState")[1].Checked = true;
+            Equalizer equalizer = (Equalizer)Program.Istance.NativePlayers[1].Filters.Single();
+            Assert.True(equalizer.Enabled);
+            Assert.False(((Equalizer)Program.Istance.NativePlayers[0].Filters.Single()).Enabled);
+            form.Close();
+        }
+
+        [Fact]
+        public void JumpListAndWindowMenuCommandThePlayer()
+        {
+            FormPlayer form = Started.Form;
+            JumpList jumpList = Started.Field<JumpList>(form, "jumpList");
+            Assert.Equal(new[] { "/play", "/next", "/previous" }, jumpList.UserTasks.Cast<JumpListLink>().Select(t => t.Arguments));
+
+            SongList songlist = Program.Istance.Songlist;
+            songlist.Clear();
+            int skipped = 0;
+            form.SkipNext += s => skipped++;
+            MethodInfo wndProc = typeof(FormPlayer).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            object[] next = { Message.Create(form.Handle, 0, new IntPtr(0x65), IntPtr.Zero) };
+            wndProc.Invoke(form, next);
+            Assert.Equal(1, skipped);
+
+            object[] menu = { Message.Create(form.Handle, 0x313, IntPtr.Zero, IntPtr.Zero) };
+            wndProc.Invoke(form, menu);
+            ContextMenuStrip windowMenu = Control<ContextMenuStrip>("contextMenuForm");
+            Assert.True(windowMenu.Visible);
+            windowMenu.Close();
+        }
+    }
+}
