@@ -384,27 +384,21 @@ namespace Zalvozo.MusicPlayer.Properties {
             }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("255.255.255.255")]
         public string SoundServerAddress {
             get {
                 return ((string)(this["SoundServerAddress"]));
             }
-            set {
-                this["SoundServerAddress"] = value;
-            }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("http://musicbrainz.org/ws/1/")]
         public string MusicBrainzUrl {
             get {
                 return ((string)(this["MusicBrainzUrl"]));
-            }
-            set {
-                this["MusicBrainzUrl"] = value;
             }
         }
     }

@@ -24,6 +24,17 @@ namespace Zalvozo.MusicPlayer.Tests
         {
             foreach (System.Configuration.SettingsProperty property in Properties.Settings.Default.Properties)
                 GC.KeepAlive(Properties.Settings.Default[property.Name]);
+            LocalServices();
+        }
+
+        /// <summary>
+        /// The runner's own configuration is read, not the shipped one: outside services stay on
+        /// this machine all the same.
+        /// </summary>
+        public static void LocalServices()
+        {
+            Properties.Settings.Default["SoundServerAddress"] = "127.0.0.1";
+            Properties.Settings.Default["MusicBrainzUrl"] = "http://127.0.0.1:7880/ws/1/";
         }
 
         public TempLibrary()
@@ -34,10 +45,6 @@ namespace Zalvozo.MusicPlayer.Tests
             Properties.Settings.Default.MusicFolder = Root;
             Properties.Settings.Default.DatabaseFilename = Root + "Music" + Path.DirectorySeparatorChar + "music.db";
             Properties.Settings.Default.AutoReplace = true;
-            // The runner's own configuration is read, not the shipped one: outside services stay on
-            // this machine all the same.
-            Properties.Settings.Default.SoundServerAddress = "127.0.0.1";
-            Properties.Settings.Default.MusicBrainzUrl = "http://127.0.0.1:7880/ws/1/";
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace Zalvozo.MusicPlayer.Tests
             server.Start();
             try
             {
-                Properties.Settings.Default.MusicBrainzUrl = SERVICE;
+                Properties.Settings.Default["MusicBrainzUrl"] = SERVICE;
                 ISongBinder binder = MusicBrainzBinder.Create();
                 Song song = new Song();
                 song.Title = "COMFORTABLY NUMB";

@@ -71,7 +71,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 server.Start();
                 try
                 {
-                    Properties.Settings.Default.MusicBrainzUrl = "http://127.0.0.1:7881/ws/1/";
+                    Properties.Settings.Default["MusicBrainzUrl"] = "http://127.0.0.1:7881/ws/1/";
                     Song file = new Song(library.Wav("teen.wav", 1, "Smells like teen spirit", "Nirvana"));
                     file.Load();
                     info = new FormSongInfo(file);

@@ -20,7 +20,7 @@ namespace Zalvozo.MusicPlayer.Tests
             {
                 if (form == null)
                 {
-                    Properties.Settings.Default.SoundServerAddress = "127.0.0.1";
+                    TempLibrary.LocalServices();
                     Properties.Settings.Default.MultipleDevice = true;
                     Program.Start();
                     form = (FormPlayer)typeof(Program).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
