@@ -67,6 +67,27 @@ namespace Zalvozo.MusicPlayer.Tests
         }
 
         [Fact]
+        public void NextSongStartsWhenOneEndsAndADatabaseSongCountsTheListen()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                Started.Form.ToString();
+                Properties.Settings.Default.PlayerFadeTime = 800;
+                Song first = library.Store("Uno", "Rossi");
+                Song second = library.Store("Due", "Rossi");
+                SongList songlist = Program.Istance.Songlist;
+                songlist.Clear();
+                songlist.Add(first);
+                songlist.Add(second);
+                songlist.SkipAt(0);
+                Assert.True(Wait.Until(() => songlist.Current == second));
+                Assert.True(Wait.Until(() => first.ListenCount == 1));
+                Assert.Equal(1, Database.GetInteger("SELECT ListenCount FROM Songs WHERE CodSong = " + first.DbId));
+                songlist.Clear();
+            }
+        }
+
+        [Fact]
         public void ListMenuSetsPlayModeSwitchesViewsSelectsAndClears()
         {
             using (TempLibrary library = new TempLibrary())
