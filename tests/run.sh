@@ -2,7 +2,6 @@
 # Builds the program and its tests, runs the tests under Xvfb and ends with "N passed, N failed".
 cd "$(dirname "$0")/.." || exit 1
 dotnet build tests/MusicPlayer.Tests/MusicPlayer.Tests.csproj -nologo -v q || exit 1
-rm -rf ~/.local/share/.NET\ Foundation/xunit.console.exe_*
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 log=$(mktemp)
 MONO_IOMAP=all setsid xvfb-run -a -s "-screen 0 1024x768x24" mono "$runner" tests/MusicPlayer.Tests/bin/Debug/net48/MusicPlayer.Tests.dll -noshadow -parallel none -appdomains denied "$@" > "$log" 2>&1 &

@@ -243,6 +243,7 @@ namespace Zalvozo.MusicPlayer.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("White")]
         public global::System.Drawing.Color UIListBackground {
             get {
                 return ((global::System.Drawing.Color)(this["UIListBackground"]));

@@ -16,14 +16,8 @@ namespace Zalvozo.MusicPlayer.Tests
     {
         public readonly string Root;
 
-        /// <summary>
-        /// Mono saves colour settings empty: every setting is read before any test saves them, so
-        /// the values in use stay the ones configured.
-        /// </summary>
         static TempLibrary()
         {
-            foreach (System.Configuration.SettingsProperty property in Properties.Settings.Default.Properties)
-                GC.KeepAlive(Properties.Settings.Default[property.Name]);
             LocalServices();
         }
 

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -32,6 +34,21 @@ namespace Zalvozo.MusicPlayer.Tests
             // A new instance reads what was saved, as the program does at its next start.
             Assert.Equal(before + 7, new Properties.Settings().PlaylistRandomCount);
             Properties.Settings.Default.PlaylistRandomCount = before;
+        }
+
+        [Fact]
+        public void SettingsKeepWhatIsSetAndTheirDefaultsThroughASave()
+        {
+            Properties.Settings settings = Properties.Settings.Default;
+            string saveFolder = settings.DefaultSaveFolder;
+            string musicFolder = Path.GetTempPath() + "musica" + Path.DirectorySeparatorChar;
+            settings.MusicFolder = musicFolder;
+            settings.Save();
+            settings.Reload();
+            Assert.Equal(musicFolder, settings.MusicFolder);
+            Assert.Equal(saveFolder, settings.DefaultSaveFolder);
+            Assert.Equal(100, settings.PlaylistNewestCount);
+            Assert.Equal(Color.LightGray, settings.UISpectrumLight);
         }
 
         [Fact]
