@@ -556,6 +556,7 @@ namespace Zalvozo.MusicPlayer.Forms
             this.menuAppSync.Name = "menuAppSync";
             this.menuAppSync.Size = new System.Drawing.Size(149, 22);
             this.menuAppSync.Text = "Sincronizza";
+            this.menuAppSync.Click += new System.EventHandler(this.menuAppSync_Click);
             // 
             // menuAppStrumenti
             // 

@@ -888,6 +888,16 @@ namespace Zalvozo.MusicPlayer.Forms
             EnqueueBatch(progressAction);
         }
 
+        private void menuAppSync_Click(object sender, EventArgs e)
+        {
+            folderBrowser.Description = "Cartella da sincronizzare con l'archivio";
+            if (folderBrowser.ShowDialog() == DialogResult.OK)
+            {
+                AsynchronousProgressAction progressAction = new AsynchronousSyncAction(folderBrowser.SelectedPath);
+                EnqueueBatch(progressAction);
+            }
+        }
+
         #endregion
 
         /// <summary>

@@ -127,8 +127,30 @@ namespace Zalvozo.MusicPlayer.Threading
 			this.folder = folder;
 		}
 
+		/// <summary>
+		/// Stores in the archive every .mp3 and .flac under the folder, with the tags read from the
+		/// file; a song that AddSong refuses is logged and the others go on.
+		/// </summary>
 		protected override void AsyncAction()
 		{
+			NotifyStart("sincronizzazione");
+			NotifyProgress("Avvio della sincronizzazione con la cartella " + folder, 0);
+			List<string> files = new List<string>();
+			files.AddRange(Directory.GetFiles(folder, "*.mp3", SearchOption.AllDirectories));
+			files.AddRange(Directory.GetFiles(folder, "*.flac", SearchOption.AllDirectories));
+			for (int i = 0; i < files.Count; i++) {
+				if (!enabled) break;
+				
+				NotifyProgress("Archiviazione del file: " + Path.GetFileName(files[i]), (int)(i * 100.0 / files.Count));
+				try {
+					Song song = new Song(files[i]);
+					song.Load();
+					Database.AddSong(song);
+				} catch (Exception ex) {
+					Log("Impossibile archiviare il file " + Path.GetFileName(files[i]) + ": " + ex.Message);
+				}
+			}
+			NotifyEnd();
 		}
 	}
 	

@@ -83,6 +83,31 @@ namespace Zalvozo.MusicPlayer.Tests
         }
 
         [Fact]
+        public void SyncStoresTheFolderSongsAndReportsTheOnesRefused()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                string folder = library.Root + "nuove" + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(folder);
+                string[][] songs = { new[] { "Uno", "Rossi" }, new[] { "Due", "Bianchi" }, new[] { "Tre", ".." + Path.DirectorySeparatorChar + ".." + Path.DirectorySeparatorChar + "Fuori" } };
+                for (int i = 0; i < songs.Length; i++)
+                    System.Diagnostics.Process.Start("lame", "--quiet --tt " + songs[i][0] + " --ta " + songs[i][1] + " \"" + library.Wav(i + ".wav", 1) + "\" \"" + folder + i + ".mp3\"").WaitForExit();
+                Started.Form.ToString();
+                typeof(FormPlayer).GetMethod("EnqueueBatch", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Started.Form, new object[] { new AsynchronousSyncAction(folder) });
+                Assert.Contains("Impossibile archiviare il file 2.mp3", FinishBatch());
+                foreach (string[] song in songs.Take(2))
+                {
+                    string stored = library.Root + "Music" + Path.DirectorySeparatorChar + song[1] + Path.DirectorySeparatorChar + song[1] + " - " + song[0] + ".mp3";
+                    Assert.True((File.GetAttributes(stored) & FileAttributes.ReadOnly) != 0);
+                    Assert.Equal("Music" + Path.DirectorySeparatorChar + song[1] + Path.DirectorySeparatorChar + song[1] + " - " + song[0] + ".mp3",
+                        Database.GetString("SELECT Songs.Filename FROM Songs INNER JOIN Artists ON Artists.CodArtist = Songs.CodArtist WHERE Title = '" + song[0] + "' AND Name = '" + song[1] + "'"));
+                }
+                Assert.Equal(2, Database.GetSongCount());
+                Assert.True(File.Exists(folder + "2.mp3"));
+            }
+        }
+
+        [Fact]
         public void StatisticsAndPlaylistEditorWorkOnTheDatabase()
         {
             using (TempLibrary library = new TempLibrary())
