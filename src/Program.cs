@@ -38,8 +38,9 @@ namespace Zalvozo.MusicPlayer
         return;
       }
       Start();
-      foreach (string argument in args)
-        Istance.Enqueue(argument, true);
+      // Tutti i file vanno in lista con un solo riempimento, e il primo parte
+      if (args.Length > 0)
+        Istance.Enqueue(args, true);
       Run();
     }
 
@@ -265,9 +266,8 @@ namespace Zalvozo.MusicPlayer
         catch { }
     }
 
-    public void Enqueue(string filename, bool forceStart)
+    public void Enqueue(string[] filter, bool forceStart)
     {
-      string[] filter = { filename };
       Core.Extractors.Extractor extractor = new Core.Extractors.FileSystemExtractor(songList);
       if (forceStart)
         songList.SetWaitAndPlay();
@@ -301,8 +301,8 @@ namespace Zalvozo.MusicPlayer
 
     private void NotifyPlayPause(object sender)
     {
-      foreach (IPlayable player in players)
-        player.Play();
+      foreach (IPlayable playable in playables)
+        playable.Play();
     }
 
     private void NotifySkipNext(object sender)

@@ -182,10 +182,13 @@ namespace Zalvozo.MusicPlayer.Core
                     nextIndex = (this.currentIndex + 1) % this.Count;
                     break;
                 case PlayMode.Random:
-                    // May pick the current song again, and then no change event fires.
                     nextIndex = this.random.Next(this.Count);
                     break;
             }
+            // The current song picked again (in random mode, or looping a one-song list) starts
+            // again: the change event fires for it too.
+            if (nextIndex >= 0 && nextIndex == currentIndex)
+                currentIndex = -1;
             SetCurrentIndex(nextIndex);
         }
 

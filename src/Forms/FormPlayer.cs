@@ -265,6 +265,8 @@ namespace Zalvozo.MusicPlayer.Forms
         {
             if (extractorBinder != null)
                 extractorBinder.Dispose();
+            // Only an album of the Album section sets the preferred album: leaving it clears it.
+            photoViewer.SetPrefearAlbum("", "");
 
             Core.Extractors.DatabaseExtractor extractor = null;
             switch (binder)
@@ -652,7 +654,7 @@ namespace Zalvozo.MusicPlayer.Forms
         /// <summary>
         /// A null song marks the end of a list. When the playlist section is showing the "Casuale"
         /// entry, the extractor is reloaded. The title match is on the exact string. A real song
-        /// instead updates the caption and switches the button to pause.
+        /// instead updates the caption and switches the button and the window menu to pause.
         /// </summary>
         public void Play(Core.Song song)
         {
@@ -667,6 +669,8 @@ namespace Zalvozo.MusicPlayer.Forms
             {
                 this.Text = song.Title + " [" + song.Artist + "]";
                 buttonPlay.Image = Properties.Resources.pause;
+                menuPause.Image = Properties.Resources.menu_pause;
+                menuPause.Text = "Pause";
             }
         }
 
@@ -818,10 +822,20 @@ namespace Zalvozo.MusicPlayer.Forms
         /// <summary>
         /// The "(nessuno)" placeholder is removed when the first server appears. The server's
         /// Devices entry is split on "|" to give one item per device. Each item's Tag is
-        /// "server/index".
+        /// "server/index". Discovery calls it from the client's listener thread, so it runs again on
+        /// the form's thread, where the menu lives; a server that answers before the window exists
+        /// waits for it.
         /// </summary>
         public void SoundServerDiscovered(object sender, string serverName)
         {
+            while (!this.IsHandleCreated)
+                System.Threading.Thread.Sleep(50);
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Interop.SoundServer.NewServerFoundEvent(SoundServerDiscovered), sender, serverName);
+                return;
+            }
+
             if (menuAppSoundServer.DropDownItems[0].Name == "menuAppSoundServerNone") menuAppSoundServer.DropDownItems.RemoveAt(0);
             ToolStripMenuItem senderItem = new ToolStripMenuItem();
             senderItem.Text = serverName;

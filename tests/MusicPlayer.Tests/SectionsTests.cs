@@ -122,6 +122,30 @@ namespace Zalvozo.MusicPlayer.Tests
         }
 
         [Fact]
+        public void LeavingTheAlbumSectionShowsTheArtistPhotosAgain()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                Song song = library.Store("Uno", "Rossi");
+                Song other = library.Store("Due", "Bianchi");
+                Database.AddAlbum("Disco", "Rossi", "2000");
+                Database.AddToAlbum("Disco (Rossi)", song);
+                Directory.CreateDirectory(library.Root + "Resources" + Path.DirectorySeparatorChar + "Album");
+                new System.Drawing.Bitmap(40, 40).Save(library.Root + "Resources" + Path.DirectorySeparatorChar + "Album" + Path.DirectorySeparatorChar + "Rossi - Disco.jpg");
+                Control<ToolStripButton>("buttonAlbum").PerformClick();
+                Choose("Disco (Rossi)");
+                Loaded("Uno");
+                Control<ToolStripButton>("buttonPlaylist").PerformClick();
+                SongList songlist = Program.Istance.Songlist;
+                songlist.Add(other);
+                songlist.SkipAt(0);
+                object photos = Started.Field<object>(Control<object>("photoViewer"), "photoManager");
+                Assert.Equal("Bianchi", Assert.IsType<Graphic.ArtistImageProvider>(photos).Artist);
+                songlist.Clear();
+            }
+        }
+
+        [Fact]
         public void SongMenuRatesAddsCopiesAndDeletes()
         {
             using (TempLibrary library = new TempLibrary())
@@ -188,7 +212,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.Equal(new[] { "Rotta", "Uno" }, songlist.ConvertAll(s => s.Title).OrderBy(t => t));
 
                 songlist.Clear();
-                Program.Istance.Enqueue(library.Root + "cartella" + Path.DirectorySeparatorChar + "Rossi - Rotta.flac", true);
+                Program.Istance.Enqueue(new[] { library.Root + "cartella" + Path.DirectorySeparatorChar + "Rossi - Rotta.flac" }, true);
                 Wait.Until(() => list.Items.Count == 1 && list.Items[0].ForeColor == Properties.Settings.Default.UIListErrorForeground);
                 Assert.Equal(Properties.Settings.Default.UIListErrorForeground, list.Items[0].ForeColor);
             }

@@ -70,6 +70,8 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.True(Wait.Until(() => menu.DropDownItems.Count > 0 && menu.DropDownItems[0].Text == "stanza" && ((ToolStripMenuItem)menu.DropDownItems[0]).DropDownItems.Count == 2, 8000));
                 ToolStripMenuItem serverItem = (ToolStripMenuItem)menu.DropDownItems[0];
                 Assert.Contains("Connected clients: 0", serverItem.ToolTipText);
+                // Discovery runs on the client's listener thread: the menu is built on the window's.
+                Assert.False(serverItem.DropDown.InvokeRequired);
                 Assert.Equal(new[] { "Uscita principale", "Cuffie" }, new[] { serverItem.DropDownItems[0].Text, serverItem.DropDownItems[1].Text });
 
                 serverItem.DropDownItems[1].PerformClick();

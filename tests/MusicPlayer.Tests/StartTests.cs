@@ -40,20 +40,22 @@ namespace Zalvozo.MusicPlayer.Tests
     public class StartTests
     {
         [Fact]
-        public void FileGivenAtStartIsListedAndPlays()
+        public void FilesGivenAtStartAreListedAndTheFirstPlays()
         {
             using (TempLibrary library = new TempLibrary())
             {
-                string wav = library.Wav("Artista - Brano.wav", 5);
+                string[] files = { library.Wav("Artista - Brano.wav", 5), library.Wav("Artista - Secondo.wav", 1), library.Wav("Artista - Terzo.wav", 1) };
                 FormPlayer form = Started.Form;
                 SongList songlist = Program.Istance.Songlist;
                 songlist.Clear();
 
-                Program.Istance.Enqueue(wav, true);
+                // As Main queues the command line.
+                Program.Istance.Enqueue(files, true);
 
                 Assert.True(Wait.Until(() => songlist.Current != null));
                 Assert.Equal("Brano", songlist.Current.Title);
                 ListView list = Started.Field<ListView>(form, "listViewSongs");
+                Assert.True(Wait.Until(() => list.Items.Count == 3 && list.Items[2].Text == "Artista ~ Terzo"));
                 Assert.Equal("Artista ~ Brano", list.Items[0].Text);
                 IPlayer player = Program.Istance.Players[0];
                 Assert.True(Wait.Until(() => player.Position > 300));
@@ -83,6 +85,55 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.True(Wait.Until(() => songlist.Current == second));
                 Assert.True(Wait.Until(() => first.ListenCount == 1));
                 Assert.Equal(1, Database.GetInteger("SELECT ListenCount FROM Songs WHERE CodSong = " + first.DbId));
+                songlist.Clear();
+            }
+        }
+
+        [Fact]
+        public void PlayButtonAndWindowMenuFollowThePausedState()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                FormPlayer form = Started.Form;
+                SongList songlist = Program.Istance.Songlist;
+                songlist.Clear();
+                songlist.Add(new Song(library.Wav("Rossi - Uno.wav", 5)));
+                songlist.SkipAt(0);
+                ToolStripMenuItem menuPause = Started.Field<ToolStripMenuItem>(form, "menuPause");
+                Assert.True(Wait.Until(() => menuPause.Text == "Pause"));
+                Started.Field<Button>(form, "buttonPlay").PerformClick();
+                Assert.True(Program.Istance.Players[0].IsPaused);
+                Assert.Equal("Play", menuPause.Text);
+                menuPause.PerformClick();
+                Assert.False(Program.Istance.Players[0].IsPaused);
+                Assert.Equal("Pause", menuPause.Text);
+                songlist.Clear();
+            }
+        }
+
+        [Fact]
+        public void AOneSongListStartsItsSongAgainInLoopAndRandomPlay()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                Started.Form.ToString();
+                Properties.Settings.Default.PlayerFadeTime = 800;
+                SongList songlist = Program.Istance.Songlist;
+                Song song = new Song(library.Wav("Rossi - Uno.wav", 1));
+                int starts = 0;
+                ListCurrentChangedEvent started = (s, e) => { if (e.Index == 0) starts++; };
+                songlist.CurrentChanged += started;
+                foreach (PlayMode mode in new[] { PlayMode.SequentialLoop, PlayMode.Random })
+                {
+                    songlist.Clear();
+                    songlist.Add(song);
+                    songlist.PlayMode = mode;
+                    starts = 0;
+                    songlist.SkipAt(0);
+                    Assert.True(Wait.Until(() => starts >= 3), mode.ToString());
+                }
+                songlist.CurrentChanged -= started;
+                songlist.PlayMode = PlayMode.Sequential;
                 songlist.Clear();
             }
         }
