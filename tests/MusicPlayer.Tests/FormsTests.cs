@@ -39,12 +39,12 @@ namespace Zalvozo.MusicPlayer.Tests
         [Fact]
         public void SettingsKeepWhatIsSetAndTheirDefaultsThroughASave()
         {
-            Properties.Settings settings = Properties.Settings.Default;
-            string saveFolder = settings.DefaultSaveFolder;
+            string saveFolder = Properties.Settings.Default.DefaultSaveFolder;
             string musicFolder = Path.GetTempPath() + "musica" + Path.DirectorySeparatorChar;
-            settings.MusicFolder = musicFolder;
-            settings.Save();
-            settings.Reload();
+            Properties.Settings.Default.MusicFolder = musicFolder;
+            Properties.Settings.Default.Save();
+            // A new instance reads what was saved, as the program does at its next start.
+            Properties.Settings settings = new Properties.Settings();
             Assert.Equal(musicFolder, settings.MusicFolder);
             Assert.Equal(saveFolder, settings.DefaultSaveFolder);
             Assert.Equal(100, settings.PlaylistNewestCount);
