@@ -38,10 +38,11 @@ namespace Zalvozo.MusicPlayer.Forms {
 		#region Costruttori
 		public FormDbStat() {
 			InitializeComponent();
-			// The statistics are computed off the constructor's thread, so the form shows without
-			// waiting for the recursive walk of the music folder.
+			// The statistics are computed off the window's thread, so the form shows without
+			// waiting for the recursive walk of the music folder; they start once the window
+			// exists, since the labels are then set on the window's thread.
 			Thread thread = new Thread(LoadDbStat);
-			thread.Start();
+			this.Load += delegate { thread.Start(); };
 		}
 		#endregion
 		
@@ -341,17 +342,24 @@ namespace Zalvozo.MusicPlayer.Forms {
 		}
 		
 		private void LoadDbStat() {
-			labelDbSongs.Text = Database.GetSongCount().ToString();
-			labelDbArtists.Text = Database.GetArtistCount().ToString();
-			labelDbAlbums.Text = Database.GetAlbumCount().ToString();
-			labelDbPlaylists.Text = Database.GetPlaylistCount().ToString();
-			labelDbListenAvg.Text = Database.GetAvgListenCount().ToString();
-			labelDbListenTot.Text = Database.GetTotListenCount().ToString();
-			// 1048576 bytes per MB, so 5242880 bytes shows as "5 MB". Replace forces a dot as the
-			// decimal separator in cultures that use a comma.
-			labelDbFileSize.Text = Convert.ToString(Math.Round(GetFileSize(Properties.Settings.Default.DatabaseFilename) / 1048576.0, 2)).Replace(',', '.') + " MB";
-			// 1073741824 bytes per GB, so 1610612736 bytes shows as "1.5 GB".
-			labelDbSize.Text = Convert.ToString(Math.Round(GetDirectorySize(Properties.Settings.Default.MusicFolder) / 1073741824.0, 2)).Replace(',', '.') + " GB";
+			double size = GetDirectorySize(Properties.Settings.Default.MusicFolder) / 1073741824.0;
+			try {
+				this.Invoke(new MethodInvoker(delegate {
+					labelDbSongs.Text = Database.GetSongCount().ToString();
+					labelDbArtists.Text = Database.GetArtistCount().ToString();
+					labelDbAlbums.Text = Database.GetAlbumCount().ToString();
+					labelDbPlaylists.Text = Database.GetPlaylistCount().ToString();
+					labelDbListenAvg.Text = Database.GetAvgListenCount().ToString();
+					labelDbListenTot.Text = Database.GetTotListenCount().ToString();
+					// 1048576 bytes per MB, so 5242880 bytes shows as "5 MB". Replace forces a dot as the
+					// decimal separator in cultures that use a comma.
+					labelDbFileSize.Text = Convert.ToString(Math.Round(GetFileSize(Properties.Settings.Default.DatabaseFilename) / 1048576.0, 2)).Replace(',', '.') + " MB";
+					// 1073741824 bytes per GB, so 1610612736 bytes shows as "1.5 GB".
+					labelDbSize.Text = Convert.ToString(Math.Round(size, 2)).Replace(',', '.') + " GB";
+				}));
+			} catch (InvalidOperationException) {
+				// The window was closed before the walk of the music folder ended.
+			}
 		}
 		#endregion
 	}
