@@ -218,6 +218,7 @@ namespace Zalvozo.MusicPlayer.Forms
 			// of the 330 px grid.
 			dataGridPlaylists.Columns[0].Width = 246;
 			dataGridPlaylists.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+			Core.Extractors.PlaylistExtractor.Reload();
 		}
 	}
 }

@@ -263,6 +263,7 @@ namespace Zalvozo.MusicPlayer.Forms
                 try
                 {
                     edit.Update();
+                    KeepSaved();
                 }
                 catch(Exception exception)
                 {
@@ -334,6 +335,7 @@ namespace Zalvozo.MusicPlayer.Forms
                 try
                 {
                     edit.Update();
+                    KeepSaved();
                 }
                 catch(Exception exception)
                 {
@@ -345,6 +347,17 @@ namespace Zalvozo.MusicPlayer.Forms
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The song the dialog was opened with, the one in the list, takes the saved values and
+        /// the file's new name.
+        /// </summary>
+        private void KeepSaved()
+        {
+            edit.CopyTo(original);
+            original.Filename = edit.Filename;
+            original.NotifyChanged();
         }
 
         private void FormSongInfo_Paint(object sender, PaintEventArgs e)
@@ -452,6 +465,12 @@ namespace Zalvozo.MusicPlayer.Forms
             byte number = Convert.ToByte(((Control)sender).Name.Substring(((Control)sender).Name.Length - 1));
             edit.Preference = number;
             SetPreference(number);
+            // As the song menu's Preferenza, an archive song's rating is stored at once.
+            if (edit.GetBinder() != null && edit.GetBinder().GetType() == typeof(MusicDatabaseBinder))
+            {
+                original.Preference = number;
+                ((MusicDatabaseBinder)edit.GetBinder()).UpdatePreferences(edit);
+            }
         }
 
         /// <summary>

@@ -68,7 +68,7 @@ namespace Zalvozo.MusicPlayer.Threading {
 					// The counter is incremented before the division, so with 4 songs the reports
 					// are 25, 50, 75 and 100.
 					NotifyProgress("Compressione della canzone: " + song.ToString(), (int)((copiedSongs++ * 100.0) / songs.Count));
-					success = FlacCompress(song, inFilename, outFilename);
+					success = FlacCompress(song, inFilename, ref outFilename);
 					if(!success)
 						Log("Impossibile copiare la canzone " + song.ToString() + " sul percorso " + folder + Path.GetFileName(song.Filename));
 					
@@ -111,9 +111,9 @@ namespace Zalvozo.MusicPlayer.Threading {
 		/// <summary>
 		/// Decodes the FLAC file to a temporary file with flac.exe, then encodes it at 192 kbps
 		/// with lame.exe. The temporary file is deleted on every exit path. On success, the tags of
-		/// the original song are written into the MP3.
+		/// the original song are written into the MP3, and outFilename is the MP3's final name.
 		/// </summary>
-		private bool FlacCompress(Core.Song original, string inFilename, string outFilename) {
+		private bool FlacCompress(Core.Song original, string inFilename, ref string outFilename) {
 			//Carico il flac in un file temporaneo
 			string temp = Path.GetTempFileName();			
 			
@@ -178,6 +178,8 @@ namespace Zalvozo.MusicPlayer.Threading {
             	song.Load();
             	original.CopyTo(song);
             	song.Update();
+            	// The update may rename the file: the cover goes into the file that was written.
+            	outFilename = song.Filename;
             }
 			
 			return true;

@@ -181,23 +181,28 @@ namespace Zalvozo.MusicPlayer.Tests
         {
             using (TempLibrary library = new TempLibrary())
             {
-                string flac = library.Root + "Rossi - Uno.flac";
+                // A name other than "Artist - Title": the copy is renamed before the cover goes in.
+                string flac = library.Root + "01 traccia.flac";
                 Process.Start("flac", "-s -f -o \"" + flac + "\" \"" + library.Wav("uno.wav", 1) + "\"").WaitForExit();
                 Song song = new Song(flac);
                 song.Load();
+                song.Title = "Uno";
+                song.Artist = "Rossi";
                 song.Album = "Disco";
                 string covers = library.Root + "Resources" + Path.DirectorySeparatorChar + "Album" + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(covers);
                 new System.Drawing.Bitmap(4, 4).Save(covers + "Rossi - Disco.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                Properties.Settings.Default.ExportThumbnail = true;
                 Directory.CreateDirectory(library.Root + "copia");
 
+                // The chosen folder is saved with the settings: the cover option is set after it.
                 AsynchronousCopyAction copy = new AsynchronousCopyAction(new List<Song> { song }, library.Root + "copia");
+                Properties.Settings.Default.ExportThumbnail = true;
                 bool ended = false;
                 copy.ActionEnded += s => ended = true;
                 copy.Start();
                 Assert.True(Wait.Until(() => ended, 20000));
                 Properties.Settings.Default.ExportThumbnail = false;
+                Assert.Equal("", copy.Report);
 
                 using (TagLib.File mp3 = TagLib.File.Create(library.Root + "copia" + Path.DirectorySeparatorChar + "Rossi - Uno.mp3"))
                 {

@@ -46,6 +46,37 @@ namespace Zalvozo.MusicPlayer.Tests
         }
 
         [Fact]
+        public void ArchiveSongEditedInItsDialogKeepsItsRowItsListEntryAndItsRating()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                Song song = library.Store("Uno", "Rossi");
+                SongList songlist = new SongList();
+                songlist.Add(song);
+                int changed = 0;
+                songlist.SongChanged += (s, e) => changed++;
+
+                FormSongInfo info = new FormSongInfo(song);
+                info.Show();
+                Field<TextBox>(info, "textTitle").Text = "Nuovo";
+                Field<ComboBox>(info, "comboArtist").Text = "Bianchi";
+                Field<ToolStripButton>(info, "buttonDatabase").PerformClick();
+                typeof(FormSongInfo).GetMethod("pictureStar_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(info, new object[] { Field<PictureBox>(info, "pictureStar5"), System.EventArgs.Empty });
+                info.Close();
+
+                Song read = Database.GetSongs("SELECT s.CodSong, s.Title, a.Name, s.Filename, NULL, s.Comment, s.Videoclip, NULL, NULL, NULL, s.Preference, s.StoreDate, s.ListenCount FROM Songs s INNER JOIN Artists a ON s.CodArtist = a.CodArtist").Single();
+                Assert.Equal(new[] { "Nuovo", "Bianchi" }, new[] { read.Title, read.Artist });
+                // Stored as AddSong stores it: relative to the music folder, in the artist's folder.
+                Assert.Equal("Music" + Path.DirectorySeparatorChar + "Rossi" + Path.DirectorySeparatorChar + "Bianchi - Nuovo.wav", Database.GetString("SELECT Filename FROM Songs"));
+                Assert.True(File.Exists(read.Filename));
+                Assert.Equal(5, read.Preference);
+                Assert.Equal(read.Filename, songlist[0].Filename);
+                Assert.Equal("Nuovo", songlist[0].Title);
+                Assert.Equal(1, changed);
+            }
+        }
+
+        [Fact]
         public void DatabaseSongShowsItsLibraryDataAndAFileSongItsAutoTag()
         {
             using (TempLibrary library = new TempLibrary())

@@ -121,6 +121,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.Equal(new[] { "2", "3", "0" }, new[] { "labelDbSongs", "labelDbArtists", "labelDbAlbums" }.Select(n => Started.Field<Label>(stat, n).Text));
                 stat.Close();
 
+                Core.Extractors.PlaylistExtractor.Reload();
                 FormPlaylistEditor editor = new FormPlaylistEditor();
                 editor.Show();
                 DataGridView grid = Started.Field<DataGridView>(editor, "dataGridPlaylists");
@@ -131,6 +132,8 @@ namespace Zalvozo.MusicPlayer.Tests
                 });
                 Started.Field<Button>(editor, "buttonNew").PerformClick();
                 Assert.Equal("Mia", ((DataTable)grid.DataSource).Rows[0][0]);
+                // The Playlist section and the song menu offer it at once.
+                Assert.Contains("Mia", Core.Extractors.PlaylistExtractor.GetDatabasePlaylists());
 
                 grid.Rows[0].Selected = true;
                 Dialogs.Answer<FormPlaylistEdit>(dialog =>

@@ -292,7 +292,7 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
                         return;
                     }
                 }
-                string renameFilename = Path.GetDirectoryName(song.Filename) + "\\" + FileSystemBinder.GetWellFormedFilename(song);
+                string renameFilename = Path.GetDirectoryName(song.Filename) + Path.DirectorySeparatorChar + FileSystemBinder.GetWellFormedFilename(song);
                 File.Move(song.Filename, renameFilename);
                 song.Filename = renameFilename;
             }

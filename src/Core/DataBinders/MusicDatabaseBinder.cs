@@ -1,4 +1,6 @@
 using System;
+using System.Data.SQLite;
+using System.IO;
 
 using Zalvozo.MusicPlayer.Core.Extractors;
 using Zalvozo.MusicPlayer.Core.ListBinders;
@@ -104,6 +106,38 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
         public override void Load(Song song)
         {
             LoadMissing(song);
+        }
+
+        /// <summary>
+        /// Writes the file as the file binder does, with the archive's read-only mark lifted
+        /// meanwhile, then the song's row as AddSong stores it: title, artist (a new name gets its
+        /// Artists row), genre, file name relative to MusicFolder and comment.
+        /// </summary>
+        public override void Update(Song song)
+        {
+            File.SetAttributes(song.Filename, FileAttributes.Normal);
+            base.Update(song);
+            File.SetAttributes(song.Filename, FileAttributes.ReadOnly);
+
+            int artistId = Database.GetArtistId(song.Artist);
+            if (artistId < 0)
+            {
+                artistId = Database.AddArtist(song.Artist);
+            }
+            string filename = song.Filename;
+            if (filename.IndexOf(Properties.Settings.Default.MusicFolder) == 0)
+            {
+                filename = filename.Substring(Properties.Settings.Default.MusicFolder.Length);
+            }
+
+            SQLiteCommand command = new SQLiteCommand("UPDATE Songs SET Title = @title, CodArtist = @artist, CodGenre = @genre, Filename = @filename, Comment = @comment WHERE CodSong = @id", Database.Connection);
+            command.Parameters.AddWithValue("@title", song.Title);
+            command.Parameters.AddWithValue("@artist", artistId);
+            command.Parameters.AddWithValue("@genre", TagLib.Genres.AudioToIndex(song.Genre));
+            command.Parameters.AddWithValue("@filename", filename);
+            command.Parameters.AddWithValue("@comment", song.Comment);
+            command.Parameters.AddWithValue("@id", song.DbId);
+            command.ExecuteNonQuery();
         }
 
         public override void StartLoad(Song song)
