@@ -9,3 +9,5 @@ CREATE TABLE Playlists (CodPlaylist INTEGER PRIMARY KEY, Title TEXT NOT NULL);
 CREATE TABLE PlayNumber (CodPlaylist INTEGER NOT NULL, CodSong INTEGER NOT NULL, Ordinal INTEGER NOT NULL);
 -- L'artista 0 è quello degli album di più artisti: GetArtists elenca solo gli id maggiori di 0
 INSERT INTO Artists (CodArtist, Name) VALUES (0, 'Various artists');
+-- Il genere 255 è quello che AddSong dà a una canzone senza genere (TagLib non lo conosce)
+INSERT INTO Genres (CodGenre, Genre) VALUES (255, '');

@@ -161,8 +161,9 @@ namespace Zalvozo.MusicPlayer.Threading
 			NotifyStart("verifica files");
 			NotifyProgress("Avvio della verifica sulla consistenza dei tag ID3", 0);
 			// The right joins keep songs that have no album or track number, so Album, Year and
-			// Tracknumber can arrive empty and are guarded below.
-			List<Song> list = Database.GetSongs("SELECT Songs.CodSong AS Codice, Songs.Title AS Titolo, Artists.Name AS Artista, Songs.Filename AS Percorso, Genres.Genre AS Genere, Songs.Comment AS Commento, Songs.Videoclip AS Videoclip, Albums.Title AS Album, Albums.Years AS Anno, TrackNumber.Ordinal AS NumTrack, Songs.Preference AS Preferenza, Songs.StoreDate AS DbData, Songs.ListenCount AS Ascolti FROM Albums RIGHT JOIN (TrackNumber RIGHT JOIN (Genres INNER JOIN (Artists INNER JOIN Songs ON Artists.CodArtist = Songs.CodArtist) ON Genres.CodGenre = Songs.CodGenre) ON TrackNumber.CodSong = Songs.CodSong) ON Albums.CodAlbum = TrackNumber.CodAlbum ORDER BY Artists.Name, Songs.Title");
+			// Tracknumber can arrive empty and are guarded below. Album ordinals start at 0, so the
+			// track number is the ordinal plus one.
+			List<Song> list = Database.GetSongs("SELECT Songs.CodSong AS Codice, Songs.Title AS Titolo, Artists.Name AS Artista, Songs.Filename AS Percorso, Genres.Genre AS Genere, Songs.Comment AS Commento, Songs.Videoclip AS Videoclip, Albums.Title AS Album, Albums.Years AS Anno, TrackNumber.Ordinal + 1 AS NumTrack, Songs.Preference AS Preferenza, Songs.StoreDate AS DbData, Songs.ListenCount AS Ascolti FROM Albums RIGHT JOIN (TrackNumber RIGHT JOIN (Genres INNER JOIN (Artists INNER JOIN Songs ON Artists.CodArtist = Songs.CodArtist) ON Genres.CodGenre = Songs.CodGenre) ON TrackNumber.CodSong = Songs.CodSong) ON Albums.CodAlbum = TrackNumber.CodAlbum ORDER BY Artists.Name, Songs.Title");
 			int i = 0;
 			foreach (Song song in list) {
 				if (!enabled) break;
@@ -170,14 +171,16 @@ namespace Zalvozo.MusicPlayer.Threading
 				// Percentage is taken before the increment, so it runs from 0 up to just under
 				// 100; with 4 songs it reports 0, 25, 50, 75.
 				NotifyProgress("Verifica della canzone: " + song.ToString(), (int)(i++ * 100.0 / list.Count));
+				// The binder swallows tag errors, so a file that cannot be opened shows when TagLib
+				// opens it.
+				TagLib.File file;
 				try {
 					song.Load();
+					file = TagLib.File.Create(song.Filename);
 				} catch {
 					Log("Impossibile accedere al file " + Path.GetFileName(song.Filename));
 					continue;
 				}
-				
-				TagLib.File file = TagLib.File.Create(song.Filename);
 				// Despite its name, saveFile turns false as soon as any tag differs, and false
 				// means the file must be written.
 				bool saveFile = true;
@@ -191,7 +194,8 @@ namespace Zalvozo.MusicPlayer.Threading
 					};
 					saveFile = false;
 				}
-				if (file.Tag.Comment != song.Comment) {
+				// A missing comment equals an empty one.
+				if ((file.Tag.Comment ?? "") != song.Comment) {
 					file.Tag.Comment = song.Comment;
 					saveFile = false;
 				}

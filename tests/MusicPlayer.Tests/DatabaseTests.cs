@@ -15,7 +15,8 @@ namespace Zalvozo.MusicPlayer.Tests
             using (TempLibrary library = new TempLibrary())
             {
                 Assert.Equal(0, Database.GetSongCount());
-                Assert.Equal(new System.Collections.Generic.HashSet<string>(TagLib.Genres.Audio).Count, Database.GetInteger("SELECT COUNT(*) FROM Genres"));
+                // TagLib's genres and the one of a song without a genre.
+                Assert.Equal(new System.Collections.Generic.HashSet<string>(TagLib.Genres.Audio).Count + 1, Database.GetInteger("SELECT COUNT(*) FROM Genres"));
                 Assert.Equal("Rock", Database.GetString("SELECT Genre FROM Genres WHERE CodGenre = " + TagLib.Genres.AudioToIndex("Rock")));
                 // An existing database is opened as it is.
                 Database.AddPlaylist("Mia");

@@ -53,13 +53,32 @@ namespace Zalvozo.MusicPlayer.Tests
                     file.Tag.Title = "Sbagliato";
                     file.Save();
                 }
+                // No comment in the file, nothing to mend.
+                Song plain = library.Store("Due", "Rossi");
+                using (TagLib.File file = TagLib.File.Create(plain.Filename))
+                {
+                    file.Tag.Genres = new[] { "Rock" };
+                    file.Save();
+                }
+                Song[] tracks = { library.Store("Tre", "Bianchi"), library.Store("Quattro", "Bianchi") };
+                Database.AddAlbum("Disco", "Bianchi", "2000");
+                foreach (Song track in tracks)
+                    Database.AddToAlbum("Disco (Bianchi)", track);
+                Song gone = library.Store("Cinque", "Verdi", "");
+                File.SetAttributes(gone.Filename, FileAttributes.Normal);
+                File.Delete(gone.Filename);
+
                 Started.Form.ToString();
                 Dialogs.AnswerMessageBox(DialogResult.Yes);
                 Control<ToolStripMenuItem>("menuAppDBFileCheck").PerformClick();
-                Assert.Contains("Aggiornato file " + Path.GetFileName(song.Filename), FinishBatch());
+                string report = FinishBatch();
+                Assert.Contains("Aggiornato file " + Path.GetFileName(song.Filename), report);
+                Assert.DoesNotContain(Path.GetFileName(plain.Filename), report);
+                Assert.Contains("Impossibile accedere al file " + Path.GetFileName(gone.Filename), report);
                 using (TagLib.File file = TagLib.File.Create(song.Filename))
                     Assert.Equal("Uno", file.Tag.Title);
                 Assert.True((File.GetAttributes(song.Filename) & FileAttributes.ReadOnly) != 0);
+                Assert.Equal(new uint[] { 1, 2 }, tracks.Select(track => { using (TagLib.File file = TagLib.File.Create(track.Filename)) return file.Tag.Track; }));
             }
         }
 
