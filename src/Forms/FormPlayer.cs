@@ -652,15 +652,17 @@ namespace Zalvozo.MusicPlayer.Forms
         }
 
         /// <summary>
-        /// A null song marks the end of a list. When the playlist section is showing the "Casuale"
-        /// entry, the extractor is reloaded. The title match is on the exact string. A real song
+        /// A null song marks the end of a list that still holds songs (a cleared list has no end to
+        /// reach). When the playlist section is showing the "Casuale" entry, the extractor is
+        /// reloaded. The title match is on the exact string. A real song
         /// instead updates the caption and switches the button and the window menu to pause.
         /// </summary>
         public void Play(Core.Song song)
         {
             if (song == null)
             {
-                if (extractorBinder.GetType() == typeof(ViewBinders.PlaylistExtractorBinder) &&
+                if (songlist.Count > 0 &&
+                    extractorBinder.GetType() == typeof(ViewBinders.PlaylistExtractorBinder) &&
                     imageComboCollection.SelectedItem != null &&
                     imageComboCollection.SelectedItem.ToString() == "Casuale")
                     extractorBinder.Reload();

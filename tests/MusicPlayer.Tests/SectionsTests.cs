@@ -51,10 +51,16 @@ namespace Zalvozo.MusicPlayer.Tests
                 library.Store("Sera", "Bianchi");
                 Control<ToolStripButton>("buttonSearch").PerformClick();
                 ComboBox combo = Control<ComboBox>("imageComboCollection");
-                combo.Text = "alb";
-                Started.Field<ComboBox>(Started.Form, "imageComboCollection").GetType().GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { new KeyEventArgs(Keys.Return) });
-                Loaded("Alba");
-                Assert.True(Wait.Until(() => combo.Items.Cast<object>().Any(i => i.ToString() == "alb")));
+                foreach (string search in new[] { "alb", "ser" })
+                {
+                    combo.Text = search;
+                    combo.GetType().GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { new KeyEventArgs(Keys.Return) });
+                    Loaded(search == "alb" ? "Alba" : "Sera");
+                    Assert.True(Wait.Until(() => combo.Items.Cast<object>().Any(i => i.ToString() == search)));
+                }
+                // Each earlier search once, above the separator and the advanced search.
+                Assert.Equal(new[] { "alb", "ser" }, combo.Items.Cast<object>().Take(combo.Items.Count - 2).Select(i => i.ToString()));
+                Assert.IsType<ImageComboSeparatorItem>(combo.Items[2]);
 
                 Dialogs.Answer<FormSearch>(dialog => dialog.Close());
                 combo.SelectedItem = combo.Items[combo.Items.Count - 1];
@@ -91,6 +97,26 @@ namespace Zalvozo.MusicPlayer.Tests
                 Control<ToolStripMenuItem>("menuViewDeleteFromList").PerformClick();
                 Loaded("Due", "Uno");
                 Assert.Equal(2, Database.GetInteger("SELECT COUNT(*) FROM PlayNumber"));
+            }
+        }
+
+        [Fact]
+        public void RandomListChosenWhileASongPlaysHoldsEachSongOnce()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                library.Store("Uno", "Rossi");
+                library.Store("Due", "Rossi");
+                library.Store("Tre", "Rossi");
+                Control<ToolStripButton>("buttonPlaylist").PerformClick();
+                Choose("Tutte");
+                SongList songlist = Loaded("Due", "Tre", "Uno");
+                songlist.SkipAt(0);
+                Choose("Casuale");
+                Assert.True(Wait.Until(() => songlist.Count == 3));
+                Wait.Until(() => false, 1000);
+                Assert.Equal(new[] { "Due", "Tre", "Uno" }, songlist.ConvertAll(s => s.Title).OrderBy(t => t));
+                songlist.Clear();
             }
         }
 

@@ -68,6 +68,16 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders {
 
             // Only the newest extracted item is added each time.
             int item = this.extractor.Items.Count - 1;
+            // A new listing starts again from its first item: the searches shown before make way
+            // for it, so each remembered search shows once. No search runs meanwhile, the text in
+            // the box stays, and the entry matching it ends up selected: Mono selects it when the
+            // list drops down, which would otherwise search it once more.
+            this.comboBox.SelectedValueChanged -= new EventHandler(comboBox_SelectedValueChanged);
+            string text = this.comboBox.Text;
+            if (item == 0) {
+                while (this.comboBox.Items.Count > 1)
+                    this.comboBox.Items.RemoveAt(0);
+            }
             // A separator is kept just before the advanced search entry, so new items go above it
             // at Count minus two.
             if (this.comboBox.Items.Count > 1) {
@@ -82,6 +92,10 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders {
             else {
                 this.comboBox.Items.Insert(this.comboBox.Items.Count - 2, new ImageComboListItem(this.extractor.Items[item], this.extractor.GetIcon(item)));
             }
+            if (this.extractor.Items[item] == text)
+                this.comboBox.SelectedIndex = this.comboBox.Items.Count - 3;
+            this.comboBox.Text = text;
+            this.comboBox.SelectedValueChanged += new EventHandler(comboBox_SelectedValueChanged);
         }
 
         public void Next() {
