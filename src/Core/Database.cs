@@ -131,27 +131,10 @@ namespace Zalvozo.MusicPlayer.Core
 				// DbId 0 means a song not stored.
 				int id = Math.Max(1, GetInteger("SELECT MAX(CodSong) FROM Songs") + 1);
 				song.DbId = id;
-				int artistId = GetArtistId(song.Artist);
-				if (artistId < 0)
-				{
-					//artista non presente...lo aggiungo
-					artistId = Database.AddArtist(song.Artist);
-				}
+				int artistId = GetOrAddArtistId(song.Artist);
 				
 				int genre = TagLib.Genres.AudioToIndex(song.Genre);
-				string filename;
-				// Paths under MusicFolder are stored relative to it, and GetSongs prepends
-				// MusicFolder again. With MusicFolder "D:\Lib\" and file "D:\Lib\Music\A\t.mp3",
-				// the row holds "Music\A\t.mp3".
-				if (song.Filename.IndexOf(Properties.Settings.Default.MusicFolder) == 0)
-				{
-					//il nome contiene il percorso della cartella di musica
-					filename = song.Filename.Substring(Properties.Settings.Default.MusicFolder.Length);
-				}
-				else
-				{
-					filename = song.Filename;
-				}
+				string filename = GetArchiveFilename(song.Filename);
 				
 				// The date is stored as text in the current culture's format and read back as a
 				// string.
@@ -161,6 +144,36 @@ namespace Zalvozo.MusicPlayer.Core
 			}
 		}
 		
+		
+		/// <summary>
+		/// Ritorna l'id dell'artista, aggiungendolo all'archivio se non è presente
+		/// </summary>
+		public static int GetOrAddArtistId(string name)
+		{
+			int artistId = GetArtistId(name);
+			if (artistId < 0)
+			{
+				//artista non presente...lo aggiungo
+				artistId = Database.AddArtist(name);
+			}
+			return artistId;
+		}
+		
+		/// <summary>
+		/// Ritorna il nome del file come lo salva l'archivio
+		/// </summary>
+		public static string GetArchiveFilename(string filename)
+		{
+			// Paths under MusicFolder are stored relative to it, and GetSongs prepends
+			// MusicFolder again. With MusicFolder "D:\Lib\" and file "D:\Lib\Music\A\t.mp3",
+			// the row holds "Music\A\t.mp3".
+			if (filename.IndexOf(Properties.Settings.Default.MusicFolder) == 0)
+			{
+				//il nome contiene il percorso della cartella di musica
+				return filename.Substring(Properties.Settings.Default.MusicFolder.Length);
+			}
+			return filename;
+		}
 		
 		/// <summary>
 		/// Verifica che il percorso indicato si trovi all'interno della cartella specificata

@@ -119,22 +119,11 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
             base.Update(song);
             File.SetAttributes(song.Filename, FileAttributes.ReadOnly);
 
-            int artistId = Database.GetArtistId(song.Artist);
-            if (artistId < 0)
-            {
-                artistId = Database.AddArtist(song.Artist);
-            }
-            string filename = song.Filename;
-            if (filename.IndexOf(Properties.Settings.Default.MusicFolder) == 0)
-            {
-                filename = filename.Substring(Properties.Settings.Default.MusicFolder.Length);
-            }
-
             SQLiteCommand command = new SQLiteCommand("UPDATE Songs SET Title = @title, CodArtist = @artist, CodGenre = @genre, Filename = @filename, Comment = @comment WHERE CodSong = @id", Database.Connection);
             command.Parameters.AddWithValue("@title", song.Title);
-            command.Parameters.AddWithValue("@artist", artistId);
+            command.Parameters.AddWithValue("@artist", Database.GetOrAddArtistId(song.Artist));
             command.Parameters.AddWithValue("@genre", TagLib.Genres.AudioToIndex(song.Genre));
-            command.Parameters.AddWithValue("@filename", filename);
+            command.Parameters.AddWithValue("@filename", Database.GetArchiveFilename(song.Filename));
             command.Parameters.AddWithValue("@comment", song.Comment);
             command.Parameters.AddWithValue("@id", song.DbId);
             command.ExecuteNonQuery();
