@@ -46,6 +46,8 @@ namespace Zalvozo.MusicPlayer
 
     public static void Start()
     {
+      // Senza stili visuali la lista a riquadri (Tile) si dispone come a icone grandi
+      Application.EnableVisualStyles();
       mainIstance = new Program();
       mainForm.Initialize();
     }

@@ -69,6 +69,32 @@ namespace Zalvozo.MusicPlayer.Tests
         }
 
         [Fact]
+        public void FilesGivenAtStartStandOneToARowAsWideAsTheTiles()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                string[] files = { library.Wav("1.wav", 1, "Luna", "Gialli"), library.Wav("2.wav", 1, "Sole", "Verdi") };
+                FormPlayer form = Started.Form;
+                SongList songlist = Program.Istance.Songlist;
+                songlist.Clear();
+
+                Program.Istance.Enqueue(files, true);
+
+                ListView list = Started.Field<ListView>(form, "listViewSongs");
+                Assert.True(Wait.Until(() => list.Items.Count == 2 && list.Items[1].Text == "Verdi ~ Sole"));
+                // Under Mono an item's bounds are those of its text: the text stands whole in its
+                // tile, and the next tile starts on the next row.
+                System.Drawing.Rectangle first = list.Items[0].Bounds, second = list.Items[1].Bounds;
+                Assert.Equal(first.Left, second.Left);
+                Assert.True(second.Top >= first.Top + list.TileSize.Height);
+                using (System.Drawing.Graphics graphics = list.CreateGraphics())
+                    foreach (ListViewItem item in list.Items)
+                        Assert.True(item.Bounds.Width >= graphics.MeasureString(item.Text, list.Font).Width, item.Text);
+                songlist.Clear();
+            }
+        }
+
+        [Fact]
         public void NextSongStartsWhenOneEndsAndADatabaseSongCountsTheListen()
         {
             using (TempLibrary library = new TempLibrary())
