@@ -641,9 +641,17 @@ namespace Zalvozo.MusicPlayer.Forms
         /// </summary>
         public void Play()
         {
-            buttonPlay.Image = (player.IsPaused ? Properties.Resources.play : Properties.Resources.pause);
-            menuPause.Image = (player.IsPaused ? Properties.Resources.menu_play : Properties.Resources.menu_pause);
-            menuPause.Text = (player.IsPaused ? "Play" : "Pause");
+            ShowPaused(player.IsPaused);
+        }
+
+        /// <summary>
+        /// Sets the button and tray menu to Play while paused, to Pause otherwise.
+        /// </summary>
+        private void ShowPaused(bool paused)
+        {
+            buttonPlay.Image = (paused ? Properties.Resources.play : Properties.Resources.pause);
+            menuPause.Image = (paused ? Properties.Resources.menu_play : Properties.Resources.menu_pause);
+            menuPause.Text = (paused ? "Play" : "Pause");
         }
 
         public void Stop()
@@ -670,9 +678,7 @@ namespace Zalvozo.MusicPlayer.Forms
             else
             {
                 this.Text = song.Title + " [" + song.Artist + "]";
-                buttonPlay.Image = Properties.Resources.pause;
-                menuPause.Image = Properties.Resources.menu_pause;
-                menuPause.Text = "Pause";
+                ShowPaused(false);
             }
         }
 
