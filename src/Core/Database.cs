@@ -93,8 +93,11 @@ namespace Zalvozo.MusicPlayer.Core
 		public static void AddSong(Song song)
 		{
 			// A song counts as already stored when title and artist both match via LIKE, ignoring
-			// ASCII case. In that case no file is moved and no row is inserted.
-			if (GetId("SELECT Songs.CodSong AS ID FROM Artists INNER JOIN Songs ON Artists.CodArtist = Songs.CodArtist WHERE Songs.Title LIKE '" + Database.ToSqlString(song.Title) + "' AND Artists.Name LIKE '" + Database.ToSqlString(song.Artist) + "'") >= 0)
+			// ASCII case. Replacing it puts the new file in place of the stored one: the row keeps
+			// its id, listens, rating, albums and playlists, and takes the new file name.
+			int storedId = GetId("SELECT Songs.CodSong AS ID FROM Artists INNER JOIN Songs ON Artists.CodArtist = Songs.CodArtist WHERE Songs.Title LIKE '" + Database.ToSqlString(song.Title) + "' AND Artists.Name LIKE '" + Database.ToSqlString(song.Artist) + "'");
+			string stored = null;
+			if (storedId >= 0)
 			{
 				if (Properties.Settings.Default.AutoReplace == false)
 				{
@@ -104,44 +107,61 @@ namespace Zalvozo.MusicPlayer.Core
 						return;
 					}
 				}
+				stored = Properties.Settings.Default.MusicFolder + GetString("SELECT Filename FROM Songs WHERE CodSong = " + storedId.ToString());
+				// The stored file itself, synchronised again, is already in place.
+				if (string.Equals(Path.GetFullPath(stored), Path.GetFullPath(song.Filename), StringComparison.OrdinalIgnoreCase))
+					return;
 			}
-			else
+			string musicRoot = Properties.Settings.Default.MusicFolder + Database.MUSIC_ROOT_DIR;
+			string savepath = musicRoot + song.Artist;
+			// The artist name becomes a folder name, so it is checked before any directory is
+			// created.
+			if (!IsInsideFolder(savepath, musicRoot))
+				throw new ArgumentException("Nome artista non valido per il percorso: " + song.Artist);
+			if (!System.IO.Directory.Exists(savepath)) System.IO.Directory.CreateDirectory(savepath);
+			savepath = savepath + Path.DirectorySeparatorChar + DataBinders.FileSystemBinder.GetWellFormedFilename(song);
+			// The file name comes from song tags and is checked again after it is joined to
+			// the folder.
+			if (!IsInsideFolder(savepath, musicRoot))
+				throw new ArgumentException("Nome file non valido per il percorso: " + savepath);
+			// la versione in archivio lascia il posto a quella nuova
+			if (stored != null && File.Exists(stored))
 			{
-				string musicRoot = Properties.Settings.Default.MusicFolder + Database.MUSIC_ROOT_DIR;
-				string savepath = musicRoot + song.Artist;
-				// The artist name becomes a folder name, so it is checked before any directory is
-				// created.
-				if (!IsInsideFolder(savepath, musicRoot))
-					throw new ArgumentException("Nome artista non valido per il percorso: " + song.Artist);
-				if (!System.IO.Directory.Exists(savepath)) System.IO.Directory.CreateDirectory(savepath);
-				savepath = savepath + Path.DirectorySeparatorChar + DataBinders.FileSystemBinder.GetWellFormedFilename(song);
-				// The file name comes from song tags and is checked again after it is joined to
-				// the folder.
-				if (!IsInsideFolder(savepath, musicRoot))
-					throw new ArgumentException("Nome file non valido per il percorso: " + savepath);
-				// The move happens before the insert because the row records the new location.
-				System.IO.File.Move(song.Filename, savepath);
-				// set the path in read-only
-				File.SetAttributes(savepath, FileAttributes.ReadOnly);
-				// Later steps, including the relative filename below, read the moved path.
-				song.Filename = savepath;
-				
-				// The new id is also written back to the song. This lets AddToAlbum and
-				// AddToPlaylist, which need DbId > 0, use it right away; so song ids start at 1, as
-				// DbId 0 means a song not stored.
-				int id = Math.Max(1, GetInteger("SELECT MAX(CodSong) FROM Songs") + 1);
-				song.DbId = id;
-				int artistId = GetOrAddArtistId(song.Artist);
-				
-				int genre = TagLib.Genres.AudioToIndex(song.Genre);
-				string filename = GetArchiveFilename(song.Filename);
-				
-				// The date is stored as text in the current culture's format and read back as a
-				// string.
-				song.Date = DateTime.Now.ToString();
-				string query = "INSERT INTO Songs (CodSong, Title, CodArtist, CodGenre, Filename, StoreDate, Comment) VALUES (" + id.ToString() + ", '" + Database.ToSqlString(song.Title) + "', " + artistId.ToString() + ", " + genre.ToString() + ", '" + Database.ToSqlString(filename) + "', '" + Database.ToSqlString(song.Date) + "', '" + Database.ToSqlString(song.Comment) + "')";
-				Database.ExecuteCommand(query);
+				File.SetAttributes(stored, FileAttributes.Normal);
+				File.Delete(stored);
 			}
+			// The move happens before the insert because the row records the new location.
+			System.IO.File.Move(song.Filename, savepath);
+			// set the path in read-only
+			File.SetAttributes(savepath, FileAttributes.ReadOnly);
+			// Later steps, including the relative filename below, read the moved path.
+			song.Filename = savepath;
+			
+			if (storedId >= 0)
+			{
+				song.DbId = storedId;
+				SQLiteCommand command = new SQLiteCommand("UPDATE Songs SET Filename = @filename WHERE CodSong = @id", Connection);
+				command.Parameters.AddWithValue("@filename", GetArchiveFilename(song.Filename));
+				command.Parameters.AddWithValue("@id", storedId);
+				command.ExecuteNonQuery();
+				return;
+			}
+			
+			// The new id is also written back to the song. This lets AddToAlbum and
+			// AddToPlaylist, which need DbId > 0, use it right away; so song ids start at 1, as
+			// DbId 0 means a song not stored.
+			int id = Math.Max(1, GetInteger("SELECT MAX(CodSong) FROM Songs") + 1);
+			song.DbId = id;
+			int artistId = GetOrAddArtistId(song.Artist);
+			
+			int genre = TagLib.Genres.AudioToIndex(song.Genre);
+			string filename = GetArchiveFilename(song.Filename);
+			
+			// The date is stored as text in the current culture's format and read back as a
+			// string. The file name is only quoted: it is a path, not a name searched with LIKE.
+			song.Date = DateTime.Now.ToString();
+			string query = "INSERT INTO Songs (CodSong, Title, CodArtist, CodGenre, Filename, StoreDate, Comment) VALUES (" + id.ToString() + ", '" + Database.ToSqlString(song.Title) + "', " + artistId.ToString() + ", " + genre.ToString() + ", '" + filename.Replace("'", "''") + "', '" + Database.ToSqlString(song.Date) + "', '" + Database.ToSqlString(song.Comment) + "')";
+			Database.ExecuteCommand(query);
 		}
 		
 		
@@ -333,12 +353,12 @@ namespace Zalvozo.MusicPlayer.Core
 		public static int GetAlbumId(string name)
 		{
 			//ottengo i campi dello stinrg
-			string cleanname=name.Replace(")", "");
-			// The name is expected as "Title (Artist)". For example, "Abbey Road (Beatles)" gives
-			// fields "Abbey Road " and "Beatles", which are trimmed below. A name without "("
-			// leaves only one field, and fields[1] throws IndexOutOfRangeException. Any further
-			// "(" creates extra fields that are ignored.
-			string[] fields=cleanname.Split('(');
+			// The name is expected as "Title (Artist)" and is split at its last "(", since a title
+			// may hold parentheses of its own: "Live (1991) (Queen)" gives fields "Live (1991) " and
+			// "Queen", which are trimmed below. A name without "(" names no album.
+			int open=name.LastIndexOf('(');
+			if(open<0)return -1;
+			string[] fields={name.Substring(0, open), name.Substring(open + 1).Replace(")", "")};
 			return GetId("SELECT l.CodAlbum FROM Albums l INNER JOIN Artists a ON (l.CodArtist = a.CodArtist) WHERE l.Title LIKE '" + Database.ToSqlString(fields[0].Trim()) + "' AND a.Name LIKE '" + Database.ToSqlString(fields[1].Trim()) + "'");
 		}
 		
@@ -380,9 +400,9 @@ namespace Zalvozo.MusicPlayer.Core
 		/// </returns>
 		public static int GetArtistId(string name)
 		{
-			// SQLite LIKE ignores ASCII case, so upper-casing the name still matches names stored
-			// in any case.
-			return Database.GetId("SELECT CodArtist FROM Artists WHERE Name LIKE '" + Database.ToSqlString(name.ToUpper()) + "'");
+			// SQLite LIKE ignores ASCII case only, so the name is compared as it is: "rossi" finds
+			// "Rossi", and "Niccolò" finds "Niccolò", which its upper case would miss.
+			return Database.GetId("SELECT CodArtist FROM Artists WHERE Name LIKE '" + Database.ToSqlString(name) + "'");
 		}
 		
 		/// <summary>
@@ -752,9 +772,8 @@ namespace Zalvozo.MusicPlayer.Core
 			//controllo che sia presente
 			if (albumId >= 0)
 			{
-				int artistId = GetArtistId(artist);
-				// GetArtistId returns -1 for an unknown artist, and that value is written as the
-				// album's CodArtist.
+				// An artist not yet in the archive is added, so GetAlbumId still finds the album.
+				int artistId = GetOrAddArtistId(artist);
 				Database.ExecuteCommand("UPDATE Albums SET Title = '" + Database.ToSqlString(name) + "', CodArtist = " + artistId.ToString() + ", Years = " + ToSqlYear(year) + " WHERE CodAlbum = " + albumId.ToString());
 			}
 		}

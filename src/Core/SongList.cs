@@ -79,6 +79,7 @@ namespace Zalvozo.MusicPlayer.Core
             SongAdded = null;
             SongRemoved = null;
             SongChanged = null;
+            SongError = null;
             SongMoved = null;
             CurrentChanged = null;
             ListCleared = null;

@@ -42,6 +42,10 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.Equal(song.DbId, read.DbId);
                 Assert.Equal("Rock", read.Genre);
                 Assert.Equal(3, read.Preference);
+
+                // A "%" is a wildcard to LIKE, not to a path: the row names the file as it is.
+                Song percent = library.Store("100% amore", "Autore");
+                Assert.Equal(Database.GetArchiveFilename(percent.Filename), Database.GetString("SELECT Filename FROM Songs WHERE CodSong = " + percent.DbId));
             }
         }
 
@@ -50,14 +54,23 @@ namespace Zalvozo.MusicPlayer.Tests
         {
             using (TempLibrary library = new TempLibrary())
             {
-                library.Store("Brano", "Autore");
-                // Same title and artist, AutoReplace on: nothing is added and the file stays put.
-                Song again = new Song(library.Wav("copia.wav", 1));
+                Song stored = library.Store("Brano", "Autore");
+                // Same title and artist, AutoReplace on: the new file takes the stored one's place
+                // and its row.
+                Song again = new Song(library.Wav("copia.wav", 2));
                 again.Title = "brano";
                 again.Artist = "AUTORE";
                 Database.AddSong(again);
                 Assert.Equal(1, Database.GetSongCount());
-                Assert.True(File.Exists(library.Root + "copia.wav"));
+                Assert.Equal(stored.DbId, again.DbId);
+                Assert.False(File.Exists(library.Root + "copia.wav") || File.Exists(stored.Filename));
+                Assert.Equal(Database.GetArchiveFilename(again.Filename), Database.GetString("SELECT Filename FROM Songs"));
+                // The stored file itself, synchronised again, stays.
+                Song same = new Song(again.Filename);
+                same.Title = "Brano";
+                same.Artist = "Autore";
+                Database.AddSong(same);
+                Assert.True(File.Exists(again.Filename));
 
                 Song escape = new Song(library.Wav("fuga.wav", 1));
                 escape.Title = "Fuga";
@@ -96,6 +109,14 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.Equal(0, Database.GetInteger("SELECT COUNT(*) FROM TrackNumber") + Database.GetInteger("SELECT COUNT(*) FROM PlayNumber"));
                 Assert.Equal(-1, Database.GetAlbumId("Disco (Autore)"));
                 Assert.Equal(0, Database.GetPlaylistCount());
+
+                // A title with parentheses of its own, a name without an artist, an edit naming an
+                // artist not yet in the archive.
+                Database.AddAlbum("Live (1991)", "Autore", "1991");
+                Assert.True(Database.GetAlbumId("Live (1991) (Autore)") >= 0);
+                Assert.Equal(-1, Database.GetAlbumId("Live"));
+                Database.UpdateAlbum("Live (1991) (Autore)", "Live (1991)", "Nuovo", "1991");
+                Assert.True(Database.GetAlbumId("Live (1991) (Nuovo)") >= 0);
             }
         }
 
@@ -105,8 +126,9 @@ namespace Zalvozo.MusicPlayer.Tests
             using (TempLibrary library = new TempLibrary())
             {
                 Song kept = library.Store("Resta", "Altro");
-                Song song = library.Store("Va via", "Autore");
-                Song other = library.Store("Anche", "Autore");
+                // An accented name: LIKE folds only ASCII case.
+                Song song = library.Store("Va via", "Niccolò");
+                Song other = library.Store("Anche", "Niccolò");
                 MusicDatabaseBinder binder = (MusicDatabaseBinder)song.GetBinder();
                 binder.UpdateListenCount(song);
                 binder.UpdateListenCount(song);
@@ -117,15 +139,22 @@ namespace Zalvozo.MusicPlayer.Tests
                 Database.AddToPlaylist("Lista", song);
                 song.Delete();
                 Assert.False(File.Exists(song.Filename));
+                Assert.True(File.Exists(other.Filename));
                 Assert.Equal(2, Database.GetSongCount());
                 Assert.Equal(0, Database.GetInteger("SELECT COUNT(*) FROM PlayNumber"));
-                Assert.True(Database.GetArtistId("Autore") >= 0);
+                Assert.True(Database.GetArtistId("Niccolò") >= 0);
 
                 // The artist's last song takes the artist row and folder with it.
                 other.Delete();
-                Assert.Equal(-1, Database.GetArtistId("Autore"));
+                Assert.Equal(-1, Database.GetArtistId("Niccolò"));
                 Assert.False(Directory.Exists(Path.GetDirectoryName(other.Filename)));
                 Assert.True(File.Exists(kept.Filename));
+
+                // An update that fails on the worker reaches the song as an error.
+                Exception error = null;
+                other.Error += (s, e) => error = e;
+                other.StartUpdate();
+                Assert.True(Wait.Until(() => error != null));
             }
         }
 

@@ -43,6 +43,13 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.Equal(new[] { "Pulse", "12", "1995" }, new[] { song.Album, song.Tracknumber, song.Year });
                 Assert.ThrowsAny<Exception>(() => binder.Load(song));
 
+                // An "&" stays in the search; a genre tag right after a tag read still counts.
+                Song ampersand = new Song();
+                ampersand.Title = "Rock & roll";
+                ampersand.Artist = "Led Zeppelin";
+                binder.Load(ampersand);
+                Assert.Equal(new[] { "IV", "4", "Rock" }, new[] { ampersand.Album, ampersand.Tracknumber, ampersand.Genre });
+
                 Song missing = new Song();
                 missing.Title = "Brano che non esiste";
                 Exception error = null;

@@ -42,6 +42,16 @@ namespace Zalvozo.MusicPlayer.Tests
                     Assert.Equal(new[] { "Nuovo titolo", "Disco" }, new[] { renamed.Tag.Title, renamed.Tag.Album });
                 using (TagLib.File other = TagLib.File.Create(folder + "Rossi - Secondo.wav"))
                     Assert.Equal(new[] { "Secondo", "Disco" }, new[] { other.Tag.Title, other.Tag.Album });
+
+                // A "/" in the title stays out of the file name; a name another file has keeps the
+                // song's own, and the tags are saved all the same.
+                song.Title = "Su/giù";
+                song.Update();
+                Assert.True(File.Exists(folder + "Rossi - Sugiù.wav"));
+                song.Title = "Secondo";
+                song.Update();
+                using (TagLib.File kept = TagLib.File.Create(folder + "Rossi - Sugiù.wav"))
+                    Assert.Equal("Secondo", kept.Tag.Title);
             }
         }
 

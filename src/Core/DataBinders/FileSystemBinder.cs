@@ -101,11 +101,12 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
 
         /// <summary>
         /// Example: a song whose ToString gives "A - B" stored as x.MP3 yields "A - B.mp3"; only
-        /// the extension is lower-cased.
+        /// the extension is lower-cased. Characters a file name cannot hold, such as the "/" of
+        /// "AC/DC", are left out.
         /// </summary>
         public static string GetWellFormedFilename(Song song)
         {
-            return song.ToString() + Path.GetExtension(song.Filename).ToLower();
+            return string.Concat(song.ToString().Split(Path.GetInvalidFileNameChars())) + Path.GetExtension(song.Filename).ToLower();
         }
 
         public static bool IsAudioFile(string filename)
@@ -191,9 +192,9 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
         }
 
         /// <summary>
-        /// Fills only fields that are still empty, so values already loaded from the database win.
-        /// Duration and bitrate always come from the file. If the file cannot be opened, nothing
-        /// changes.
+        /// Fills only fields that are still empty, so values already loaded from the database win;
+        /// a missing tag leaves its field empty, as in Load. Duration and bitrate always come from
+        /// the file. If the file cannot be opened, nothing changes.
         /// </summary>
         protected void LoadMissing(Song song)
         {
@@ -214,11 +215,11 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
             }
             if (song.Year == "")
             {
-                song.Year = file.Tag.Year.ToString();
+                song.Year = file.Tag.Year == 0 ? "" : file.Tag.Year.ToString();
             }
             if (song.Artist == "")
             {
-                song.Artist = file.Tag.FirstPerformer;
+                song.Artist = file.Tag.FirstPerformer ?? "";
             }
             if (song.Comment == "")
             {
@@ -230,11 +231,11 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
             }
             if (song.Title == "")
             {
-                song.Title = file.Tag.Title;
+                song.Title = file.Tag.Title ?? "";
             }
             if (song.Tracknumber == "")
             {
-                song.Tracknumber = file.Tag.Track.ToString();
+                song.Tracknumber = file.Tag.Track == 0 ? "" : file.Tag.Track.ToString();
             }
 
             song.SampleRate = file.Properties.AudioBitrate.ToString();
@@ -279,7 +280,8 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
 
         /// <summary>
         /// Can show a modal MessageBox from the worker thread when AutoRename is off. Declining
-        /// keeps the old name and still lets the tags be saved.
+        /// keeps the old name and still lets the tags be saved, and so does another file that
+        /// already has the new name.
         /// </summary>
         protected virtual void UpdateFilename(Song song)
         {
@@ -293,6 +295,10 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
                     }
                 }
                 string renameFilename = Path.GetDirectoryName(song.Filename) + Path.DirectorySeparatorChar + FileSystemBinder.GetWellFormedFilename(song);
+                if (File.Exists(renameFilename) && !string.Equals(renameFilename, song.Filename, StringComparison.OrdinalIgnoreCase))
+                {
+                    return;
+                }
                 File.Move(song.Filename, renameFilename);
                 song.Filename = renameFilename;
             }

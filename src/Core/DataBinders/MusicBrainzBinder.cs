@@ -136,13 +136,14 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
                 reader.ReadToFollowing("tag-list");
                 reader = reader.ReadSubtree();
                 // Example: tags rock(5), foo(9), pop(7) with only rock and pop known give pop,
-                // since foo is skipped without raising bestCount.
+                // since foo is skipped without raising bestCount. A tag read or skipped leaves the
+                // reader on whatever follows, which may already be the next tag.
                 int bestGenre = -1;
                 int bestCount = -1;
                 List<string> canonGenres = new List<string>();
                 for( int i = 0; i < Genres.Audio.Length; i++ )
                     canonGenres.Add(Genres.Audio[i].ToUpper());
-                while (reader.ReadToFollowing("tag"))
+                while (reader.IsStartElement("tag") || reader.ReadToFollowing("tag"))
                 {
                     int count = Convert.ToInt32(reader["count"]);
                     // The count is compared before the name is read, so a higher-count tag that is
@@ -156,6 +157,8 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
                             bestCount = count;
                         }
                     }
+                    else
+                        reader.Skip();
                 }
                 if (bestGenre >= 0)
                     song.Genre = Genres.Audio[bestGenre];
@@ -238,14 +241,14 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
 
             try
             {
-                // The pieces are joined with no encoding of title or artist; UriBuilder handles
-                // the escaping when the Uri is built.
+                // Title and artist are escaped, so an "&", "#" or "+" in them stays part of the
+                // query; UriBuilder escapes the rest when the Uri is built.
                 String[] uri = {
 					SERVICE_URL + "track/?type=xml&offset=",
 					offset.ToString(),
 					"&query= ",
-                    song.Title,
-					(song.Artist != null && song.Artist.Length > 0) ? (" AND artist:\"" + song.Artist + "\"") : "",
+                    Uri.EscapeDataString(song.Title),
+					(song.Artist != null && song.Artist.Length > 0) ? (" AND artist:\"" + Uri.EscapeDataString(song.Artist) + "\"") : "",
 					" AND type:\"album\""
 					};
 
@@ -294,9 +297,10 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
                         release.ReadToFollowing("title");
                         song.Album = release.ReadElementContentAsString();
 
-                        // The release's offset attribute is zero-based, so one is added to get the
-                        // track number.
-                        song.Tracknumber = Convert.ToString(Convert.ToInt32(reader["offset"]) + 1);
+                        // The track's place is the zero-based offset of the release's track list,
+                        // which follows the title, so one is added to get the track number.
+                        if (release.IsStartElement("track-list") || release.ReadToFollowing("track-list"))
+                            song.Tracknumber = Convert.ToString(Convert.ToInt32(release["offset"]) + 1);
                     }
                 }
 

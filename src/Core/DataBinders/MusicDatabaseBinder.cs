@@ -34,13 +34,21 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
         }
 
         /// <summary>
-        /// Unlike the base class, exceptions are not caught here and no updated notification is
-        /// sent.
+        /// As in the base class, a failure is reported through the song instead of being thrown,
+        /// so the queue carries on.
         /// </summary>
         private void AsyncUpdate(object oSong)
         {
             Song song = (Song)oSong;
-            this.Update(song);
+            try
+            {
+                this.Update(song);
+                song.NotifyUpdated();
+            }
+            catch (Exception ex)
+            {
+                song.NotifyError(new Exception("Si è verificato il seguente errore durante l'aggiornamento dei tag sul file " + song.Filename + ":\n" + ex.Message));
+            }
         }
 
         public static new ISongBinder Create()
