@@ -58,17 +58,20 @@ namespace Zalvozo.MusicPlayer.Forms {
 		#region Metodi
 		/// <summary>
 		/// Recursively sums the sizes of all files under dir. Files that can't be read count as 0
-		/// through GetFileSize.
+		/// through GetFileSize, and so do folders that are missing or can't be listed.
 		/// </summary>
 		private long GetDirectorySize(string dir) {
 			long size = 0;
-			string[] files = System.IO.Directory.GetFiles(dir);
-			foreach(string file in files)
-				size += GetFileSize(file);
+			try {
+				string[] files = System.IO.Directory.GetFiles(dir);
+				foreach(string file in files)
+					size += GetFileSize(file);
 
-			string[] directories = System.IO.Directory.GetDirectories(dir);
-			foreach(string directory in directories)
-				size += GetDirectorySize(directory);
+				string[] directories = System.IO.Directory.GetDirectories(dir);
+				foreach(string directory in directories)
+					size += GetDirectorySize(directory);
+			} catch {
+			}
 			
 			return size;
 		}
@@ -357,8 +360,9 @@ namespace Zalvozo.MusicPlayer.Forms {
 					// 1073741824 bytes per GB, so 1610612736 bytes shows as "1.5 GB".
 					labelDbSize.Text = Convert.ToString(Math.Round(size, 2)).Replace(',', '.') + " GB";
 				}));
-			} catch (InvalidOperationException) {
-				// The window was closed before the walk of the music folder ended.
+			} catch (Exception) {
+				// The window was closed before the walk of the music folder ended, or the archive
+				// could not be read, which Database.Connection has already told.
 			}
 		}
 		#endregion

@@ -305,8 +305,8 @@ namespace Zalvozo.MusicPlayer.Forms
         {
             labelSonglistCount.Text = songlist.Count + " Songs";
             TimeSpan songlistDuration = TimeSpan.FromMilliseconds(songlist.TotalDuration);
-            // TotalHours is fractional and is rounded by "00", so 1 h 40 min shows as "02:40:00".
-            labelSonglistDuration.Text = songlistDuration.TotalHours.ToString("00") + ":" + songlistDuration.Minutes.ToString("00") + ":" + songlistDuration.Seconds.ToString("00");
+            // TotalHours is fractional and is truncated, so 1 h 40 min shows as "01:40:00".
+            labelSonglistDuration.Text = Math.Truncate(songlistDuration.TotalHours).ToString("00") + ":" + songlistDuration.Minutes.ToString("00") + ":" + songlistDuration.Seconds.ToString("00");
         }
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace Zalvozo.MusicPlayer.Forms
                 TimeSpan position = TimeSpan.FromMilliseconds(trackPlayer.Value * 100);
                 // Shows minutes:seconds.tenth. The tenth digit is the first character of
                 // Milliseconds, so 5 ms and 500 ms both show as "5".
-                string tooltiptext = position.TotalMinutes.ToString("00") + ":" + position.Seconds.ToString("00") + "." + position.Milliseconds.ToString().Substring(0, 1);
+                string tooltiptext = Math.Truncate(position.TotalMinutes).ToString("00") + ":" + position.Seconds.ToString("00") + "." + position.Milliseconds.ToString().Substring(0, 1);
 
                 toolTip.Show(tooltiptext, this, new Point(e.X, trackPlayer.Location.Y + 10), 10000);
             }
@@ -699,14 +699,13 @@ namespace Zalvozo.MusicPlayer.Forms
                     trackPlayer.Maximum = (int)(e.TotalLength / 100);
 
                     TimeSpan duration = TimeSpan.FromMilliseconds(e.TotalLength);
-                    // TotalMinutes is fractional, and "00" rounds it. 90 s shows as "02:30"
-                    // instead of "01:30".
-                    labelPlayerDuration.Text = duration.TotalMinutes.ToString("00") + ":" + duration.Seconds.ToString("00");
+                    // TotalMinutes is fractional and is truncated, so 90 s shows as "01:30".
+                    labelPlayerDuration.Text = Math.Truncate(duration.TotalMinutes).ToString("00") + ":" + duration.Seconds.ToString("00");
                 }
                 trackPlayer.Value = (int)(e.CurrentPosition / 100);
 
                 TimeSpan position = TimeSpan.FromMilliseconds(e.CurrentPosition);
-                labelPlayerPosition.Text = position.TotalMinutes.ToString("00") + ":" + position.Seconds.ToString("00");
+                labelPlayerPosition.Text = Math.Truncate(position.TotalMinutes).ToString("00") + ":" + position.Seconds.ToString("00");
             }
         }
 
@@ -894,11 +893,12 @@ namespace Zalvozo.MusicPlayer.Forms
 
         private void menuAppDBFileCheck_Click(object sender, EventArgs e)
         {
-            // Playback is stopped before the check is queued. The prompt warns that music cannot
-            // be played while it runs.
+            // Playback is stopped on every player and view before the check is queued. The prompt
+            // warns that music cannot be played while it runs.
             if (MessageBox.Show("Durante la verifica della consistenza dei file non sarà possibile ascoltare musica\nProcedere con l'operazione?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                Stop();
+                foreach (Players.IPlayable playable in Program.Istance.Playables)
+                    playable.Stop();
                 AsynchronousProgressAction progressAction = new AsynchronousCheckId3Action();
                 EnqueueBatch(progressAction);
             }

@@ -57,6 +57,7 @@ namespace Zalvozo.MusicPlayer.Forms
                         LoadPlaylists();
                     }
                 }
+                dlg.Dispose();
             }
 		}
 
@@ -72,6 +73,7 @@ namespace Zalvozo.MusicPlayer.Forms
                     LoadPlaylists();
 				}
 			}
+			dlg.Dispose();
 		}
 
 		protected override void Dispose(bool disposing)

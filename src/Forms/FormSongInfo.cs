@@ -37,6 +37,13 @@ namespace Zalvozo.MusicPlayer.Forms
 
         private void autosong_Error(object sender, Exception exception)
         {
+            // The search reports from the worker, so the call is passed to the UI thread first.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new SongErrorEvent(autosong_Error), new object[] { sender, exception });
+                return;
+            }
+
             Notifier.NotifyWarning(exception.Message);
 
             buttonAutoTag.Visible = true;
@@ -251,6 +258,12 @@ namespace Zalvozo.MusicPlayer.Forms
 
         private void FormSongInfo_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // A dialog opened on a file and closed before its song loaded has nothing to save.
+            if (edit == null)
+            {
+                return;
+            }
+
             // Compare before saving; with no files checked, closing writes only when the edited
             // copy differs from the song the dialog opened with.
             bool change = !edit.Equals(original);

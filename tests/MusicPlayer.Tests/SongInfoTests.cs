@@ -121,6 +121,25 @@ namespace Zalvozo.MusicPlayer.Tests
                     Assert.True(Wait.Until(() => Field<TextBox>(info, "textAlbum").Text == "Nevermind"));
                     Assert.Equal(new[] { "1", "1991", "Grunge" }, new[] { Field<TextBox>(info, "textTracknumber").Text, Field<TextBox>(info, "textYear").Text, (string)Field<ComboBox>(info, "comboGenre").SelectedItem });
                     info.Dispose();
+
+                    // A search with no result is told from the window's thread, and the button
+                    // comes back.
+                    Control.CheckForIllegalCrossThreadCalls = true;
+                    try
+                    {
+                        Song unknown = new Song(library.Wav("ignoto.wav", 1, "Brano che non esiste", "Nessuno"));
+                        unknown.Load();
+                        info = new FormSongInfo(unknown);
+                        info.Show();
+                        Dialogs.AnswerMessageBox(DialogResult.OK);
+                        Field<ToolStripButton>(info, "buttonAutoTag").PerformClick();
+                        Assert.True(Wait.Until(() => Field<ToolStripButton>(info, "buttonAutoTag").Enabled && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")));
+                        info.Dispose();
+                    }
+                    finally
+                    {
+                        Control.CheckForIllegalCrossThreadCalls = false;
+                    }
                 }
                 finally
                 {

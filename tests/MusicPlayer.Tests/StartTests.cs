@@ -138,6 +138,31 @@ namespace Zalvozo.MusicPlayer.Tests
         }
 
         [Fact]
+        public void PositionDurationAndListTimesCountWholeMinutesAndHours()
+        {
+            using (TempLibrary library = new TempLibrary())
+            {
+                FormPlayer form = Started.Form;
+                SongList songlist = Program.Istance.Songlist;
+                songlist.Clear();
+                songlist.Add(new Song(library.Wav("Rossi - Lungo.wav", 90)));
+                // A list of 1 h 40 min, its song loaded as the binder loads it.
+                Song longer = new Song("Bianchi - Lunghissimo.wav");
+                longer.Duration = 6000000;
+                songlist.Add(longer);
+                longer.NotifyLoaded();
+                songlist.SkipAt(0);
+                Assert.True(Wait.Until(() => Program.Istance.Players[0].IsPlaying));
+                Program.Istance.Players[0].Position = 30500;
+                Label position = Started.Field<Label>(form, "labelPlayerPosition");
+                Assert.True(Wait.Until(() => position.Text == "00:30"), position.Text);
+                Assert.Equal("01:30", Started.Field<Label>(form, "labelPlayerDuration").Text);
+                Assert.Equal("01:40:00", Started.Field<Label>(form, "labelSonglistDuration").Text);
+                songlist.Clear();
+            }
+        }
+
+        [Fact]
         public void AOneSongListStartsItsSongAgainInLoopAndRandomPlay()
         {
             using (TempLibrary library = new TempLibrary())

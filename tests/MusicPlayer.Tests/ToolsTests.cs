@@ -69,8 +69,16 @@ namespace Zalvozo.MusicPlayer.Tests
                 File.Delete(gone.Filename);
 
                 Started.Form.ToString();
+                // Music stops for the check.
+                SongList songlist = Program.Istance.Songlist;
+                songlist.Clear();
+                songlist.Add(new Song(library.Wav("Rossi - Sei.wav", 5)));
+                songlist.SkipAt(0);
+                Assert.True(Wait.Until(() => Program.Istance.Players[0].IsPlaying));
                 Dialogs.AnswerMessageBox(DialogResult.Yes);
                 Control<ToolStripMenuItem>("menuAppDBFileCheck").PerformClick();
+                Assert.False(Program.Istance.Players[0].IsPlaying);
+                songlist.Clear();
                 string report = FinishBatch();
                 Assert.Contains("Aggiornato file " + Path.GetFileName(song.Filename), report);
                 Assert.DoesNotContain(Path.GetFileName(plain.Filename), report);
@@ -139,6 +147,24 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.True(Wait.Until(() => Started.Field<Label>(stat, "labelDbSize").Text.EndsWith("GB")));
                 Assert.Equal(new[] { "2", "3", "0" }, new[] { "labelDbSongs", "labelDbArtists", "labelDbAlbums" }.Select(n => Started.Field<Label>(stat, n).Text));
                 stat.Close();
+                // A music folder that is missing holds nothing.
+                Properties.Settings.Default.MusicFolder = library.Root + "manca" + Path.DirectorySeparatorChar;
+                stat = new FormDbStat();
+                stat.Show();
+                Assert.True(Wait.Until(() => Started.Field<Label>(stat, "labelDbSize").Text == "0 GB"));
+                stat.Close();
+                Properties.Settings.Default.MusicFolder = library.Root;
+                // An archive that cannot be opened is told, and the program goes on.
+                Database.Destroy();
+                Properties.Settings.Default.DatabaseFilename = library.Root;
+                Dialogs.AnswerMessageBox(DialogResult.OK);
+                stat = new FormDbStat();
+                stat.Show();
+                Wait.Until(() => false, 1000);
+                Assert.Equal("", Started.Field<Label>(stat, "labelDbSongs").Text);
+                stat.Close();
+                Properties.Settings.Default.DatabaseFilename = library.Root + "Music" + Path.DirectorySeparatorChar + "music.db";
+                Database.Destroy();
 
                 Core.Extractors.PlaylistExtractor.Reload();
                 FormPlaylistEditor editor = new FormPlaylistEditor();
