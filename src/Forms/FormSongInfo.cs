@@ -462,8 +462,9 @@ namespace Zalvozo.MusicPlayer.Forms
         {
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                // The list only takes dropped files; anything else shows the no-drop cursor.
-                e.Effect = DragDropEffects.Move;
+                // The list only takes dropped files, and only reads them, so the drop is a copy;
+                // anything else shows the no-drop cursor.
+                e.Effect = DragDropEffects.Copy;
             }
             else
             {

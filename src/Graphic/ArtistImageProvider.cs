@@ -28,16 +28,16 @@ namespace Zalvozo.MusicPlayer.Graphic
 		}
 
 		/// <summary>
-		/// A file that cannot be deleted stays in the list, since RemoveAt is skipped when Delete
-		/// throws.
+		/// A file that cannot be deleted leaves the list all the same, so it is not offered, or
+		/// retried by GetNextImage, again.
 		/// </summary>
 		private void Delete(int index)
 		{
 			try {
 				File.Delete(images[index]);
-				images.RemoveAt(index);
 			} catch {
 			}
+			images.RemoveAt(index);
 		}
 
 		public void DeleteCurrent()

@@ -113,11 +113,12 @@ namespace Zalvozo.MusicPlayer.Tests
     public static class Dialogs
     {
         /// <summary>
-        /// Answers the next modal window of type T that opens, from the window loop it runs.
+        /// Answers the next modal window of type T that opens, from the window loop it runs;
+        /// stopping the timer returned withdraws the answer.
         /// </summary>
-        public static void Answer<T>(Action<T> answer) where T : Form
+        public static System.Windows.Forms.Timer Answer<T>(Action<T> answer) where T : Form
         {
-            Answer(form => form is T, form => answer((T)form));
+            return Answer(form => form is T, form => answer((T)form));
         }
 
         /// <summary>
@@ -128,7 +129,7 @@ namespace Zalvozo.MusicPlayer.Tests
             Answer(form => form.GetType().Name == "MessageBoxForm", form => form.DialogResult = result);
         }
 
-        private static void Answer(Func<Form, bool> match, Action<Form> answer)
+        private static System.Windows.Forms.Timer Answer(Func<Form, bool> match, Action<Form> answer)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
@@ -143,6 +144,7 @@ namespace Zalvozo.MusicPlayer.Tests
                     }
             };
             timer.Start();
+            return timer;
         }
     }
 }

@@ -55,6 +55,19 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.Null(provider.GetNextImage());
                 Assert.Empty(Directory.GetFiles(folder));
 
+                // One that cannot be deleted either leaves the list all the same.
+                File.WriteAllText(folder + "bloccata.jpg", "non un'immagine");
+                System.Diagnostics.Process.Start("chattr", "+i " + folder + "bloccata.jpg").WaitForExit();
+                try
+                {
+                    ArtistImageProvider locked = new ArtistImageProvider("Rossi");
+                    Assert.True(System.Threading.Tasks.Task.Run(() => locked.GetNextImage()).Wait(5000));
+                }
+                finally
+                {
+                    System.Diagnostics.Process.Start("chattr", "-i " + folder + "bloccata.jpg").WaitForExit();
+                }
+
                 ArtistImageProvider none = new ArtistImageProvider("Nessuno");
                 Assert.Equal(0, none.GetImageCount());
                 Assert.Null(none.GetNextImage());

@@ -226,6 +226,8 @@ namespace Zalvozo.MusicPlayer.Tests
         {
             using (TempLibrary library = new TempLibrary())
             {
+                // Before any song there is no artist to hand it.
+                new PhotoViewer(new PictureBox()).StartManager();
                 PhotoViewer viewer = new PhotoViewer(new PictureBox());
                 viewer.SetPrefearAlbum("Rossi", "Disco");
                 viewer.StartManager();

@@ -175,11 +175,11 @@ namespace Zalvozo.MusicPlayer.Forms.Components
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
-            // A separator cannot stay selected; selection moves to the next item, which throws if
-            // the separator is last.
+            // A separator cannot stay selected; selection moves to the next item, or to the one
+            // before when the separator is last.
             if (SelectedIndex >= 0 && Items[SelectedIndex].GetType() == typeof(ImageComboSeparatorItem))
             {
-                SelectedIndex = SelectedIndex + 1;
+                SelectedIndex = SelectedIndex + 1 < Items.Count ? SelectedIndex + 1 : SelectedIndex - 1;
             }
             else base.OnSelectedIndexChanged(e);
         }

@@ -120,8 +120,9 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
 		/// </summary>
 		public void Next()
 		{
-			// Moves at most one step and never onto the separator or the final entry.
-			while (this.comboBox.SelectedIndex < this.comboBox.Items.Count - 2)
+			// Moves at most one step and never onto the separator or the final entry: the last
+			// album stands at Count - 3.
+			while (this.comboBox.SelectedIndex < this.comboBox.Items.Count - 3)
 			{
 				this.comboBox.SelectedIndex += 1;
 				break;

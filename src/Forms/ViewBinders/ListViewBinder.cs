@@ -130,8 +130,10 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
         /// </summary>
         void listview_DragEnter(object sender, DragEventArgs e)
         {
+            // The files are only read, so the drop is a copy: a move would let the source remove
+            // them.
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
-                e.Effect = DragDropEffects.Move;
+                e.Effect = DragDropEffects.Copy;
             else 
                 e.Effect = DragDropEffects.None;
         }
@@ -146,11 +148,12 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
         }
 
         /// <summary>
-        /// Plays the first selected item.
+        /// Plays the first selected item, if any.
         /// </summary>
         void listview_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            songlist.SkipAt(listview.SelectedIndices[0]);
+            if (listview.SelectedIndices.Count > 0)
+                songlist.SkipAt(listview.SelectedIndices[0]);
         }
         #endregion
 

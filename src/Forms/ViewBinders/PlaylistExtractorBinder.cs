@@ -104,11 +104,12 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
         }
 
         /// <summary>
-        /// Stops before the separator and the new-playlist entry, so it never triggers the dialog.
+        /// Stops before the separator and the new-playlist entry, so it never triggers the dialog:
+        /// the last playlist stands at Count - 3.
         /// </summary>
         public void Next()
         {
-            if (comboBox.SelectedIndex < comboBox.Items.Count - 2)
+            if (comboBox.SelectedIndex < comboBox.Items.Count - 3)
             {
                 comboBox.SelectedIndex += 1;
             }
@@ -133,7 +134,7 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
 
         public void Reload()
         {
-            if (this.comboBox != null && this.comboBox.SelectedIndex < this.comboBox.Items.Count - 1)
+            if (this.comboBox != null && this.comboBox.SelectedIndex >= 0 && this.comboBox.SelectedIndex < this.comboBox.Items.Count - 1)
             {
                 this.extractor.StartFill(this.comboBox.SelectedItem.ToString());
             }

@@ -37,7 +37,9 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders {
 
         private void comboBox_SelectedValueChanged(object sender, EventArgs e) {
             // Choosing the last item opens the search dialog instead of running a query.
-            // SelectedItem is null when nothing is selected.
+            // SelectedItem is null when nothing is selected, and then nothing runs.
+            if (comboBox.SelectedItem == null)
+                return;
             if (comboBox.SelectedItem.ToString() != this.comboBox.Items[this.comboBox.Items.Count - 1].ToString())
                 this.extractor.StartFill(this.comboBox.SelectedItem.ToString());
             else {
@@ -99,8 +101,9 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders {
         }
 
         public void Next() {
-            // Stops before the separator and the advanced search entry.
-            if (this.comboBox.SelectedIndex < this.comboBox.Items.Count - 2)
+            // Stops before the separator and the advanced search entry: the last search stands at
+            // Count - 3.
+            if (this.comboBox.SelectedIndex < this.comboBox.Items.Count - 3)
                 this.comboBox.SelectedIndex++;
         }
 

@@ -127,6 +127,9 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 				graphics.FillRectangle(brush, new Rectangle(box.Width - 12, box.Height / 2 - 15, 6, 30));
 				frame = global::Zalvozo.MusicPlayer.Properties.Resources.frame_rr;
 				graphics.DrawImage(frame, new Point(box.Width - 16, box.Height / 2 - 17));
+
+				brush.Dispose();
+				wrapMode.Dispose();
 			}
 		}
 
@@ -228,9 +231,14 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 			Process process = new Process();
 			process.StartInfo.FileName = Program.GetProgramFolder() + "photomng.exe";
 			// The artist branch needs photoManager to be an ArtistImageProvider, which Play sets
-			// only while the preferred album is empty.
+			// only while the preferred album is empty; before any song has played there is no
+			// artist whose photos could be managed.
 			if (prefearedAlbum == "")
 			{
+				if (this.photoManager == null)
+				{
+					return;
+				}
 				// Output folder is the database folder plus artist plus "\Photos", for example
 				// "C:\Db" + "\" + "Abc" + "\Photos".
 				process.StartInfo.Arguments =
@@ -255,6 +263,8 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 			{
 				Notifier.NotifyError("Impossibile avviare il software per la gestione delle foto.\n" + ex.Message);
 			}
+			// The manager runs on by itself: only the handle to it is released.
+			process.Dispose();
 		}
 
 		/// <summary>

@@ -129,7 +129,7 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 
         /// <summary>
         /// Runs on a timer thread, not the UI thread. If reading the spectrum fails both arrays
-        /// become null and painting draws only the cleared background.
+        /// are cleared, so painting draws flat bars until a read succeeds again.
         /// </summary>
         private void timer_Elapsed(object sender, ElapsedEventArgs e)
         {
@@ -139,8 +139,8 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
                 masterChannelGroup.getSpectrum(sxSpectrum, SAMPLE_COUNT, 0, DSP_FFT_WINDOW.RECT);
                 masterChannelGroup.getSpectrum(dxSpectrum, SAMPLE_COUNT, 1, DSP_FFT_WINDOW.RECT);
             } catch {
-                dxSpectrum = null;
-                sxSpectrum = null;
+                Array.Clear(dxSpectrum, 0, SAMPLE_COUNT);
+                Array.Clear(sxSpectrum, 0, SAMPLE_COUNT);
             }
             container.Invalidate();
         }
