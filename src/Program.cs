@@ -24,6 +24,7 @@ namespace Zalvozo.MusicPlayer
     private List<IPlayable> playables;
     private List<IPlayer> players;
     private List<Process> services;
+    private Thread initializeThread;
     private SongList songList;
     private Interop.SoundServer.Client soundServer;
 
@@ -69,7 +70,7 @@ namespace Zalvozo.MusicPlayer
     {
       InitializePlayer();
       InitializePlayables();
-      Thread initializeThread = new Thread(AsyncInitialize);
+      initializeThread = new Thread(AsyncInitialize);
       initializeThread.Priority = ThreadPriority.BelowNormal;
       initializeThread.Start();
     }
@@ -149,8 +150,13 @@ namespace Zalvozo.MusicPlayer
         rcb.StartInfo.FileName = "java";
         rcb.StartInfo.Arguments = "-jar services/RemoteControllerBridge.jar";
         rcb.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-        rcb.Start();
-        services.Add(rcb);
+        // Senza java il ponte non parte, e i sound server si cercano lo stesso
+        try
+        {
+          rcb.Start();
+          services.Add(rcb);
+        }
+        catch { }
       }
       if (Properties.Settings.Default.SoundServerEnabled)
       {
@@ -252,6 +258,8 @@ namespace Zalvozo.MusicPlayer
 
     public void Dispose()
     {
+      // Controlli e servizi esistono solo quando l'avvio in background è finito
+      initializeThread.Join();
       if (mainForm.Location.X > 0 && mainForm.Location.Y > 0)
       {
         Properties.Settings.Default.FormPosition = mainForm.Location;
@@ -286,9 +294,19 @@ namespace Zalvozo.MusicPlayer
 
     private void NotifyCurrentSongChanged(object sender, SongListIndexEventArgs e)
     {
-      foreach (IPlayable playable in playables)
-        if (playable != null)
-          playable.Play(e.Song);
+      // Una canzone che non si può suonare lo dice alla lista, che la mostra in rosso
+      try
+      {
+        foreach (IPlayable playable in playables)
+          if (playable != null)
+            playable.Play(e.Song);
+      }
+      catch (Exception ex)
+      {
+        if (e.Song == null)
+          throw;
+        e.Song.NotifyError(ex);
+      }
     }
 
     private void NotifyCurrentSongRequested(object asker, out Song current)

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 using Zalvozo.MusicPlayer.Core;
 using Zalvozo.MusicPlayer.Players;
@@ -9,18 +10,19 @@ namespace Zalvozo.MusicPlayer.Interop
 
         const short WM_COPYDATA = 74;
 
+        // Handles and pointers are pointer-sized, so they hold on 64 bits too.
         [DllImport("user32", EntryPoint = "FindWindowExA")]
-        private static extern int FindWindowEx(
-            int hWnd1, int hWnd2, string IpSz1, string IpSz2);
+        private static extern IntPtr FindWindowEx(
+            IntPtr hWnd1, IntPtr hWnd2, string IpSz1, string IpSz2);
 
         [DllImport("user32", EntryPoint = "SendMessageA")]
-        private static extern int SendMessage(int Hwnd, int wMsg, int wParam, int lParam);
+        private static extern IntPtr SendMessage(IntPtr Hwnd, int wMsg, IntPtr wParam, IntPtr lParam);
 
         struct COPYDATASTRUCT
         {
-            public int dwData;
+            public IntPtr dwData;
             public int cbData;
-            public int lpData;
+            public IntPtr lpData;
         }
 
         // Variables
@@ -52,14 +54,20 @@ namespace Zalvozo.MusicPlayer.Interop
         {
             string currentSongMessage = "\\0" + category + "\\0" + (enable ? "1" : "0") + "\\0{0}\\0" + message + "\\0\\0\\0\\0\0";
 
-            int handle = 0;
-            MessengerDisplayer.data.dwData = 0x547;
-            MessengerDisplayer.data.lpData = MessengerDisplayer.VarPtr(currentSongMessage);
+            // The text and the structure stay pinned until SendMessage returns, since the window
+            // reads them during the call.
+            GCHandle text, copy = default(GCHandle);
+            IntPtr handle = IntPtr.Zero;
+            MessengerDisplayer.data.dwData = (IntPtr)0x547;
+            MessengerDisplayer.data.lpData = MessengerDisplayer.VarPtr(currentSongMessage, out text);
             MessengerDisplayer.data.cbData = currentSongMessage.Length * 2;
 
-            handle = FindWindowEx(0, handle, "MsnMsgrUIManager", null);
-            if (handle > 0)
-                SendMessage(handle, 74, 0, VarPtr(data));
+            handle = FindWindowEx(IntPtr.Zero, handle, "MsnMsgrUIManager", null);
+            if (handle != IntPtr.Zero)
+                SendMessage(handle, 74, IntPtr.Zero, VarPtr(data, out copy));
+            text.Free();
+            if (copy.IsAllocated)
+                copy.Free();
         }
 
         public void Stop()
@@ -67,12 +75,13 @@ namespace Zalvozo.MusicPlayer.Interop
             MessengerDisplayer.SendToMessenger(false, "Music", "");
         }
 
-        private static int VarPtr(object e)
+        /// <summary>
+        /// The caller frees the pin once the address has been used.
+        /// </summary>
+        private static IntPtr VarPtr(object e, out GCHandle h)
         {
-            GCHandle h = GCHandle.Alloc(e, GCHandleType.Pinned);
-            int res = h.AddrOfPinnedObject().ToInt32();
-            h.Free();
-            return res;
+            h = GCHandle.Alloc(e, GCHandleType.Pinned);
+            return h.AddrOfPinnedObject();
         }
     }
 }

@@ -10,8 +10,9 @@ namespace Zalvozo.MusicPlayer.Interop {
     static class WindowsMessaging {
         public const int WM_NULL = 0;
 
+        // Handles and message parameters are pointer-sized, as the native function takes them.
         [DllImport("user32.dll")]
-        static extern int SendMessage(int hWnd, uint Msg, long wParam, long lParam);
+        static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 
         public static void SendMessage(int message) {
             Process hWndProcess = null;
@@ -34,7 +35,7 @@ namespace Zalvozo.MusicPlayer.Interop {
             if (hWndProcess != null) {
                 // A process without a main window has a zero handle, so the message reaches no
                 // window of that process.
-                SendMessage(hWndProcess.MainWindowHandle.ToInt32(), WM_NULL, message, 0);
+                SendMessage(hWndProcess.MainWindowHandle, WM_NULL, (IntPtr)message, IntPtr.Zero);
             }
         }
     }

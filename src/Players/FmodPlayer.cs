@@ -261,9 +261,9 @@ namespace Zalvozo.MusicPlayer.Players
                 Error.ErrorCheck(system.release());
 
                 byte[] versionByte = System.BitConverter.GetBytes(version);
-                // The version word is 0xAAAABBCC read little-endian: byte 3 and 2 form the
-                // major/minor pair, byte 1 the patch, e.g. 0x00042808 gives "0.4.40".
-                return versionByte[3].ToString() + "." + versionByte[2].ToString() + "." + versionByte[1].ToString();
+                // The version word is 0xAAAABBCC, read as hexadecimal digits: AAAA the major
+                // version, BB the minor and CC the patch, e.g. 0x00042808 gives "4.28.08".
+                return (version >> 16).ToString("X") + "." + versionByte[1].ToString("X2") + "." + versionByte[0].ToString("X2");
             }
         }
 
@@ -372,10 +372,11 @@ namespace Zalvozo.MusicPlayer.Players
             //Prende il nuovo valore e avvia il nuovo suono..
             activeIndex = (activeIndex + 1) % 2;
             if (sounds[activeIndex] != null) StopChannel(activeIndex);
-            // Return codes of these FMOD calls are not checked; a bad file leaves the slot's
-            // channel null and the next line throws.
-            system.createStream(currentSong.Filename, MODE.SOFTWARE | MODE._2D, ref sounds[activeIndex]);
-            system.playSound(CHANNELINDEX.FREE, sounds[activeIndex], true, ref channels[activeIndex]);
+            // A file that cannot be opened or played is reported as the engine's error, and the
+            // slot keeps no stopped channel of an earlier song, so the player reads as not playing.
+            channels[activeIndex] = null;
+            Error.ErrorCheck(system.createStream(currentSong.Filename, MODE.SOFTWARE | MODE._2D, ref sounds[activeIndex]));
+            Error.ErrorCheck(system.playSound(CHANNELINDEX.FREE, sounds[activeIndex], true, ref channels[activeIndex]));
             channels[activeIndex].setChannelGroup(channelsGroup);
 
             //Cancello il tempo in millisedondi..
@@ -409,10 +410,18 @@ namespace Zalvozo.MusicPlayer.Players
  
         }
 
+        /// <summary>
+        /// The timer stops too, and the slots keep no stopped channel, so Play starts the song
+        /// again.
+        /// </summary>
         public void Stop()
         {
+            timer.Stop();
             for( int i = 0; i < channels.Length; i++)
+            {
                 StopChannel(i);
+                channels[i] = null;
+            }
         }
 
         private void StopChannel(int index)
@@ -438,8 +447,9 @@ namespace Zalvozo.MusicPlayer.Players
             
 
             // End is signalled one fade time before the real end, so the next song can fade in
-            // over the tail of this one; the timer stops until PlaySong restarts it.
-            if (position >= duration - Settings.Default.PlayerFadeTime)
+            // over the tail of this one, but no earlier than half the song, so a song shorter
+            // than the fade is still heard; the timer stops until PlaySong restarts it.
+            if (position >= duration - Math.Min(Settings.Default.PlayerFadeTime, duration / 2))
             {
                 timer.Stop();
                 //Invocazione dell'handler di fine esecuzione..

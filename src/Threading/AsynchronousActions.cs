@@ -181,61 +181,67 @@ namespace Zalvozo.MusicPlayer.Threading
 					Log("Impossibile accedere al file " + Path.GetFileName(song.Filename));
 					continue;
 				}
-				// Despite its name, saveFile turns false as soon as any tag differs, and false
-				// means the file must be written.
-				bool saveFile = true;
-				if (file.Tag.Title != song.Title) {
-					file.Tag.Title = song.Title;
-					saveFile = false;
-				}
-				if (file.Tag.FirstPerformer != song.Artist) {
-					file.Tag.Performers = new string[] {
-						song.Artist
-					};
-					saveFile = false;
-				}
-				// A missing comment equals an empty one.
-				if ((file.Tag.Comment ?? "") != song.Comment) {
-					file.Tag.Comment = song.Comment;
-					saveFile = false;
-				}
-				if ((song.Genre != "") && (file.Tag.FirstGenre != song.Genre)) {
-					file.Tag.Genres = new string[] {
-						song.Genre
-					};
-					saveFile = false;
-				}
-				if ((song.Album != "") && (file.Tag.Album != song.Album)) {
-					file.Tag.Album = song.Album;
-					saveFile = false;
-				}
-				if (song.Year != "") {
-					uint y = file.Tag.Year;
-					if (y.ToString() != song.Year) {
-						file.Tag.Year = Convert.ToUInt32(song.Year);
+				// A song whose tags cannot be compared or written, such as a locked file, is logged
+				// and the check goes on.
+				try {
+					// Despite its name, saveFile turns false as soon as any tag differs, and false
+					// means the file must be written.
+					bool saveFile = true;
+					if (file.Tag.Title != song.Title) {
+						file.Tag.Title = song.Title;
 						saveFile = false;
 					}
-				}
-				if (song.Tracknumber != "") {
-					if (file.Tag.Track.ToString() != song.Tracknumber) {
-						file.Tag.Track = Convert.ToUInt32(song.Tracknumber);
+					if (file.Tag.FirstPerformer != song.Artist) {
+						file.Tag.Performers = new string[] {
+							song.Artist
+						};
 						saveFile = false;
 					}
+					// A missing comment equals an empty one.
+					if ((file.Tag.Comment ?? "") != song.Comment) {
+						file.Tag.Comment = song.Comment;
+						saveFile = false;
+					}
+					if ((song.Genre != "") && (file.Tag.FirstGenre != song.Genre)) {
+						file.Tag.Genres = new string[] {
+							song.Genre
+						};
+						saveFile = false;
+					}
+					if ((song.Album != "") && (file.Tag.Album != song.Album)) {
+						file.Tag.Album = song.Album;
+						saveFile = false;
+					}
+					if (song.Year != "") {
+						uint y = file.Tag.Year;
+						if (y.ToString() != song.Year) {
+							file.Tag.Year = Convert.ToUInt32(song.Year);
+							saveFile = false;
+						}
+					}
+					if (song.Tracknumber != "") {
+						if (file.Tag.Track.ToString() != song.Tracknumber) {
+							file.Tag.Track = Convert.ToUInt32(song.Tracknumber);
+							saveFile = false;
+						}
+					}
+					// Embedded pictures are always stripped from the tag.
+					if (file.Tag.Pictures.Length > 0) {
+						file.Tag.Pictures = new TagLib.IPicture[0];
+						saveFile = false;
+					}
+					if (!saveFile) {
+						// The read-only flag set at the end of a previous pass would block the save,
+						// so attributes are reset first.
+						File.SetAttributes(song.Filename, FileAttributes.Normal);
+						file.Save();
+						Log("Aggiornato file " + Path.GetFileName(song.Filename));
+					}
+					// Every checked file is left read-only, whether or not it was written.
+					File.SetAttributes(song.Filename, File.GetAttributes(song.Filename) | FileAttributes.ReadOnly);
+				} catch (Exception ex) {
+					Log("Impossibile aggiornare il file " + Path.GetFileName(song.Filename) + ": " + ex.Message);
 				}
-				// Embedded pictures are always stripped from the tag.
-				if (file.Tag.Pictures.Length > 0) {
-					file.Tag.Pictures = new TagLib.IPicture[0];
-					saveFile = false;
-				}
-				if (!saveFile) {
-					// The read-only flag set at the end of a previous pass would block the save,
-					// so attributes are reset first.
-					File.SetAttributes(song.Filename, FileAttributes.Normal);
-					file.Save();
-					Log("Aggiornato file " + Path.GetFileName(song.Filename));
-				}
-				// Every checked file is left read-only, whether or not it was written.
-				File.SetAttributes(song.Filename, File.GetAttributes(song.Filename) | FileAttributes.ReadOnly);
 			}
 			NotifyEnd();
 		}

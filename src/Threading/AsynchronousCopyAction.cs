@@ -44,8 +44,11 @@ namespace Zalvozo.MusicPlayer.Threading {
 			NotifyProgress("Copia delle canzoni nella cartella " + Path.GetDirectoryName(folder), 0);
 			
 			//Se non ci sono canzoni notifico un errore
-			if(songs == null || songs.Count == 0)
+			if(songs == null || songs.Count == 0) {
 				Notifier.NotifyError("Nessuna canzone da copiare");
+				NotifyEnd();
+				return;
+			}
 			
 			
 			//ALGORITMO
@@ -60,9 +63,9 @@ namespace Zalvozo.MusicPlayer.Threading {
 				bool isFlac = Path.GetExtension(song.Filename).ToLower() == ".flac";
 				
 				string inFilename = song.Filename;
-				// The folder is concatenated directly, so it must end with a separator. The
-				// destination always gets the .mp3 extension, whatever the source format.
-				string outFilename = folder + Path.GetFileNameWithoutExtension(song.Filename) + ".mp3";					
+				// The folder is concatenated directly, so it must end with a separator. A FLAC
+				// song becomes an .mp3; any other keeps its own name and extension.
+				string outFilename = folder + (isFlac ? Path.GetFileNameWithoutExtension(song.Filename) + ".mp3" : Path.GetFileName(song.Filename));					
 				
 				if(isFlac) {
 					// The counter is incremented before the division, so with 4 songs the reports
@@ -131,6 +134,7 @@ namespace Zalvozo.MusicPlayer.Threading {
 				if(File.Exists(temp))
 					File.Delete(temp);
 			
+				process.Dispose();
     			return false;
     		}
             
@@ -139,6 +143,7 @@ namespace Zalvozo.MusicPlayer.Threading {
             	if(File.Exists(temp))
             		File.Delete(temp);
             	
+            	process.Dispose();
             	return false;
             }
             process.Dispose();
@@ -163,8 +168,10 @@ namespace Zalvozo.MusicPlayer.Threading {
 			
 			// When the process never started, ExitCode must not be read; the short-circuit on
 			// started guarantees that.
-			if(!started || process.ExitCode != 0)
+			if(!started || process.ExitCode != 0) {
+				process.Dispose();
 				return false;
+			}
 			process.Dispose();
 			
 			

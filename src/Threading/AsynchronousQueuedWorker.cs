@@ -58,40 +58,54 @@ namespace Zalvozo.MusicPlayer.Threading
             this.Cancel();
         }
 
+        /// <summary>
+        /// A worker that finds the queue empty frees its slot under the same lock, so an action
+        /// queued meanwhile either reaches that worker or finds the slot free.
+        /// </summary>
         public void Enqueue(AsynchronousQueuedAction action)
         {
-            this.actions.Enqueue(action);
-            for (int i = 0; i < this.workers.Length; i++)
+            lock (this.workers)
             {
-                if (this.workers[i] == null)
+                this.actions.Enqueue(action);
+                for (int i = 0; i < this.workers.Length; i++)
                 {
-                    this.workers[i] = new Thread(new ParameterizedThreadStart(Execute));
-                    this.workers[i].Priority = ThreadPriority.BelowNormal;
-                    this.workers[i].Start(i);
-                    return;
+                    if (this.workers[i] == null)
+                    {
+                        this.workers[i] = new Thread(new ParameterizedThreadStart(Execute));
+                        this.workers[i].Priority = ThreadPriority.BelowNormal;
+                        this.workers[i].Start(i);
+                        return;
+                    }
                 }
             }
         }
 
+        /// <summary>
+        /// Takes actions one after another until the queue is empty: a loop, so a long queue does
+        /// not deepen the worker's stack.
+        /// </summary>
         private void Execute(object oIndex)
         {
             int index = (int)oIndex;
             AsynchronousQueuedAction action = null;
-            try
+            while (true)
             {
-                action = (AsynchronousQueuedAction)this.actions.Dequeue();
-            }
-            catch {}
-            if ((!this.enabled) || (action==null))
-            {
-                this.workers[index] = null;
-            }
-            else
-            {
+                lock (this.workers)
+                {
+                    try
+                    {
+                        action = (AsynchronousQueuedAction)this.actions.Dequeue();
+                    }
+                    catch {}
+                    if ((!this.enabled) || (action==null))
+                    {
+                        this.workers[index] = null;
+                        return;
+                    }
+                }
                 action.Execute();
                 action.Dispose();
                 action = null;
-                this.Execute(index);
             }
         }
 

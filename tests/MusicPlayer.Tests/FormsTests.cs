@@ -56,7 +56,7 @@ namespace Zalvozo.MusicPlayer.Tests
         {
             FormAbout form = new FormAbout();
             form.Show();
-            Assert.Contains("FMOD 0.4.40", Started.Field<Label>(form, "labelVersion").Text);
+            Assert.Contains("FMOD 4.28.08", Started.Field<Label>(form, "labelVersion").Text);
             Click(form, "buttonOk");
             Assert.True(form.IsDisposed);
         }

@@ -37,7 +37,30 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.InRange(lastPosition, 1200, 1500);
                 Thread.Sleep(300);
                 Assert.Equal(1, ended);
+
+                // Stopped while it plays, the player sends nothing more, and Play starts the song
+                // again.
+                player.Play(new Song(library.Wav("a.wav", 2)));
+                Thread.Sleep(100);
                 player.Stop();
+                int positions = 0;
+                player.StreamPositionChanged += (s, e) => positions++;
+                Thread.Sleep(200);
+                Assert.Equal(0, positions);
+                Assert.False(player.IsPlaying);
+                player.Play();
+                Assert.True(player.IsPlaying);
+                player.Stop();
+
+                // A song shorter than the fade is heard up to its half before the end is signalled.
+                Properties.Settings.Default.PlayerFadeTime = 2000;
+                FmodPlayer shortPlayer = new FmodPlayer();
+                shortPlayer.StreamEnded += s => { ended++; lastPosition = shortPlayer.Position; };
+                shortPlayer.Play(new Song(library.Wav("b.wav", 1)));
+                Assert.True(Wait.Until(() => ended == 2, 2000));
+                Assert.InRange(lastPosition, 450, 800);
+                shortPlayer.Stop();
+                Properties.Settings.Default.PlayerFadeTime = 800;
             }
         }
 
@@ -48,7 +71,8 @@ namespace Zalvozo.MusicPlayer.Tests
             {
                 System.IO.File.WriteAllText(library.Root + "rotto.mp3", "non audio");
                 FmodPlayer player = new FmodPlayer();
-                Assert.ThrowsAny<System.Exception>(() => player.Play(new Song(library.Root + "rotto.mp3")));
+                // The engine's error, not a missing channel.
+                Assert.Contains("FMOD", Assert.ThrowsAny<System.Exception>(() => player.Play(new Song(library.Root + "rotto.mp3"))).Message);
                 Assert.False(player.IsPlaying);
 
                 Assert.Equal(2, FmodPlayer.Devices.Length);

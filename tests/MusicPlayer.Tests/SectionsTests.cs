@@ -228,6 +228,8 @@ namespace Zalvozo.MusicPlayer.Tests
                 Control<ToolStripMenuItem>("menuViewCopyDefault").PerformClick();
                 bool copied = Wait.Until(() => Directory.GetFiles(Properties.Settings.Default.DefaultSaveFolder).Length == 2 && !Control<StatusStrip>("statusPanel").Visible);
                 Assert.True(copied, Directory.GetFiles(Properties.Settings.Default.DefaultSaveFolder).Length + " " + Control<StatusStrip>("statusPanel").Visible);
+                // Only FLAC becomes MP3: a WAV keeps its kind.
+                Assert.Equal(new[] { "Bianchi - Due.wav", "Rossi - Uno.wav" }, Directory.GetFiles(Properties.Settings.Default.DefaultSaveFolder).Select(Path.GetFileName).OrderBy(n => n));
 
                 Select(0);
                 Song removed = songlist[0];
@@ -264,7 +266,27 @@ namespace Zalvozo.MusicPlayer.Tests
                 Program.Istance.Enqueue(new[] { library.Root + "cartella" + Path.DirectorySeparatorChar + "Rossi - Rotta.flac" }, true);
                 Wait.Until(() => list.Items.Count == 1 && list.Items[0].ForeColor == Properties.Settings.Default.UIListErrorForeground);
                 Assert.Equal(Properties.Settings.Default.UIListErrorForeground, list.Items[0].ForeColor);
+
+                // Chosen to play, a song whose file is gone turns red too.
+                songlist.Clear();
+                songlist.Add(new Song(library.Root + "sparita.mp3"));
+                songlist.SkipAt(0);
+                Assert.True(Wait.Until(() => list.Items.Count == 1 && list.Items[0].ForeColor == Properties.Settings.Default.UIListErrorForeground));
+                songlist.Clear();
             }
+        }
+
+        [Fact]
+        public void AWorkerTakesALongQueueOfTagLoadsInTurn()
+        {
+            Threading.AsynchronousQueuedWorker worker = new Threading.AsynchronousQueuedWorker(1);
+            System.Threading.ManualResetEvent gate = new System.Threading.ManualResetEvent(false);
+            int done = 0;
+            worker.Enqueue(new Threading.AsynchronousQueuedAction(o => gate.WaitOne(), null));
+            for (int i = 0; i < 300000; i++)
+                worker.Enqueue(new Threading.AsynchronousQueuedAction(o => done++, null));
+            gate.Set();
+            Assert.True(Wait.Until(() => done == 300000, 20000), done.ToString());
         }
     }
 }

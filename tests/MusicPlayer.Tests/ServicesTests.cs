@@ -77,6 +77,13 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.True(Wait.Until(() => menu.DropDownItems.Count > 0 && menu.DropDownItems[0].Text == "stanza" && ((ToolStripMenuItem)menu.DropDownItems[0]).DropDownItems.Count == 2, 8000));
                 ToolStripMenuItem serverItem = (ToolStripMenuItem)menu.DropDownItems[0];
                 Assert.Contains("Connected clients: 0", serverItem.ToolTipText);
+                // A client stopped while it waits for an answer has ended once Stop returns.
+                Interop.SoundServer.Client other = new Interop.SoundServer.Client();
+                other.Start();
+                System.Threading.Thread listener = Started.Field<System.Threading.Thread>(other, "listener");
+                Wait.Until(() => false, 300);
+                other.Stop();
+                Assert.False(listener.IsAlive);
                 // Discovery runs on the client's listener thread: the menu is built on the window's.
                 Assert.False(serverItem.DropDown.InvokeRequired);
                 Assert.Equal(new[] { "Uscita principale", "Cuffie" }, new[] { serverItem.DropDownItems[0].Text, serverItem.DropDownItems[1].Text });
@@ -158,6 +165,24 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.Equal("title=(Silence)", RemoteControlMessage.FromBinary(remote.Receive(ref from)).Param);
             }
             controller.Dispose();
+
+            // Without java the bridge does not start, and the start goes on.
+            Started.Form.ToString();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Properties.Settings.Default.ControlEnabled = true;
+            Properties.Settings.Default.SoundServerEnabled = false;
+            Environment.SetEnvironmentVariable("PATH", "/nessuna");
+            try
+            {
+                typeof(Program).GetMethod("InitializeServices", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Program.Istance, null);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Properties.Settings.Default.ControlEnabled = false;
+                Properties.Settings.Default.SoundServerEnabled = true;
+            }
+            Assert.Empty(Program.Istance.Services);
         }
 
         [Fact]
@@ -210,6 +235,14 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.True(Wait.Until(() => ended, 20000));
                 Properties.Settings.Default.ExportThumbnail = false;
                 Assert.Equal("", copy.Report);
+
+                // With no songs the copy says so and ends.
+                AsynchronousCopyAction none = new AsynchronousCopyAction(null, library.Root + "copia");
+                bool noneEnded = false;
+                none.ActionEnded += s => noneEnded = true;
+                Dialogs.AnswerMessageBox(DialogResult.OK);
+                none.Start();
+                Assert.True(Wait.Until(() => noneEnded));
 
                 using (TagLib.File mp3 = TagLib.File.Create(library.Root + "copia" + Path.DirectorySeparatorChar + "Rossi - Uno.mp3"))
                 {

@@ -67,6 +67,16 @@ namespace Zalvozo.MusicPlayer.Tests
                 Song gone = library.Store("Cinque", "Verdi", "");
                 File.SetAttributes(gone.Filename, FileAttributes.Normal);
                 File.Delete(gone.Filename);
+                // A file that cannot be written is reported, and the songs after it are checked
+                // all the same.
+                Song locked = library.Store("Sette", "Neri");
+                File.SetAttributes(locked.Filename, FileAttributes.Normal);
+                using (TagLib.File file = TagLib.File.Create(locked.Filename))
+                {
+                    file.Tag.Title = "Sbagliato";
+                    file.Save();
+                }
+                System.Diagnostics.Process.Start("chattr", "+i \"" + locked.Filename + "\"").WaitForExit();
 
                 Started.Form.ToString();
                 // Music stops for the check.
@@ -80,9 +90,11 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.False(Program.Istance.Players[0].IsPlaying);
                 songlist.Clear();
                 string report = FinishBatch();
+                System.Diagnostics.Process.Start("chattr", "-i \"" + locked.Filename + "\"").WaitForExit();
                 Assert.Contains("Aggiornato file " + Path.GetFileName(song.Filename), report);
                 Assert.DoesNotContain(Path.GetFileName(plain.Filename), report);
                 Assert.Contains("Impossibile accedere al file " + Path.GetFileName(gone.Filename), report);
+                Assert.Contains("Impossibile aggiornare il file " + Path.GetFileName(locked.Filename), report);
                 using (TagLib.File file = TagLib.File.Create(song.Filename))
                     Assert.Equal("Uno", file.Tag.Title);
                 Assert.True((File.GetAttributes(song.Filename) & FileAttributes.ReadOnly) != 0);

@@ -180,14 +180,15 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
             }
 
             // An index below zero means no track. The old item is reset only if it still shows the
-            // active color, so an error color set by SongError stays.
+            // active color, and the new one takes it only if it does not show the error color, so
+            // an error color set by SongError stays, also for a song that could not be played.
             if (e.OldIndex >= 0)
             {
                 if (listview.Items[e.OldIndex].ForeColor == Settings.Default.UIListActiveForeground)
                     listview.Items[e.OldIndex].ForeColor = Settings.Default.UIListForeground;
             }
 
-            if (e.Index >= 0)
+            if (e.Index >= 0 && listview.Items[e.Index].ForeColor != Settings.Default.UIListErrorForeground)
             {
                 listview.Items[e.Index].ForeColor = Settings.Default.UIListActiveForeground;
             }

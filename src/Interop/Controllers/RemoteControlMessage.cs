@@ -52,7 +52,8 @@ namespace Zalvozo.MusicPlayer.Interop.Controllers
             byte[] paramBytes = null;
             if ((this.param != null) && (this.param.Length > 0))
                 paramBytes = Encoding.Unicode.GetBytes(this.param);
-            this.length = (uint)(8 + (2 * (paramBytes != null ? paramBytes.Length : 0)));
+            // paramBytes already counts two bytes a character.
+            this.length = (uint)(8 + (paramBytes != null ? paramBytes.Length : 0));
             byte[] buffer = new byte[this.length];
             BitConverter.GetBytes(this.length).CopyTo(buffer, 0);
             BitConverter.GetBytes((uint)this.messageType).CopyTo(buffer, 4);

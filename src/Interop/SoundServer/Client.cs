@@ -93,8 +93,10 @@ namespace Zalvozo.MusicPlayer.Interop.SoundServer
 
       if (listener != null)
       {
+        // Interrupt does not end a receive, which gives up within its timeout: the listener is
+        // awaited until then, so a new Start never runs beside it.
         listener.Interrupt();
-        listener.Join(500);
+        listener.Join();
         listener = null;
       }
     }
