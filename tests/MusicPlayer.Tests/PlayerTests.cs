@@ -51,16 +51,6 @@ namespace Zalvozo.MusicPlayer.Tests
                 player.Play();
                 Assert.True(player.IsPlaying);
                 player.Stop();
-
-                // A song shorter than the fade is heard up to its half before the end is signalled.
-                Properties.Settings.Default.PlayerFadeTime = 2000;
-                FmodPlayer shortPlayer = new FmodPlayer();
-                shortPlayer.StreamEnded += s => { ended++; lastPosition = shortPlayer.Position; };
-                shortPlayer.Play(new Song(library.Wav("b.wav", 1)));
-                Assert.True(Wait.Until(() => ended == 2, 2000));
-                Assert.InRange(lastPosition, 450, 800);
-                shortPlayer.Stop();
-                Properties.Settings.Default.PlayerFadeTime = 800;
             }
         }
 

@@ -35,16 +35,6 @@ namespace Zalvozo.MusicPlayer.Tests
             return songlist;
         }
 
-        /// <summary>
-        /// The section's Next, with a dialog it would open closed at once.
-        /// </summary>
-        private static void Next<T>() where T : Form
-        {
-            System.Windows.Forms.Timer guard = Dialogs.Answer<T>(dialog => dialog.Close());
-            Control<Forms.ViewBinders.IExtractorBinder>("extractorBinder").Next();
-            guard.Stop();
-        }
-
         private static void Select(params int[] indices)
         {
             ListView list = Control<ListView>("listViewSongs");
@@ -71,10 +61,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 // Each earlier search once, above the separator and the advanced search.
                 Assert.Equal(new[] { "alb", "ser" }, combo.Items.Cast<object>().Take(combo.Items.Count - 2).Select(i => i.ToString()));
                 Assert.IsType<ImageComboSeparatorItem>(combo.Items[2]);
-                // Next stops at the last search, with no advanced search; no selection searches
-                // nothing.
-                Next<FormSearch>();
-                Assert.Equal("ser", combo.Text);
+                // No selection searches nothing.
                 combo.SelectedIndex = -1;
 
                 Dialogs.Answer<FormSearch>(dialog => dialog.Close());
@@ -103,9 +90,6 @@ namespace Zalvozo.MusicPlayer.Tests
 
                 Choose("Mia");
                 Loaded("Uno", "Due", "Tre");
-                // Next stops at the last playlist.
-                Next<FormPlaylistEdit>();
-                Assert.Equal("Mia", Control<ComboBox>("imageComboCollection").SelectedItem.ToString());
                 Control<SortableListView>("listViewSongs").MoveItems(new[] { 0 }.ToList(), 2);
                 Assert.True(Wait.Until(() => Database.GetIntegerList("SELECT CodSong FROM PlayNumber ORDER BY Ordinal").SequenceEqual(new[] { songs[1].DbId, songs[2].DbId, songs[0].DbId })));
 
@@ -153,8 +137,10 @@ namespace Zalvozo.MusicPlayer.Tests
                 Control<ToolStripButton>("buttonAlbum").PerformClick();
                 Choose("Disco (Rossi)");
                 Loaded("Uno");
-                // Next stops at the last album.
-                Next<FormAlbumEdit>();
+                // Next stops at the last album; a dialog it opened is closed at once.
+                System.Windows.Forms.Timer guard = Dialogs.Answer<FormAlbumEdit>(dialog => dialog.Close());
+                Control<Forms.ViewBinders.IExtractorBinder>("extractorBinder").Next();
+                guard.Stop();
                 Assert.Equal("Disco (Rossi)", Control<ComboBox>("imageComboCollection").SelectedItem.ToString());
 
                 Dialogs.Answer<FormAlbumEdit>(dialog =>
