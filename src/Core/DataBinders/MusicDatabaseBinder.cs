@@ -33,24 +33,6 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
             }
         }
 
-        /// <summary>
-        /// As in the base class, a failure is reported through the song instead of being thrown,
-        /// so the queue carries on.
-        /// </summary>
-        private void AsyncUpdate(object oSong)
-        {
-            Song song = (Song)oSong;
-            try
-            {
-                this.Update(song);
-                song.NotifyUpdated();
-            }
-            catch (Exception ex)
-            {
-                song.NotifyError(new Exception("Si è verificato il seguente errore durante l'aggiornamento dei tag sul file " + song.Filename + ":\n" + ex.Message));
-            }
-        }
-
         public static new ISongBinder Create()
         {
             if (dbBinder == null)
@@ -140,11 +122,6 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
         public override void StartLoad(Song song)
         {
             worker.Enqueue(new Threading.AsynchronousQueuedAction(AsyncLoad, song));
-        }
-
-        public override void StartUpdate(Song song)
-        {
-            worker.Enqueue(new Threading.AsynchronousQueuedAction(AsyncUpdate, song));
         }
 
         /// <summary>
