@@ -479,15 +479,15 @@ namespace Zalvozo.MusicPlayer.Core
 			SQLiteDataAdapter adapter = new SQLiteDataAdapter(query, Connection);
 			DataTable dataTable = new DataTable();
 			adapter.Fill(dataTable);
-			int[] strings = new int[dataTable.Rows.Count];
+			int[] integers = new int[dataTable.Rows.Count];
 			
-			for (int count = 0; count <= strings.Length - 1; count++)
+			for (int count = 0; count <= integers.Length - 1; count++)
 			{
 				// Only the first column is read. A NULL cell makes Convert.ToInt32 throw.
-				strings[count] = Convert.ToInt32(dataTable.Rows[count].ItemArray[0]);
+				integers[count] = Convert.ToInt32(dataTable.Rows[count].ItemArray[0]);
 			}
 			
-			return strings;
+			return integers;
 		}
 		
 		
@@ -554,29 +554,29 @@ namespace Zalvozo.MusicPlayer.Core
 				// The query must return columns in this order: 0 id, 1 title, 2 artist, 3 relative
 				// filename, 4 genre, 5 comment, 6 videoclip, 7 album, 8 year, 9 track number, 10
 				// preference (byte), 11 date, 12 listen count. Columns 0 to 3 must not be NULL.
-				Song song2 = new Song(Properties.Settings.Default.MusicFolder + reader.GetString(3));
-				song2.DbId=reader.GetInt32(0);
-				song2.Artist=reader.GetString(2);
-				song2.Title=reader.GetString(1);
+				Song song = new Song(Properties.Settings.Default.MusicFolder + reader.GetString(3));
+				song.DbId=reader.GetInt32(0);
+				song.Artist=reader.GetString(2);
+				song.Title=reader.GetString(1);
 				if(!reader.IsDBNull(4))
-					song2.Genre= reader.GetString(4);
+					song.Genre= reader.GetString(4);
 				if(!reader.IsDBNull(7))
-					song2.Album= reader.GetValue(7).ToString();
+					song.Album= reader.GetValue(7).ToString();
 				if(!reader.IsDBNull(8))
-					song2.Year=reader.GetValue(8).ToString();
+					song.Year=reader.GetValue(8).ToString();
 				if(!reader.IsDBNull(9))
-					song2.Tracknumber=reader.GetValue(9).ToString();
+					song.Tracknumber=reader.GetValue(9).ToString();
 				if(!reader.IsDBNull(5))
-					song2.Comment=reader.GetValue(5).ToString();
+					song.Comment=reader.GetValue(5).ToString();
 				if(!reader.IsDBNull(6))
-					song2.Videoclip=reader.GetValue(6).ToString();
+					song.Videoclip=reader.GetValue(6).ToString();
 				if(!reader.IsDBNull(10))
-					song2.Preference=reader.GetByte(10);
+					song.Preference=reader.GetByte(10);
 				if(!reader.IsDBNull(11))
-					song2.Date=reader.GetValue(11).ToString();
+					song.Date=reader.GetValue(11).ToString();
 				if(!reader.IsDBNull(12))
-					song2.ListenCount=reader.GetInt32(12);
-				ret.Add(song2);
+					song.ListenCount=reader.GetInt32(12);
+				ret.Add(song);
 			}
 			reader.Close();
 			return ret;
@@ -599,31 +599,31 @@ namespace Zalvozo.MusicPlayer.Core
 			SQLiteDataReader reader = command.ExecuteReader();
 			//ottengo l'elenco della canzoni
 			while(reader.Read()){
-				Song song2 = new Song(Properties.Settings.Default.MusicFolder + reader.GetString(3));
-				song2.DbId=reader.GetInt32(0);
-				song2.Artist=reader.GetString(2);
-				song2.Title=reader.GetString(1);
+				Song song = new Song(Properties.Settings.Default.MusicFolder + reader.GetString(3));
+				song.DbId=reader.GetInt32(0);
+				song.Artist=reader.GetString(2);
+				song.Title=reader.GetString(1);
 				if(!reader.IsDBNull(4))
-									song2.Genre= reader.GetString(4);
+									song.Genre= reader.GetString(4);
 				if(!reader.IsDBNull(7))
-					song2.Album= reader.GetValue(7).ToString();
+					song.Album= reader.GetValue(7).ToString();
 				if(!reader.IsDBNull(8))
-					song2.Year=reader.GetValue(8).ToString();
+					song.Year=reader.GetValue(8).ToString();
 				if(!reader.IsDBNull(9))
-					song2.Tracknumber=reader.GetValue(9).ToString();
+					song.Tracknumber=reader.GetValue(9).ToString();
 				if(!reader.IsDBNull(5))
-					song2.Comment=reader.GetValue(5).ToString();
+					song.Comment=reader.GetValue(5).ToString();
 				if(!reader.IsDBNull(6))
-					song2.Videoclip=reader.GetValue(6).ToString();
+					song.Videoclip=reader.GetValue(6).ToString();
 				if(!reader.IsDBNull(10))
-					song2.Preference=reader.GetByte(10);
+					song.Preference=reader.GetByte(10);
 				if(!reader.IsDBNull(11))
-					song2.Date=reader.GetValue(11).ToString();
+					song.Date=reader.GetValue(11).ToString();
 				if(!reader.IsDBNull(12))
-					song2.ListenCount=reader.GetInt32(12);
+					song.ListenCount=reader.GetInt32(12);
 				// The song is added to the list before StartLoad is called on it.
-				songlist.Add(song2);
-				song2.StartLoad();
+				songlist.Add(song);
+				song.StartLoad();
 			}
 			reader.Close();
 			Thread.CurrentThread.Priority = ThreadPriority.Normal;

@@ -150,22 +150,22 @@ namespace Zalvozo.MusicPlayer.Core {
 		/// <summary>
 		/// Restituisce true se l'istanza ha parametri correlati a quella specificata
 		/// </summary>
-		/// <param name="var"></param>
+		/// <param name="song"></param>
 		/// <returns></returns>
-		public bool Equals(Song var) {
+		public bool Equals(Song song) {
 			// Compares identity and text tags only. Duration, SampleRate, ListenCount, Preference
-			// and Date are ignored. var must not be null.
+			// and Date are ignored. song must not be null.
 			return
-				var.Filename == this.Filename &&
-				var.Album == this.Album &&
-				var.Year == this.Year &&
-				var.Artist == this.Artist &&
-				var.Comment == this.Comment &&
-				var.DbId == this.DbId &&
-				var.Genre == this.Genre &&
-				var.Title == this.Title &&
-				var.Tracknumber == this.Tracknumber &&
-				var.Videoclip == this.Videoclip;
+				song.Filename == this.Filename &&
+				song.Album == this.Album &&
+				song.Year == this.Year &&
+				song.Artist == this.Artist &&
+				song.Comment == this.Comment &&
+				song.DbId == this.DbId &&
+				song.Genre == this.Genre &&
+				song.Title == this.Title &&
+				song.Tracknumber == this.Tracknumber &&
+				song.Videoclip == this.Videoclip;
 		}
 		
 		/// <summary>

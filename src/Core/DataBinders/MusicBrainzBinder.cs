@@ -108,16 +108,16 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
         /// Picks, among the track's tags that match a known genre (case-insensitive), the one with
         /// the highest count; only when none match is Song.Genre left unchanged.
         /// </summary>
-        private bool ReadGenre(Song song, String tId)
+        private bool ReadGenre(Song song, String trackId)
         {
             //verifica input..
-            if (tId.Length == 0)
+            if (trackId.Length == 0)
                 return false;
 
             try
             {
                 //Ecco la prima query, quella dei generi..
-                UriBuilder service = new UriBuilder(SERVICE_URL + "track/" + tId + "/?type=xml&inc=tags");
+                UriBuilder service = new UriBuilder(SERVICE_URL + "track/" + trackId + "/?type=xml&inc=tags");
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(service.Uri);
 
                 //Leggiamo la risposta..
@@ -178,16 +178,16 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
         /// Sets Song.Year to the earliest year among the release's events; a date shorter than four
         /// characters throws and makes the whole lookup return false.
         /// </summary>
-        private bool ReadRelease(Song song, String rId)
+        private bool ReadRelease(Song song, String releaseId)
         {
             //verifica input..
-            if (rId.Length == 0)
+            if (releaseId.Length == 0)
                 return false;
 
             try
             {
                 //Leggiamo la data della prima edizione..
-                UriBuilder service = new UriBuilder(SERVICE_URL + "release/" + rId + "/?type=xml&inc=release-events");
+                UriBuilder service = new UriBuilder(SERVICE_URL + "release/" + releaseId + "/?type=xml&inc=release-events");
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(service.Uri);
 
                 //Leggiamo la risposta..
@@ -231,10 +231,10 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
         /// and copies title, artist, album and track number from the first result. Throws when the
         /// title is empty or on any network or parse failure.
         /// </summary>
-        private bool ReadTrack(Song song, out String tId, out String rId)
+        private bool ReadTrack(Song song, out String trackId, out String releaseId)
         {
-            tId = "";
-            rId = "";
+            trackId = "";
+            releaseId = "";
 
             if (song.Title == null || song.Title.Length == 0)
                 throw new ArgumentException("La ricerca sul servizio music brainz prevede almeno il titolo!");
@@ -273,7 +273,7 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
 
                 if (reader.ReadToFollowing("track"))
                 {
-                    tId = reader["id"];
+                    trackId = reader["id"];
 
                     reader.ReadToFollowing("title");
                     //Utilizziamo questa sintassi per aggiustare carattere invece di convertire in maiscolo o minuscolo..
@@ -291,7 +291,7 @@ namespace Zalvozo.MusicPlayer.Core.DataBinders
                     reader = reader.ReadSubtree();
                     if (reader.ReadToFollowing("release"))
                     {
-                        rId = reader["id"];
+                        releaseId = reader["id"];
                         XmlReader release = reader.ReadSubtree();
 
                         release.ReadToFollowing("title");

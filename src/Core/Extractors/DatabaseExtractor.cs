@@ -141,8 +141,8 @@ namespace Zalvozo.MusicPlayer.Core.Extractors
 
 		protected void AddAlbumItem(string title, string artist, string year)
 		{
-			AlbumImageProvider iph = new AlbumImageProvider(artist, title);
-			Image image = iph.GetNextImage(new Size(44, 44));
+			AlbumImageProvider imageProvider = new AlbumImageProvider(artist, title);
+			Image image = imageProvider.GetNextImage(new Size(44, 44));
 			images.Add((image != null) ? image : Resources.cd);
 			albumData.Add(new string[] {
 				title,
@@ -165,12 +165,12 @@ namespace Zalvozo.MusicPlayer.Core.Extractors
 		public override void Fill(object filter)
 		{
 			string title = (string)filter;
-			int codalbum = Database.GetAlbumId(title);
-			songList.ListBinder = new AlbumBinder(codalbum);
+			int albumId = Database.GetAlbumId(title);
+			songList.ListBinder = new AlbumBinder(albumId);
 			string query = "SELECT s.CodSong, s.Title, a.Name, s.Filename " +
 					" FROM Songs s INNER JOIN Artists a ON s.CodArtist = a.CodArtist " +
 					" INNER JOIN TrackNumber t ON s.CodSong = t.CodSong" +
-					" WHERE t.CodAlbum = " + codalbum.ToString() +
+					" WHERE t.CodAlbum = " + albumId.ToString() +
 					" ORDER BY t.Ordinal";
 			songList.Clear();
 			Database.GetSongsFromQuery(query, songList);

@@ -26,25 +26,25 @@ namespace Zalvozo.MusicPlayer.Core.Extractors {
 		/// <param name="filter">Valore del filtro</param>
 		public override void Fill(object filter) {
 			//Determino il filtro
-			string[] filename = null;
+			string[] files = null;
 			// The count is taken before filling, to tell afterwards whether anything was added.
 			int count = songList.Count;
 			
 			//Elenco file						
 			try {
-				filename = (string[]) filter;
+				files = (string[]) filter;
 			} catch {
 			}
 			
 			List<string> newFiles = new List<string>();
 			// Folders are scanned recursively. Single files are kept only if their extension is in
 			// the audio list.
-			foreach(string sTemp in filename) {
+			foreach(string file in files) {
 				//Controllo il file
-				if(Directory.Exists(sTemp))
-					ScanFolder(sTemp);
-				else if(IsAudioFile(sTemp))
-					newFiles.Add(sTemp);				
+				if(Directory.Exists(file))
+					ScanFolder(file);
+				else if(IsAudioFile(file))
+					newFiles.Add(file);				
 			}
 						
 			LoadFilesArray(newFiles.ToArray());

@@ -17,12 +17,12 @@ namespace Zalvozo.MusicPlayer.Core.Extractors {
         /// exactly as shown in List.
         /// </summary>
         public override void Fill(object filter) {
-            string filter2 = (string)filter;
+            string name = (string)filter;
             // Only saved playlists get a binder, so reordering and deletions are written back only
             // for them.
             songList.ListBinder = null;
             string query = "";
-            switch (filter2) {
+            switch (name) {
                 case "Tutte":
                     query = "SELECT s.CodSong, s.Title, a.Name, s.Filename FROM Songs s INNER JOIN Artists a ON s.CodArtist = a.CodArtist ORDER BY a.Name, s.Title";
                     break;
@@ -41,19 +41,19 @@ namespace Zalvozo.MusicPlayer.Core.Extractors {
                     query = "SELECT s.CodSong, s.Title, a.Name, s.Filename FROM Songs s INNER JOIN Artists a ON s.CodArtist = a.CodArtist WHERE s.CodSong IN " + randomId.GetRandomIdsSqlList(Properties.Settings.Default.PlaylistRandomCount);
                     break;
                 default:
-                    int CodPlaylist = Database.GetPlaylistId(filter2);
-                    songList.ListBinder = new ListBinders.PlaylistBinder(CodPlaylist);
+                    int playlistId = Database.GetPlaylistId(name);
+                    songList.ListBinder = new ListBinders.PlaylistBinder(playlistId);
                     // Songs follow the playlist's stored Ordinal order.
-                    query = "SELECT s.CodSong, s.Title, a.Name, s.Filename FROM Songs s INNER JOIN Artists a ON s.CodArtist = a.CodArtist INNER JOIN PlayNumber n ON s.CodSong = n.CodSong WHERE n.CodPlaylist = " + CodPlaylist.ToString() + " ORDER BY n.Ordinal";
+                    query = "SELECT s.CodSong, s.Title, a.Name, s.Filename FROM Songs s INNER JOIN Artists a ON s.CodArtist = a.CodArtist INNER JOIN PlayNumber n ON s.CodSong = n.CodSong WHERE n.CodPlaylist = " + playlistId.ToString() + " ORDER BY n.Ordinal";
                     break;
             }
             // Clear must happen before loading, so the old songs are unsubscribed and totals
             // reset.
             songList.Clear();
             // Choosing the same list again arms auto-play of its first song once loaded.
-            if (lastFilter == filter2)
+            if (lastFilter == name)
                 songList.SetWaitAndPlay();
-            lastFilter = filter2;
+            lastFilter = name;
             Database.GetSongsFromQuery(query, songList);
         }
 

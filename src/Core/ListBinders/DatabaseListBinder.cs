@@ -39,10 +39,10 @@ namespace Zalvozo.MusicPlayer.Core.ListBinders
         /// <summary>
         /// After a DELETE, we need to ensure that the songs are in the correct position, deleting or moving the position of the songs.
         /// </summary>
-        /// <param name="songList"></param>
+        /// <param name="ordered"></param>
         public abstract void Reorder(SongList ordered);
 
-        private void AsyncMove(Object param)
+        private void AsyncReorder(Object param)
         {
             Reorder((SongList)param);
         }
@@ -52,7 +52,7 @@ namespace Zalvozo.MusicPlayer.Core.ListBinders
         /// </summary>
         public void StartReorder(SongList ordered)
         {
-            Thread thread = new Thread(AsyncMove);
+            Thread thread = new Thread(AsyncReorder);
             thread.Start(ordered);
         }
     }
