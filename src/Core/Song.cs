@@ -380,11 +380,8 @@ namespace Zalvozo.MusicPlayer.Core {
 				title = value.Trim();
 				
 				//Effettua il trim del nome e mette la prima lettera in maiuscolo
-				//Successivamente, se il testo ha subito variazioni lo salva
-				if(title.Length > 2) {
-					string sTemp = title[0].ToString().ToUpper() + title.Substring(1).ToLower();
-					if(title != sTemp) title = sTemp;
-				}
+				if(title.Length > 2)
+					title = title[0].ToString().ToUpper() + title.Substring(1).ToLower();
 			}
 		}
 		
