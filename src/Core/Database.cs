@@ -810,8 +810,8 @@ namespace Zalvozo.MusicPlayer.Core
 					//se la connessione non è presente la apro
 					if (connection == null)
 					{
-						// If opening fails, only a warning is shown and connection stays null, so
-						// this getter returns null.
+						// If opening fails, only a warning is shown and this getter returns the
+						// connection unopened.
 						try
 						{
 							OpenConnection();

@@ -3,7 +3,7 @@ using System;
 namespace Zalvozo.MusicPlayer.Core
 {
     /// <summary>
-    /// Questa classe è adatta ad accogliere informazioni sulla errores che possono avvenire nella lista..
+    /// Questa classe è adatta ad accogliere informazioni sugli errori che possono avvenire nella lista..
     /// </summary>
     public class SongListErrorEventArgs : SongListEventArgs
     {
