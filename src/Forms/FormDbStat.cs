@@ -85,8 +85,6 @@ namespace Zalvozo.MusicPlayer.Forms {
 			try {
 				System.IO.FileInfo info = new System.IO.FileInfo(filename);
 				size = info.Length; 
-				info = null;
-				
 			} catch {
 			}
 			return size;

@@ -29,49 +29,49 @@ namespace Zalvozo.MusicPlayer.Forms
         public FormEqualizer(List<IFmodPlayer> players)
         {
             this.players = players;
-            bool cont;
+            bool found;
             //cerco gli equalizzatori nelle catene di filtri dei player
-            foreach (IFmodPlayer ifp in players)
+            foreach (IFmodPlayer player in players)
             {
                 // Each player gets exactly one entry in equalizers, at the same index as in
                 // players, since every index lookup in the handlers relies on that match.
-                cont = false;
-                foreach (IFilter filter in ifp.Filters)
+                found = false;
+                foreach (IFilter filter in player.Filters)
                 {
                     // Exact type match, so a subclass of Equalizer in the chain is not reused and
                     // a new one is attached.
                     if (filter.GetType() == typeof(Equalizer))
                     {
                         equalizers.Add((Equalizer)filter);
-                        cont = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!cont)
+                if (!found)
                 {
                     // A player with no equalizer gets a disabled one attached, so opening the form
                     // leaves the sound unchanged until the user turns it on.
                     Equalizer eq = new Equalizer();
                     eq.Enabled = false;
-                    eq.Attach(ifp);
+                    eq.Attach(player);
                     equalizers.Add(eq);
                 }
             }
             
             InitializeComponent();
 
-            int qPlay = players.Count;
-            box = new GroupBox[qPlay];
-            labelState = new Label[qPlay];
-            labelStyle = new Label[qPlay];
-            labelGain = new Label[qPlay];
-            labelFreq = new Label[10 * qPlay];
-            checkState = new CheckBox[qPlay];
-            comboStyle = new ComboBox[qPlay];
-            trackGain= new TrackBar[qPlay];
-            trackFreq = new TrackBar[10 * qPlay];
+            int playerCount = players.Count;
+            box = new GroupBox[playerCount];
+            labelState = new Label[playerCount];
+            labelStyle = new Label[playerCount];
+            labelGain = new Label[playerCount];
+            labelFreq = new Label[10 * playerCount];
+            checkState = new CheckBox[playerCount];
+            comboStyle = new ComboBox[playerCount];
+            trackGain= new TrackBar[playerCount];
+            trackFreq = new TrackBar[10 * playerCount];
             
-            for (int i = 0; i < qPlay; i++) InitializeBox(i);
+            for (int i = 0; i < playerCount; i++) InitializeBox(i);
 
             // Size the form from the last group box, so at least one player is required; with an
             // empty list box.Length - 1 is -1 and this throws.

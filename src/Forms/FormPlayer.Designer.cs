@@ -101,7 +101,7 @@ namespace Zalvozo.MusicPlayer.Forms
             this.menuViewComboPlaylist = new System.Windows.Forms.ToolStripComboBox();
             this.menuViewComboAlbum = new System.Windows.Forms.ToolStripComboBox();
             this.listaDiRiproduzioneToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.copiaTutteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.selezionaTutteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pulisciToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.esportaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ordinaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -861,7 +861,7 @@ namespace Zalvozo.MusicPlayer.Forms
             // listaDiRiproduzioneToolStripMenuItem
             // 
             this.listaDiRiproduzioneToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.copiaTutteToolStripMenuItem,
+            this.selezionaTutteToolStripMenuItem,
             this.pulisciToolStripMenuItem,
             this.esportaToolStripMenuItem,
             this.ordinaToolStripMenuItem,
@@ -873,12 +873,12 @@ namespace Zalvozo.MusicPlayer.Forms
             this.listaDiRiproduzioneToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
             this.listaDiRiproduzioneToolStripMenuItem.Text = "Lista riproduzione";
             // 
-            // copiaTutteToolStripMenuItem
+            // selezionaTutteToolStripMenuItem
             // 
-            this.copiaTutteToolStripMenuItem.Name = "copiaTutteToolStripMenuItem";
-            this.copiaTutteToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
-            this.copiaTutteToolStripMenuItem.Text = "Seleziona tutte";
-            this.copiaTutteToolStripMenuItem.Click += new System.EventHandler(this.menuListSelectAll_Click);
+            this.selezionaTutteToolStripMenuItem.Name = "selezionaTutteToolStripMenuItem";
+            this.selezionaTutteToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+            this.selezionaTutteToolStripMenuItem.Text = "Seleziona tutte";
+            this.selezionaTutteToolStripMenuItem.Click += new System.EventHandler(this.menuListSelectAll_Click);
             // 
             // pulisciToolStripMenuItem
             // 

@@ -182,11 +182,11 @@ namespace Zalvozo.MusicPlayer.Forms
             player = Program.Istance.Players[0];
             player.StreamPositionChanged += new StreamPositionChangedEvent(player_StreamPositionChanged);
             batches = new List<AsynchronousProgressAction>();
-            InitializeGraphycs();
+            InitializeGraphics();
             this.Shown += new EventHandler(FormShown);
         }
 
-        private void InitializeGraphycs()
+        private void InitializeGraphics()
         {
             this.Location = Properties.Settings.Default.FormPosition;
             this.Size = Properties.Settings.Default.FormSize;
@@ -928,10 +928,10 @@ namespace Zalvozo.MusicPlayer.Forms
         /// </summary>
         private void knobVolume_ValueChanged(object sender, EventArgs e)
         {
-            float val = (float)knobVolume.Value / 100f;
+            float val = knobVolume.Value / 100f;
             if (VolumeChanged != null) VolumeChanged(this, val);
-            string tt = Convert.ToString(val * 100f) + "%";
-            toolTip.Show(tt, this, new Point(knobVolume.Left + 45, knobVolume.Top + 45), 1000);
+            string tooltipText = Convert.ToString(val * 100f) + "%";
+            toolTip.Show(tooltipText, this, new Point(knobVolume.Left + 45, knobVolume.Top + 45), 1000);
         }
 
         private void knobBalance_ValueChanged(object sender, EventArgs e)
@@ -939,10 +939,10 @@ namespace Zalvozo.MusicPlayer.Forms
             // The knob runs from 0 to 200 with 100 as the centre. It maps to -1.0 (left) through
             // +1.0 (right). The tooltip shows a magnitude of 0 to 10 plus L or R. For example,
             // knob 130 gives 0.3, shown as "3 R". Within ±0.1 of the centre, no side is shown.
-            float val = ((float)knobBalance.Value - 100) / 100f;
+            float val = (knobBalance.Value - 100) / 100f;
             if (BalanceChanged != null) BalanceChanged(this, val);
-            string tt = Convert.ToString(Math.Truncate(Math.Abs(val * 10f))) + (val <= -0.1 ? " L" : "") + (val >= 0.1 ? " R" : "");
-            toolTip.Show(tt, this, new Point(knobBalance.Left - 25, knobBalance.Top + 45), 1000);
+            string tooltipText = Convert.ToString(Math.Truncate(Math.Abs(val * 10f))) + (val <= -0.1 ? " L" : "") + (val >= 0.1 ? " R" : "");
+            toolTip.Show(tooltipText, this, new Point(knobBalance.Left - 25, knobBalance.Top + 45), 1000);
         }
 
         #region IController Members
@@ -1039,7 +1039,7 @@ namespace Zalvozo.MusicPlayer.Forms
         private ToolStripComboBox menuViewComboPlaylist;
         private ToolStripComboBox menuViewComboAlbum;
         private ToolStripMenuItem listaDiRiproduzioneToolStripMenuItem;
-        private ToolStripMenuItem copiaTutteToolStripMenuItem;
+        private ToolStripMenuItem selezionaTutteToolStripMenuItem;
         private ToolStripMenuItem pulisciToolStripMenuItem;
         private ToolStripMenuItem esportaToolStripMenuItem;
         private ToolStripMenuItem ordinaToolStripMenuItem;

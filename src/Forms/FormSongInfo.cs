@@ -18,7 +18,7 @@ namespace Zalvozo.MusicPlayer.Forms
         public FormSongInfo(Song song)
         {
             InitializeComponent();
-            InitializeGraphycs();
+            InitializeGraphics();
 
             original = song;
             DisplaySong( song );
@@ -27,7 +27,7 @@ namespace Zalvozo.MusicPlayer.Forms
         public FormSongInfo(string filename)
         {
             InitializeComponent();
-            InitializeGraphycs();
+            InitializeGraphics();
 
             original = new Song(filename);
             original.Loaded += new SongLoadedEvent(song_Loaded);
@@ -406,7 +406,7 @@ namespace Zalvozo.MusicPlayer.Forms
             }
         }
 
-        private void InitializeGraphycs()
+        private void InitializeGraphics()
         {
             try
             {
@@ -505,8 +505,7 @@ namespace Zalvozo.MusicPlayer.Forms
             // before any control is touched.
             if (this.InvokeRequired)
             {
-                SongErrorEvent new_e = new SongErrorEvent(song_Error);
-                this.Invoke(new_e, new object[] { sender, exception });
+                this.Invoke(new SongErrorEvent(song_Error), new object[] { sender, exception });
                 return;
             }
             
@@ -519,8 +518,7 @@ namespace Zalvozo.MusicPlayer.Forms
         {
             if (this.InvokeRequired)
             {
-                SongLoadedEvent new_e = new SongLoadedEvent(song_Loaded);
-                this.Invoke(new_e, new object[] { sender });
+                this.Invoke(new SongLoadedEvent(song_Loaded), new object[] { sender });
                 return;
             }
 

@@ -224,7 +224,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 Started.Field<ToolStripMenuItem>(form, "listaToolStripMenuItem").PerformClick();
                 Assert.True(list.Visible);
                 Assert.Equal(3, list.Items.Count);
-                Started.Field<ToolStripMenuItem>(form, "copiaTutteToolStripMenuItem").PerformClick();
+                Started.Field<ToolStripMenuItem>(form, "selezionaTutteToolStripMenuItem").PerformClick();
                 Assert.Equal(3, list.SelectedIndices.Count);
 
                 Started.Field<ToolStripMenuItem>(form, "pulisciToolStripMenuItem").PerformClick();
