@@ -713,8 +713,8 @@ namespace Zalvozo.MusicPlayer.Forms
 
         protected override void WndProc(ref Message m)
         {
-            // Only this message number and message zero are consumed here. Every other message
-            // goes on to base.WndProc, and so do neither of these. Opens contextMenuForm at the
+            // Only this message number and message zero are consumed here: neither goes on to
+            // base.WndProc, every other message does. Opens contextMenuForm at the
             // cursor, converted to form-relative coordinates by subtracting the form's screen
             // location.
             if (m.Msg == 0x313)
@@ -724,7 +724,7 @@ namespace Zalvozo.MusicPlayer.Forms
                 Point p = new Point(x, y);
                 contextMenuForm.Show(this, p);
             }
-            else if (m.Msg == 0)
+            else if (m.Msg == Interop.WindowsMessaging.WM_NULL)
             {
                 // A message with number zero carries a command in WParam. 0x64, 0x65 and 0x66 map
                 // to play/pause, next and previous. Any other WParam is dropped without effect.
