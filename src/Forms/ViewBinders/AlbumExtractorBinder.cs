@@ -122,10 +122,9 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
 		{
 			// Moves at most one step and never onto the separator or the final entry: the last
 			// album stands at Count - 3.
-			while (this.comboBox.SelectedIndex < this.comboBox.Items.Count - 3)
+			if (this.comboBox.SelectedIndex < this.comboBox.Items.Count - 3)
 			{
 				this.comboBox.SelectedIndex += 1;
-				break;
 			}
 		}
 
@@ -153,10 +152,9 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
 		public void Reload()
 		{
 			// Refills only when an album, not the final entry, is selected.
-			while (this.comboBox.SelectedIndex >= 0 && this.comboBox.SelectedIndex < this.comboBox.Items.Count - 1)
+			if (this.comboBox.SelectedIndex >= 0 && this.comboBox.SelectedIndex < this.comboBox.Items.Count - 1)
 			{
 				this.extractor.StartFill(this.comboBox.SelectedItem.ToString());
-				break;
 			}
 		}
 	}
