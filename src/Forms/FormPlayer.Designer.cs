@@ -405,7 +405,7 @@ namespace Zalvozo.MusicPlayer.Forms
             this.imageComboCollection.ItemHeight = 16;
             this.imageComboCollection.Location = new System.Drawing.Point(0, 57);
             this.imageComboCollection.Name = "imageComboCollection";
-            this.imageComboCollection.SecoundaryForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(190)))), ((int)(((byte)(185)))), ((int)(((byte)(185)))));
+            this.imageComboCollection.SecondaryForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(190)))), ((int)(((byte)(185)))), ((int)(((byte)(185)))));
             this.imageComboCollection.Size = new System.Drawing.Size(190, 22);
             this.imageComboCollection.TabIndex = 14;
             this.imageComboCollection.SelectedIndexChanged += new System.EventHandler(this.imageComboCollection_SelectedIndexChanged);

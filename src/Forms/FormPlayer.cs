@@ -158,12 +158,12 @@ namespace Zalvozo.MusicPlayer.Forms
         /// </summary>
         private void imageComboCollection_SelectedIndexChanged(object sender, EventArgs e)
         {
-            photoViewer.SetPrefearAlbum("","");
+            photoViewer.SetPreferredAlbum("","");
             if ((extractorBinder.GetType() == typeof(ViewBinders.AlbumExtractorBinder)) && (imageComboCollection.SelectedItem is Zalvozo.MusicPlayer.Forms.Components.ImageComboTileItem))
             {
                 string s = ((Zalvozo.MusicPlayer.Forms.Components.ImageComboTileItem)imageComboCollection.SelectedItem).Data[1];
                 string[] values = s.Split('(');
-                photoViewer.SetPrefearAlbum(values[0].TrimEnd(), ((Zalvozo.MusicPlayer.Forms.Components.ImageComboTileItem)imageComboCollection.SelectedItem).Data[0]);
+                photoViewer.SetPreferredAlbum(values[0].TrimEnd(), ((Zalvozo.MusicPlayer.Forms.Components.ImageComboTileItem)imageComboCollection.SelectedItem).Data[0]);
             }
         }
 
@@ -266,7 +266,7 @@ namespace Zalvozo.MusicPlayer.Forms
             if (extractorBinder != null)
                 extractorBinder.Dispose();
             // Only an album of the Album section sets the preferred album: leaving it clears it.
-            photoViewer.SetPrefearAlbum("", "");
+            photoViewer.SetPreferredAlbum("", "");
 
             Core.Extractors.DatabaseExtractor extractor = null;
             switch (binder)

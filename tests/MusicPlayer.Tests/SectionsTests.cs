@@ -174,7 +174,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 SongList songlist = Program.Istance.Songlist;
                 songlist.Add(other);
                 songlist.SkipAt(0);
-                object photos = Started.Field<object>(Control<object>("photoViewer"), "photoManager");
+                object photos = Started.Field<object>(Control<object>("photoViewer"), "imageProvider");
                 Assert.Equal("Bianchi", Assert.IsType<Graphic.ArtistImageProvider>(photos).Artist);
                 songlist.Clear();
             }

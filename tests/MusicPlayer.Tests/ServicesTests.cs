@@ -262,7 +262,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 // Before any song there is no artist to hand it.
                 new PhotoViewer(new PictureBox()).StartManager();
                 PhotoViewer viewer = new PhotoViewer(new PictureBox());
-                viewer.SetPrefearAlbum("Rossi", "Disco");
+                viewer.SetPreferredAlbum("Rossi", "Disco");
                 viewer.StartManager();
                 Assert.True(Wait.Until(() => Directory.Exists(library.Root + "Resources" + Path.DirectorySeparatorChar + "Album"), 10000));
             }

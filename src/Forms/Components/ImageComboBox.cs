@@ -14,12 +14,12 @@ namespace Zalvozo.MusicPlayer.Forms.Components
         protected const int SEPARATOR_ITEM_HEIGHT = 10;
         protected const int TILE_TEXT_OFFSET = 4;
 
-        protected Color secoundaryForeColor;
+        protected Color secondaryForeColor;
 
         public ImageComboBox()
         {
             DrawMode = DrawMode.OwnerDrawVariable;
-            secoundaryForeColor = ForeColor;
+            secondaryForeColor = ForeColor;
         }
 
         private void DrawImageListItem(DrawItemEventArgs e, ImageComboListItem item)
@@ -40,7 +40,7 @@ namespace Zalvozo.MusicPlayer.Forms.Components
             // space.
             int itemHeight = item.Image.Height + 2;
             SolidBrush primaryForeBrush = new SolidBrush(e.ForeColor);
-            SolidBrush secondaryForeBrush = new SolidBrush(SecoundaryForeColor);
+            SolidBrush secondaryForeBrush = new SolidBrush(SecondaryForeColor);
 
             // A row at the standard height is the closed box or a small row, so the tile is shown
             // as a compact icon and text.
@@ -184,10 +184,10 @@ namespace Zalvozo.MusicPlayer.Forms.Components
             else base.OnSelectedIndexChanged(e);
         }
 
-        public Color SecoundaryForeColor
+        public Color SecondaryForeColor
         {
-            get { return secoundaryForeColor; }
-            set { secoundaryForeColor = value; }
+            get { return secondaryForeColor; }
+            set { secondaryForeColor = value; }
         }
     }
 }

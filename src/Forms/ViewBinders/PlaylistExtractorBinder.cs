@@ -21,7 +21,7 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
             this.Dispose();
 
             this.extractor = (PlaylistExtractor)extractor;
-            this.extractor.ItemExtracted += new Zalvozo.MusicPlayer.Core.Extractors.ItemExtractedEvent(extractor_ExtractedListChanged);
+            this.extractor.ItemExtracted += new Zalvozo.MusicPlayer.Core.Extractors.ItemExtractedEvent(extractor_ItemExtracted);
             this.comboBox = comboBox;
             this.comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBox.SelectedIndexChanged += new EventHandler(comboBox_SelectedIndexChanged);
@@ -71,11 +71,11 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders
         /// event adds the newest item above a separator kept just before the trailing entry; a "-"
         /// item becomes one more separator.
         /// </summary>
-        private void extractor_ExtractedListChanged(object sender)
+        private void extractor_ItemExtracted(object sender)
         {
             if (this.comboBox.InvokeRequired)
             {
-                comboBox.Invoke(new Core.Extractors.ItemExtractedEvent(extractor_ExtractedListChanged), sender);
+                comboBox.Invoke(new Core.Extractors.ItemExtractedEvent(extractor_ItemExtracted), sender);
                 return;
             }
 

@@ -15,7 +15,7 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders {
         public void Bind(DatabaseExtractor extractor, ComboBox comboBox) {
             Dispose();
             this.extractor = (SearchExtractor)extractor;
-            this.extractor.ItemExtracted += new ItemExtractedEvent(extractor_ExtractedListChanged);
+            this.extractor.ItemExtracted += new ItemExtractedEvent(extractor_ItemExtracted);
             this.comboBox = comboBox;
             this.comboBox.DropDownStyle = ComboBoxStyle.DropDown;
             this.comboBox.KeyDown += new KeyEventHandler(comboBox_KeyDown);
@@ -60,23 +60,23 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders {
             this.comboBox = null;
         }
 
-        void extractor_ExtractedListChanged(object sender) {
+        void extractor_ItemExtracted(object sender) {
             if (comboBox.InvokeRequired) {
                 // Extractor events may come from another thread, so the update is marshalled to
                 // the UI thread.
-                comboBox.Invoke(new ItemExtractedEvent(extractor_ExtractedListChanged), new Object[] { sender });
+                comboBox.Invoke(new ItemExtractedEvent(extractor_ItemExtracted), new Object[] { sender });
                 return;
             }
 
             // Only the newest extracted item is added each time.
-            int item = this.extractor.Items.Count - 1;
+            int index = this.extractor.Items.Count - 1;
             // A new listing starts again from its first item: the searches shown before make way
             // for it, so each remembered search shows once. No search runs meanwhile, the text in
             // the box stays, and the entry matching it ends up selected: Mono selects it when the
             // list drops down, which would otherwise search it once more.
             this.comboBox.SelectedValueChanged -= new EventHandler(comboBox_SelectedValueChanged);
             string text = this.comboBox.Text;
-            if (item == 0) {
+            if (index == 0) {
                 while (this.comboBox.Items.Count > 1)
                     this.comboBox.Items.RemoveAt(0);
             }
@@ -88,13 +88,13 @@ namespace Zalvozo.MusicPlayer.Forms.ViewBinders {
                 }
             }
             else this.comboBox.Items.Insert(this.comboBox.Items.Count - 1, new ImageComboSeparatorItem());
-            if (this.extractor.SupportsIcon(item) == false) {
-                this.comboBox.Items.Insert(this.comboBox.Items.Count - 2, this.extractor.Items[item]);
+            if (this.extractor.SupportsIcon(index) == false) {
+                this.comboBox.Items.Insert(this.comboBox.Items.Count - 2, this.extractor.Items[index]);
             }
             else {
-                this.comboBox.Items.Insert(this.comboBox.Items.Count - 2, new ImageComboListItem(this.extractor.Items[item], this.extractor.GetIcon(item)));
+                this.comboBox.Items.Insert(this.comboBox.Items.Count - 2, new ImageComboListItem(this.extractor.Items[index], this.extractor.GetIcon(index)));
             }
-            if (this.extractor.Items[item] == text)
+            if (this.extractor.Items[index] == text)
                 this.comboBox.SelectedIndex = this.comboBox.Items.Count - 3;
             this.comboBox.Text = text;
             this.comboBox.SelectedValueChanged += new EventHandler(comboBox_SelectedValueChanged);

@@ -12,7 +12,7 @@ using Zalvozo.MusicPlayer.Graphic;
 namespace Zalvozo.MusicPlayer.Forms.Viewers
 {
 	/// <summary>
-	/// Rappresenta il visualizzatore di immagini nella finestra di impostazioni
+	/// Rappresenta il visualizzatore di immagini nella finestra principale
 	/// </summary>
 	class PhotoViewer : IPlayable
 	{
@@ -24,9 +24,9 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 		private const int W_BORDER = 12;
 		private PictureBox box;
 		private Image current;
-		private IImageProvider photoManager;
-		private string prefearedAlbum;
-		private string prefearedArtist;
+		private IImageProvider imageProvider;
+		private string preferredAlbum;
+		private string preferredArtist;
 
 		/// <summary>
 		/// Inizializza una nuova istanza di PhotoViewer
@@ -34,11 +34,11 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 		public PhotoViewer(PictureBox box)
 		{
 			this.box = box;
-			this.prefearedArtist = "";
-			this.prefearedAlbum = "";
+			this.preferredArtist = "";
+			this.preferredAlbum = "";
 			this.box.Resize += box_Resize;
 			this.box.Paint += box_Paint;
-			// No photo manager exists yet, so this always starts with the scaled default image.
+			// No image provider exists yet, so this always starts with the scaled default image.
 			this.ChangePicture();
 		}
 
@@ -47,9 +47,9 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 		/// </summary>
 		private void box_Resize(object sender, EventArgs e)
 		{
-			if (this.photoManager != null)
+			if (this.imageProvider != null)
 			{
-				this.current = this.photoManager.GetCurrentImage(new Size(this.box.Width - 24, this.box.Height - 24));
+				this.current = this.imageProvider.GetCurrentImage(new Size(this.box.Width - 24, this.box.Height - 24));
 			}
 			if (this.current == null)
 			{
@@ -147,11 +147,11 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 			this.current = null;
 			GC.Collect();
 
-			if (this.photoManager != null)
+			if (this.imageProvider != null)
 			{
-				this.current = this.photoManager.GetNextImage(new Size(this.box.Width - 24, this.box.Height - 24));
+				this.current = this.imageProvider.GetNextImage(new Size(this.box.Width - 24, this.box.Height - 24));
 			}
-			// A missing manager or no next image falls back to the default picture at the same
+			// A missing provider or no next image falls back to the default picture at the same
 			// size.
 			if (this.current == null)
 			{
@@ -165,9 +165,9 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 		/// </summary>
 		public void DeleteCurrent()
 		{
-			if (this.photoManager != null)
+			if (this.imageProvider != null)
 			{
-				this.photoManager.DeleteCurrent();
+				this.imageProvider.DeleteCurrent();
 				this.ChangePicture();
 			}
 		}
@@ -190,16 +190,16 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 				// With no preferred album, the song artist's photos are shown. Otherwise album
 				// photos are used, falling back to the song artist's photos when the album has
 				// none.
-				if (this.prefearedAlbum == "")
+				if (this.preferredAlbum == "")
 				{
-					this.photoManager = new ArtistImageProvider(song.Artist);
+					this.imageProvider = new ArtistImageProvider(song.Artist);
 				}
 				else
 				{
-					this.photoManager = new AlbumImageProvider(this.prefearedArtist, this.prefearedAlbum);
-					if (this.photoManager.GetImageCount() == 0)
+					this.imageProvider = new AlbumImageProvider(this.preferredArtist, this.preferredAlbum);
+					if (this.imageProvider.GetImageCount() == 0)
 					{
-						this.photoManager = new ArtistImageProvider(song.Artist);						
+						this.imageProvider = new ArtistImageProvider(song.Artist);						
 					}
 				}
 				this.ChangePicture();
@@ -217,10 +217,10 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 		/// <summary>
 		/// Imposta le informazioni dell'album e dell'artista sulle quali lavorare
 		/// </summary>
-		public void SetPrefearAlbum(string artist, string album)
+		public void SetPreferredAlbum(string artist, string album)
 		{
-			this.prefearedArtist = artist;
-			this.prefearedAlbum = album;
+			this.preferredArtist = artist;
+			this.preferredAlbum = album;
 		}
 
 		/// <summary>
@@ -230,26 +230,26 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
 		{
 			Process process = new Process();
 			process.StartInfo.FileName = Program.GetProgramFolder() + "photomng.exe";
-			// The artist branch needs photoManager to be an ArtistImageProvider, which Play sets
+			// The artist branch needs imageProvider to be an ArtistImageProvider, which Play sets
 			// only while the preferred album is empty; before any song has played there is no
 			// artist whose photos could be managed.
-			if (prefearedAlbum == "")
+			if (preferredAlbum == "")
 			{
-				if (this.photoManager == null)
+				if (this.imageProvider == null)
 				{
 					return;
 				}
 				// Output folder is the database folder plus artist plus "\Photos", for example
 				// "C:\Db" + "\" + "Abc" + "\Photos".
 				process.StartInfo.Arguments =
-					"-artist \"" + EscapeArgument(((ArtistImageProvider)this.photoManager).Artist) + "\"" +
-					" -out \"" + Path.GetDirectoryName(Properties.Settings.Default.DatabaseFilename) + Path.DirectorySeparatorChar + EscapeArgument(((ArtistImageProvider)this.photoManager).Artist) + "\\Photos\"";
+					"-artist \"" + EscapeArgument(((ArtistImageProvider)this.imageProvider).Artist) + "\"" +
+					" -out \"" + Path.GetDirectoryName(Properties.Settings.Default.DatabaseFilename) + Path.DirectorySeparatorChar + EscapeArgument(((ArtistImageProvider)this.imageProvider).Artist) + "\\Photos\"";
 			}
 			else
 			{
 				process.StartInfo.Arguments =
-					"-artist \"" + EscapeArgument(this.prefearedArtist) + "\"" +
-					" -album \"" + EscapeArgument(this.prefearedAlbum) + "\"" +
+					"-artist \"" + EscapeArgument(this.preferredArtist) + "\"" +
+					" -album \"" + EscapeArgument(this.preferredAlbum) + "\"" +
 					" -out \"" + Properties.Settings.Default.MusicFolder + "Resources\\Album\"";
 			}
 

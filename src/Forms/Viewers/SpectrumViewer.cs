@@ -29,7 +29,7 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
         private float[] dxSpectrum;
         private Color light;
         private int maxBarsCount;
-        private float peakLeavel;
+        private float peakLevel;
         private IFmodPlayer player;
         private float[] sxSpectrum;
         private Timer timer;
@@ -44,7 +44,7 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
             this.dark = Settings.Default.UISpectrumDark;
             this.dxSpectrum = new float[SAMPLE_COUNT];
             this.sxSpectrum = new float[SAMPLE_COUNT];
-            this.peakLeavel = 1;
+            this.peakLevel = 1;
             container_Resize(this, null);
             this.timer = new Timer(REFRESH_TIME_MS);
             this.timer.Elapsed += timer_Elapsed;
@@ -58,16 +58,16 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
                 // Bars are scaled so the previous frame's peak fills 70% of the height; a peak
                 // under 0.001 is treated as 1 to avoid a huge gain on silence. The peak is then
                 // recomputed during this paint.
-                float enlarge = 0.7f / ((peakLeavel > 0.001f) ? peakLeavel : 1);
-                peakLeavel = 0f;
+                float enlarge = 0.7f / ((peakLevel > 0.001f) ? peakLevel : 1);
+                peakLevel = 0f;
                 Point point = new Point(0, container.DisplayRectangle.Height);
                 Brush brush = new LinearGradientBrush(new Rectangle(0, 0, BAR_WIDTH, container.DisplayRectangle.Height), light, dark, LinearGradientMode.Vertical);
                 // Left channel bars go left to right, skipping the first SAMPLE_OFFSET bins.
                 // Indexes reach maxBarsCount / 2 + SAMPLE_OFFSET and must stay under SAMPLE_COUNT
                 // (128).
                 for (int i = 0; i < (maxBarsCount / 2); i++) {
-                    if (sxSpectrum[i + SAMPLE_OFFSET] > peakLeavel) {
-                        peakLeavel = sxSpectrum[i + SAMPLE_OFFSET];
+                    if (sxSpectrum[i + SAMPLE_OFFSET] > peakLevel) {
+                        peakLevel = sxSpectrum[i + SAMPLE_OFFSET];
                     }
                     Rectangle rectangle = new Rectangle();
                     rectangle.Size = new Size(BAR_WIDTH, 1 + ((int)(container.DisplayRectangle.Height * (sxSpectrum[i + SAMPLE_OFFSET] * enlarge))));
@@ -78,8 +78,8 @@ namespace Zalvozo.MusicPlayer.Forms.Viewers
                 // Right channel is drawn in reverse so the low bins of both channels meet in the
                 // middle; this loop draws one bar more than the left one.
                 for (int i = maxBarsCount / 2; i >= 0; i--) {
-                    if (dxSpectrum[i + SAMPLE_OFFSET] > peakLeavel) {
-                        peakLeavel = dxSpectrum[i + SAMPLE_OFFSET];
+                    if (dxSpectrum[i + SAMPLE_OFFSET] > peakLevel) {
+                        peakLevel = dxSpectrum[i + SAMPLE_OFFSET];
                     }
                     Rectangle rectangle = new Rectangle();
                     rectangle.Size = new Size(BAR_WIDTH, 1 + ((int)(container.DisplayRectangle.Height * (dxSpectrum[i + SAMPLE_OFFSET] * enlarge))));
