@@ -6,10 +6,7 @@ namespace Zalvozo.MusicPlayer.Graphic
     {
         void DeleteCurrent();
 
-        /// <summary>
-        /// System.Drawing.Image and Image name the same type here through the using directive.
-        /// </summary>
-        System.Drawing.Image GetCurrentImage();
+        Image GetCurrentImage();
 
         Image GetCurrentImage(Size size);
 
@@ -17,8 +14,8 @@ namespace Zalvozo.MusicPlayer.Graphic
 
         int GetImageCount();
 
-        System.Drawing.Image GetNextImage();
+        Image GetNextImage();
 
-        System.Drawing.Image GetNextImage(Size size);
+        Image GetNextImage(Size size);
     }
 }

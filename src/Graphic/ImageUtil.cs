@@ -27,21 +27,21 @@ namespace Zalvozo.MusicPlayer.Graphic
             if (original.Height > original.Width)
             {
                 h = size.Height;
-                w = (int)(original.Width * ((float)h / (float)original.Height));
+                w = (int)(original.Width * ((float)h / original.Height));
                 if (w > size.Width)
                 {
                     w = size.Width;
-                    h = (int)(original.Height * ((float)w / (float)original.Width));
+                    h = (int)(original.Height * ((float)w / original.Width));
                 }
             }
             else
             {
                 w = size.Width;
-                h = (int)(original.Height * ((float)w / (float)original.Width));
+                h = (int)(original.Height * ((float)w / original.Width));
                 if (h > size.Height)
                 {
                     h = size.Height;
-                    w = (int)(original.Width * ((float)h / (float)original.Height));
+                    w = (int)(original.Width * ((float)h / original.Height));
                 }
             }
             return ((w > 0) && (h > 0)) ? 
