@@ -20,7 +20,7 @@ namespace Zalvozo.MusicPlayer
     private List<IController> controllers;
     private PrivateFontCollection fontCollection;
     private static FormPlayer mainForm;
-    private static Program mainIstance;
+    private static Program mainInstance;
     private List<IPlayable> playables;
     private List<IPlayer> players;
     private List<Process> services;
@@ -41,7 +41,7 @@ namespace Zalvozo.MusicPlayer
       Start();
       // Tutti i file vanno in lista con un solo riempimento, e il primo parte
       if (args.Length > 0)
-        Istance.Enqueue(args, true);
+        Instance.Enqueue(args, true);
       Run();
     }
 
@@ -49,7 +49,7 @@ namespace Zalvozo.MusicPlayer
     {
       // Senza stili visuali la lista a riquadri (Tile) si dispone come a icone grandi
       Application.EnableVisualStyles();
-      mainIstance = new Program();
+      mainInstance = new Program();
       mainForm.Initialize();
     }
 
@@ -62,7 +62,7 @@ namespace Zalvozo.MusicPlayer
     {
       Core.Database.Destroy();
       AsynchronousQueuedWorker.Destroy();
-      mainIstance.Dispose();
+      mainInstance.Dispose();
       Environment.Exit(0);
     }
 
@@ -96,13 +96,13 @@ namespace Zalvozo.MusicPlayer
       {
         List<string> devices = new List<string>(FmodPlayer.Devices);
         devices.Remove(main.Device);
-        foreach (string d in devices) 
+        foreach (string device in devices) 
         {
-          if (!d.ToUpper().Contains("SPD"))
+          if (!device.ToUpper().Contains("SPD"))
           {
-            IPlayer p = new FmodPlayer(d);
-            playables.Add((IPlayable)p);
-            players.Add(p);
+            IPlayer player = new FmodPlayer(device);
+            playables.Add((IPlayable)player);
+            players.Add(player);
           }
         }
       }
@@ -128,15 +128,15 @@ namespace Zalvozo.MusicPlayer
       controllers.Add(mainForm);
       if (Properties.Settings.Default.ControlEnabled)
       {
-        RemoteUdpController remoteCntrl = new RemoteUdpController();
-        remoteCntrl.PlayPause += NotifyPlayPause;
-        remoteCntrl.SkipNext += NotifySkipNext;
-        remoteCntrl.SkipPrevious += NotifySkipPrevious;
-        remoteCntrl.VolumeChanged += NotifyVolumeChanged;
-        remoteCntrl.BalanceChanged += NotifyBalanceChanged;
-        remoteCntrl.CurrentSongRequested += NotifyCurrentSongRequested;
-        controllers.Add(remoteCntrl);
-        playables.Add(remoteCntrl);
+        RemoteUdpController remoteController = new RemoteUdpController();
+        remoteController.PlayPause += NotifyPlayPause;
+        remoteController.SkipNext += NotifySkipNext;
+        remoteController.SkipPrevious += NotifySkipPrevious;
+        remoteController.VolumeChanged += NotifyVolumeChanged;
+        remoteController.BalanceChanged += NotifyBalanceChanged;
+        remoteController.CurrentSongRequested += NotifyCurrentSongRequested;
+        controllers.Add(remoteController);
+        playables.Add(remoteController);
       }
     }
 
@@ -145,16 +145,16 @@ namespace Zalvozo.MusicPlayer
       services = new List<Process>();
       if (Properties.Settings.Default.ControlEnabled)
       {
-        Process rcb = new Process();
-        rcb.StartInfo.WorkingDirectory = GetProgramFolder();
-        rcb.StartInfo.FileName = "java";
-        rcb.StartInfo.Arguments = "-jar services/RemoteControllerBridge.jar";
-        rcb.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+        Process bridge = new Process();
+        bridge.StartInfo.WorkingDirectory = GetProgramFolder();
+        bridge.StartInfo.FileName = "java";
+        bridge.StartInfo.Arguments = "-jar services/RemoteControllerBridge.jar";
+        bridge.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
         // Senza java il ponte non parte, e i sound server si cercano lo stesso
         try
         {
-          rcb.Start();
-          services.Add(rcb);
+          bridge.Start();
+          services.Add(bridge);
         }
         catch { }
       }
@@ -180,11 +180,11 @@ namespace Zalvozo.MusicPlayer
       }
     }
 
-    public static Program Istance
+    public static Program Instance
     {
       get
       {
-        return mainIstance;
+        return mainInstance;
       }
     }
 
@@ -208,11 +208,11 @@ namespace Zalvozo.MusicPlayer
     {
       get
       {
-        List<IFmodPlayer> nplayers = new List<IFmodPlayer>();
-        foreach (IPlayable p in playables)
-          if (p.GetType().Equals(typeof(FmodPlayer)))
-            nplayers.Add((IFmodPlayer)p);
-        return nplayers;
+        List<IFmodPlayer> nativePlayers = new List<IFmodPlayer>();
+        foreach (IPlayable playable in playables)
+          if (playable.GetType().Equals(typeof(FmodPlayer)))
+            nativePlayers.Add((IFmodPlayer)playable);
+        return nativePlayers;
       }
     }
 

@@ -178,8 +178,8 @@ namespace Zalvozo.MusicPlayer.Forms
         /// </summary>
         public void Initialize()
         {
-            songlist = Program.Istance.Songlist;
-            player = Program.Istance.Players[0];
+            songlist = Program.Instance.Songlist;
+            player = Program.Instance.Players[0];
             player.StreamPositionChanged += new StreamPositionChangedEvent(player_StreamPositionChanged);
             batches = new List<AsynchronousProgressAction>();
             InitializeGraphics();
@@ -200,10 +200,10 @@ namespace Zalvozo.MusicPlayer.Forms
             quoteViewer = new QuoteViewer(picturePhoto,photoViewer);
             // The spectrum viewer requires the first player to be an FmodPlayer. Any other player
             // type throws here.
-            spectrumViewer = new SpectrumViewer((FmodPlayer)Program.Istance.Players[0], pictureSpectrum);
-            Program.Istance.Playables.Add(photoViewer);
-            Program.Istance.Playables.Add(quoteViewer);
-            Program.Istance.Playables.Add(spectrumViewer);
+            spectrumViewer = new SpectrumViewer((FmodPlayer)Program.Instance.Players[0], pictureSpectrum);
+            Program.Instance.Playables.Add(photoViewer);
+            Program.Instance.Playables.Add(quoteViewer);
+            Program.Instance.Playables.Add(spectrumViewer);
             SetComboBinder(ViewBinders.ExtractorBinders.Search);
             SetViewBinder(ViewBinders.ViewBinder.Create(songlist, listViewSongs, ViewBinders.ViewMode.Ungrouped));
             // PlayerVolume is stored as 0.0 to 1.0 and scaled to the 0 to 100 knob range. Setting
@@ -349,7 +349,7 @@ namespace Zalvozo.MusicPlayer.Forms
             trackScrolling = false;
             // The seek is applied to every player, not only the first one, to keep them aligned.
             // Value * 100 converts tenths of a second back to milliseconds.
-            foreach (Players.IPlayer player in Program.Istance.Players)
+            foreach (Players.IPlayer player in Program.Instance.Players)
                 player.Position = trackPlayer.Value * 100;
             toolTip.Hide(this);
         }
@@ -379,8 +379,8 @@ namespace Zalvozo.MusicPlayer.Forms
 
         private void menuAppEqualizer_Click(object sender, EventArgs e)
         {
-            if (Program.Istance.NativePlayers.Count > 0)
-                new FormEqualizer(Program.Istance.NativePlayers).Show();
+            if (Program.Instance.NativePlayers.Count > 0)
+                new FormEqualizer(Program.Instance.NativePlayers).Show();
         }
 
         /// <summary>
@@ -847,9 +847,9 @@ namespace Zalvozo.MusicPlayer.Forms
             ToolStripMenuItem senderItem = new ToolStripMenuItem();
             senderItem.Text = serverName;
             senderItem.Image = Properties.Resources.kmix;
-            senderItem.ToolTipText = Program.Istance.SoundServer.GetServerDescription(serverName);
+            senderItem.ToolTipText = Program.Instance.SoundServer.GetServerDescription(serverName);
 
-            string[] deviceNames = Program.Istance.SoundServer.GetServerBonjour(serverName)["Devices"].Split('|');
+            string[] deviceNames = Program.Instance.SoundServer.GetServerBonjour(serverName)["Devices"].Split('|');
             for (int i = 0; i < deviceNames.Length; i++)
             {
                 ToolStripMenuItem deviceItem = new ToolStripMenuItem();
@@ -874,16 +874,16 @@ namespace Zalvozo.MusicPlayer.Forms
             {
                 RemotePlayer remote = new RemotePlayer(((string)menuItem.Tag).Split('/')[0]);
                 remotePlayers.Add(menuItem, remote);
-                Program.Istance.Players.Add(remote);
-                Program.Istance.Playables.Add(remote);
+                Program.Instance.Players.Add(remote);
+                Program.Instance.Playables.Add(remote);
             }
             else
             {
                 RemotePlayer remote = remotePlayers[menuItem];
                 remotePlayers.Remove(menuItem);
                 remote.Dispose();
-                Program.Istance.Players.Remove(remote);
-                Program.Istance.Playables.Remove(remote);
+                Program.Instance.Players.Remove(remote);
+                Program.Instance.Playables.Remove(remote);
             }
         }
 
@@ -897,7 +897,7 @@ namespace Zalvozo.MusicPlayer.Forms
             // warns that music cannot be played while it runs.
             if (MessageBox.Show("Durante la verifica della consistenza dei file non sarà possibile ascoltare musica\nProcedere con l'operazione?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                foreach (Players.IPlayable playable in Program.Istance.Playables)
+                foreach (Players.IPlayable playable in Program.Instance.Playables)
                     playable.Stop();
                 AsynchronousProgressAction progressAction = new AsynchronousCheckId3Action();
                 EnqueueBatch(progressAction);

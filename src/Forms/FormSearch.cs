@@ -49,7 +49,7 @@ namespace Zalvozo.MusicPlayer.Forms
 			if (conditions.Count == 0)
 				return;
 
-			SongList songlist = Program.Istance.Songlist;
+			SongList songlist = Program.Instance.Songlist;
 			songlist.ListBinder = null;
 			songlist.Clear();
 			Database.GetSongsFromQuery(

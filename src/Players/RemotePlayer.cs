@@ -22,7 +22,7 @@ namespace Zalvozo.MusicPlayer.Players
         {
             this.serverName = serverName;
 
-            this.client = Program.Istance.SoundServer;
+            this.client = Program.Instance.SoundServer;
 			this.client.SelectedServer = this.serverName;
             this.client.MessageReceived += new MessageReceivedEvent(client_MessageReceived);
 

@@ -114,7 +114,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 library.Store("Sera", "Bianchi", "Jazz");
                 Database.AddAlbum("Disco", "Bianchi", "2000");
                 Database.AddToAlbum("Disco (Bianchi)", wanted);
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
 
                 FormSearch search = new FormSearch();
                 search.Show();

@@ -29,7 +29,7 @@ namespace Zalvozo.MusicPlayer.Tests
 
         private static SongList Loaded(params string[] titles)
         {
-            SongList songlist = Program.Istance.Songlist;
+            SongList songlist = Program.Instance.Songlist;
             Assert.True(Wait.Until(() => songlist.ConvertAll(s => s.Title).SequenceEqual(titles)), string.Join(",", songlist.ConvertAll(s => s.Title)));
             Wait.Until(() => false, 100);
             return songlist;
@@ -171,7 +171,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 Choose("Disco (Rossi)");
                 Loaded("Uno");
                 Control<ToolStripButton>("buttonPlaylist").PerformClick();
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
                 songlist.Add(other);
                 songlist.SkipAt(0);
                 object photos = Started.Field<object>(Control<object>("photoViewer"), "imageProvider");
@@ -240,7 +240,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 Directory.CreateDirectory(library.Root + "cartella");
                 File.Copy(library.Wav("a.wav", 1), library.Root + "cartella" + Path.DirectorySeparatorChar + "Rossi - Uno.mp3");
                 File.WriteAllText(library.Root + "cartella" + Path.DirectorySeparatorChar + "Rossi - Rotta.flac", "non audio");
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
                 songlist.Clear();
                 ListView list = Control<ListView>("listViewSongs");
                 DataObject files = new DataObject(DataFormats.FileDrop, new[] { library.Root + "cartella" });
@@ -249,7 +249,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 Assert.Equal(new[] { "Rotta", "Uno" }, songlist.ConvertAll(s => s.Title).OrderBy(t => t));
 
                 songlist.Clear();
-                Program.Istance.Enqueue(new[] { library.Root + "cartella" + Path.DirectorySeparatorChar + "Rossi - Rotta.flac" }, true);
+                Program.Instance.Enqueue(new[] { library.Root + "cartella" + Path.DirectorySeparatorChar + "Rossi - Rotta.flac" }, true);
                 Wait.Until(() => list.Items.Count == 1 && list.Items[0].ForeColor == Properties.Settings.Default.UIListErrorForeground);
                 Assert.Equal(Properties.Settings.Default.UIListErrorForeground, list.Items[0].ForeColor);
 

@@ -90,15 +90,15 @@ namespace Zalvozo.MusicPlayer.Tests
 
                 serverItem.DropDownItems[1].PerformClick();
                 Assert.True(Wait.Until(() => server.Clients == 1));
-                RemotePlayer remote = (RemotePlayer)Program.Istance.Players.Find(p => p is RemotePlayer);
-                Assert.Contains(remote, Program.Istance.Playables);
+                RemotePlayer remote = (RemotePlayer)Program.Instance.Players.Find(p => p is RemotePlayer);
+                Assert.Contains(remote, Program.Instance.Playables);
 
                 // Position and end messages of the selected server reach the remote player.
                 List<long> positions = new List<long>();
                 bool ended = false;
                 remote.StreamPositionChanged += (s, e) => positions.Add(e.CurrentPosition);
                 remote.StreamEnded += s => ended = true;
-                UdpClient connector = Started.Field<UdpClient>(Program.Istance.SoundServer, "connector");
+                UdpClient connector = Started.Field<UdpClient>(Program.Instance.SoundServer, "connector");
                 using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 {
                     IPEndPoint client = new IPEndPoint(IPAddress.Loopback, ((IPEndPoint)connector.Client.LocalEndPoint).Port);
@@ -115,7 +115,7 @@ namespace Zalvozo.MusicPlayer.Tests
 
                 serverItem.DropDownItems[1].PerformClick();
                 Assert.True(Wait.Until(() => server.Clients == 0));
-                Assert.DoesNotContain(remote, Program.Istance.Players);
+                Assert.DoesNotContain(remote, Program.Instance.Players);
             }
             finally
             {
@@ -174,7 +174,7 @@ namespace Zalvozo.MusicPlayer.Tests
             Environment.SetEnvironmentVariable("PATH", "/nessuna");
             try
             {
-                typeof(Program).GetMethod("InitializeServices", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Program.Istance, null);
+                typeof(Program).GetMethod("InitializeServices", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Program.Instance, null);
             }
             finally
             {
@@ -182,7 +182,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 Properties.Settings.Default.ControlEnabled = false;
                 Properties.Settings.Default.SoundServerEnabled = true;
             }
-            Assert.Empty(Program.Istance.Services);
+            Assert.Empty(Program.Instance.Services);
         }
 
         [Fact]

@@ -46,18 +46,18 @@ namespace Zalvozo.MusicPlayer.Tests
             {
                 string[] files = { library.Wav("Artista - Brano.wav", 5), library.Wav("Artista - Secondo.wav", 1), library.Wav("Artista - Terzo.wav", 1) };
                 FormPlayer form = Started.Form;
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
                 songlist.Clear();
 
                 // As Main queues the command line.
-                Program.Istance.Enqueue(files, true);
+                Program.Instance.Enqueue(files, true);
 
                 Assert.True(Wait.Until(() => songlist.Current != null));
                 Assert.Equal("Brano", songlist.Current.Title);
                 ListView list = Started.Field<ListView>(form, "listViewSongs");
                 Assert.True(Wait.Until(() => list.Items.Count == 3 && list.Items[2].Text == "Artista ~ Terzo"));
                 Assert.Equal("Artista ~ Brano", list.Items[0].Text);
-                IPlayer player = Program.Istance.Players[0];
+                IPlayer player = Program.Instance.Players[0];
                 Assert.True(Wait.Until(() => player.Position > 300));
                 Assert.True(player.IsPlaying);
                 Assert.True(Wait.Until(() => Started.Field<Label>(form, "labelPlayerPosition").Text != "00:00"));
@@ -75,10 +75,10 @@ namespace Zalvozo.MusicPlayer.Tests
             {
                 string[] files = { library.Wav("1.wav", 1, "Luna", "Gialli"), library.Wav("2.wav", 1, "Sole", "Verdi") };
                 FormPlayer form = Started.Form;
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
                 songlist.Clear();
 
-                Program.Istance.Enqueue(files, true);
+                Program.Instance.Enqueue(files, true);
 
                 ListView list = Started.Field<ListView>(form, "listViewSongs");
                 Assert.True(Wait.Until(() => list.Items.Count == 2 && list.Items[1].Text == "Verdi ~ Sole"));
@@ -103,7 +103,7 @@ namespace Zalvozo.MusicPlayer.Tests
                 Properties.Settings.Default.PlayerFadeTime = 800;
                 Song first = library.Store("Uno", "Rossi");
                 Song second = library.Store("Due", "Rossi");
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
                 songlist.Clear();
                 songlist.Add(first);
                 songlist.Add(second);
@@ -121,17 +121,17 @@ namespace Zalvozo.MusicPlayer.Tests
             using (TempLibrary library = new TempLibrary())
             {
                 FormPlayer form = Started.Form;
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
                 songlist.Clear();
                 songlist.Add(new Song(library.Wav("Rossi - Uno.wav", 5)));
                 songlist.SkipAt(0);
                 ToolStripMenuItem menuPause = Started.Field<ToolStripMenuItem>(form, "menuPause");
                 Assert.True(Wait.Until(() => menuPause.Text == "Pause"));
                 Started.Field<Button>(form, "buttonPlay").PerformClick();
-                Assert.True(Program.Istance.Players[0].IsPaused);
+                Assert.True(Program.Instance.Players[0].IsPaused);
                 Assert.Equal("Play", menuPause.Text);
                 menuPause.PerformClick();
-                Assert.False(Program.Istance.Players[0].IsPaused);
+                Assert.False(Program.Instance.Players[0].IsPaused);
                 Assert.Equal("Pause", menuPause.Text);
                 songlist.Clear();
             }
@@ -143,7 +143,7 @@ namespace Zalvozo.MusicPlayer.Tests
             using (TempLibrary library = new TempLibrary())
             {
                 FormPlayer form = Started.Form;
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
                 songlist.Clear();
                 songlist.Add(new Song(library.Wav("Rossi - Lungo.wav", 90)));
                 // A list of 1 h 40 min, its song loaded as the binder loads it.
@@ -152,8 +152,8 @@ namespace Zalvozo.MusicPlayer.Tests
                 songlist.Add(longer);
                 longer.NotifyLoaded();
                 songlist.SkipAt(0);
-                Assert.True(Wait.Until(() => Program.Istance.Players[0].IsPlaying));
-                Program.Istance.Players[0].Position = 30500;
+                Assert.True(Wait.Until(() => Program.Instance.Players[0].IsPlaying));
+                Program.Instance.Players[0].Position = 30500;
                 Label position = Started.Field<Label>(form, "labelPlayerPosition");
                 Assert.True(Wait.Until(() => position.Text == "00:30"), position.Text);
                 Assert.Equal("01:30", Started.Field<Label>(form, "labelPlayerDuration").Text);
@@ -169,7 +169,7 @@ namespace Zalvozo.MusicPlayer.Tests
             {
                 Started.Form.ToString();
                 Properties.Settings.Default.PlayerFadeTime = 800;
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
                 Song song = new Song(library.Wav("Rossi - Uno.wav", 1));
                 int starts = 0;
                 ListCurrentChangedEvent started = (s, e) => { if (e.Index == 0) starts++; };
@@ -195,7 +195,7 @@ namespace Zalvozo.MusicPlayer.Tests
             using (TempLibrary library = new TempLibrary())
             {
                 FormPlayer form = Started.Form;
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
                 songlist.Clear();
                 foreach (string name in new[] { "Rossi - Uno", "Bianchi - Due", "Rossi - Tre" })
                 {

@@ -80,14 +80,14 @@ namespace Zalvozo.MusicPlayer.Tests
 
                 Started.Form.ToString();
                 // Music stops for the check.
-                SongList songlist = Program.Istance.Songlist;
+                SongList songlist = Program.Instance.Songlist;
                 songlist.Clear();
                 songlist.Add(new Song(library.Wav("Rossi - Sei.wav", 5)));
                 songlist.SkipAt(0);
-                Assert.True(Wait.Until(() => Program.Istance.Players[0].IsPlaying));
+                Assert.True(Wait.Until(() => Program.Instance.Players[0].IsPlaying));
                 Dialogs.AnswerMessageBox(DialogResult.Yes);
                 Control<ToolStripMenuItem>("menuAppDBFileCheck").PerformClick();
-                Assert.False(Program.Istance.Players[0].IsPlaying);
+                Assert.False(Program.Instance.Players[0].IsPlaying);
                 songlist.Clear();
                 string report = FinishBatch();
                 System.Diagnostics.Process.Start("chattr", "-i \"" + locked.Filename + "\"").WaitForExit();
@@ -213,14 +213,14 @@ namespace Zalvozo.MusicPlayer.Tests
         public void EachOutputDeviceHasItsPlayerAndItsEqualizer()
         {
             Started.Form.ToString();
-            Assert.Equal(FmodPlayer.Devices, Program.Istance.Players.Where(p => p is FmodPlayer).Select(p => p.Device));
+            Assert.Equal(FmodPlayer.Devices, Program.Instance.Players.Where(p => p is FmodPlayer).Select(p => p.Device));
             Control<ToolStripMenuItem>("menuAppEqualizer").PerformClick();
             FormEqualizer form = Application.OpenForms.OfType<FormEqualizer>().Single();
             Assert.Equal(2, Started.Field<ComboBox[]>(form, "comboStyle").Length);
             Started.Field<CheckBox[]>(form, "checkState")[1].Checked = true;
-            Equalizer equalizer = (Equalizer)Program.Istance.NativePlayers[1].Filters.Single();
+            Equalizer equalizer = (Equalizer)Program.Instance.NativePlayers[1].Filters.Single();
             Assert.True(equalizer.Enabled);
-            Assert.False(((Equalizer)Program.Istance.NativePlayers[0].Filters.Single()).Enabled);
+            Assert.False(((Equalizer)Program.Instance.NativePlayers[0].Filters.Single()).Enabled);
             form.Close();
         }
 
@@ -231,7 +231,7 @@ namespace Zalvozo.MusicPlayer.Tests
             JumpList jumpList = Started.Field<JumpList>(form, "jumpList");
             Assert.Equal(new[] { "/play", "/next", "/previous" }, jumpList.UserTasks.Cast<JumpListLink>().Select(t => t.Arguments));
 
-            SongList songlist = Program.Istance.Songlist;
+            SongList songlist = Program.Instance.Songlist;
             songlist.Clear();
             int skipped = 0;
             form.SkipNext += s => skipped++;
