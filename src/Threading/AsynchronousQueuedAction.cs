@@ -5,10 +5,10 @@ namespace Zalvozo.MusicPlayer.Threading
     ///<summary>Rappresenta un'azione eseguibile in modo asincrono su di una lista.</summary>
     internal class AsynchronousQueuedAction : IDisposable
     {
-        private AsyncronousAction action;
+        private AsynchronousAction action;
         private object param;
 
-        public AsynchronousQueuedAction(AsyncronousAction action, object param)
+        public AsynchronousQueuedAction(AsynchronousAction action, object param)
         {
             this.action = action;
             this.param = param;

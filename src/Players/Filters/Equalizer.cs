@@ -7,7 +7,7 @@ namespace Zalvozo.MusicPlayer.Players.Filters
 	/// </summary>
 	class Equalizer : IFilter, IDisposable
 	{
-		private const float EQ_BANDWITH = 0.6f;
+		private const float EQ_BANDWIDTH = 0.6f;
 
 		private bool enabled;
 		private int[] frequencies = new int[] { 32, 64, 125, 250, 500, 1000, 2000, 4000, 8000, 16000 };
@@ -78,7 +78,7 @@ namespace Zalvozo.MusicPlayer.Players.Filters
 					{
 						FMOD.Error.ErrorCheck(this.system.createDSPByType(FMOD.DSP_TYPE.PARAMEQ, ref this.subfilters[i]));
 						FMOD.Error.ErrorCheck(this.subfilters[i].setParameter((int)FMOD.DSP_PARAMEQ.CENTER, this.frequencies[i]));
-						FMOD.Error.ErrorCheck(this.subfilters[i].setParameter((int)FMOD.DSP_PARAMEQ.BANDWIDTH, Equalizer.EQ_BANDWITH));
+						FMOD.Error.ErrorCheck(this.subfilters[i].setParameter((int)FMOD.DSP_PARAMEQ.BANDWIDTH, Equalizer.EQ_BANDWIDTH));
 						// Gain is set before the DSP joins the chain, so the band starts at the
 						// current value.
 						this.Refresh(i);
