@@ -184,53 +184,51 @@ namespace Zalvozo.MusicPlayer.Threading
 				// A song whose tags cannot be compared or written, such as a locked file, is logged
 				// and the check goes on.
 				try {
-					// Despite its name, saveFile turns false as soon as any tag differs, and false
-					// means the file must be written.
-					bool saveFile = true;
+					// unchanged turns false as soon as any tag differs: the file must then be written.
+					bool unchanged = true;
 					if (file.Tag.Title != song.Title) {
 						file.Tag.Title = song.Title;
-						saveFile = false;
+						unchanged = false;
 					}
 					if (file.Tag.FirstPerformer != song.Artist) {
 						file.Tag.Performers = new string[] {
 							song.Artist
 						};
-						saveFile = false;
+						unchanged = false;
 					}
 					// A missing comment equals an empty one.
 					if ((file.Tag.Comment ?? "") != song.Comment) {
 						file.Tag.Comment = song.Comment;
-						saveFile = false;
+						unchanged = false;
 					}
 					if ((song.Genre != "") && (file.Tag.FirstGenre != song.Genre)) {
 						file.Tag.Genres = new string[] {
 							song.Genre
 						};
-						saveFile = false;
+						unchanged = false;
 					}
 					if ((song.Album != "") && (file.Tag.Album != song.Album)) {
 						file.Tag.Album = song.Album;
-						saveFile = false;
+						unchanged = false;
 					}
 					if (song.Year != "") {
-						uint y = file.Tag.Year;
-						if (y.ToString() != song.Year) {
+						if (file.Tag.Year.ToString() != song.Year) {
 							file.Tag.Year = Convert.ToUInt32(song.Year);
-							saveFile = false;
+							unchanged = false;
 						}
 					}
 					if (song.Tracknumber != "") {
 						if (file.Tag.Track.ToString() != song.Tracknumber) {
 							file.Tag.Track = Convert.ToUInt32(song.Tracknumber);
-							saveFile = false;
+							unchanged = false;
 						}
 					}
 					// Embedded pictures are always stripped from the tag.
 					if (file.Tag.Pictures.Length > 0) {
 						file.Tag.Pictures = new TagLib.IPicture[0];
-						saveFile = false;
+						unchanged = false;
 					}
-					if (!saveFile) {
+					if (!unchanged) {
 						// The read-only flag set at the end of a previous pass would block the save,
 						// so attributes are reset first.
 						File.SetAttributes(song.Filename, FileAttributes.Normal);

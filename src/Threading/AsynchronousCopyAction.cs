@@ -95,9 +95,9 @@ namespace Zalvozo.MusicPlayer.Threading {
 							// An empty album falls back to the artist image.
 							IImageProvider provider = song.Album != "" ? new AlbumImageProvider(song.Artist, song.Album) : (IImageProvider) new ArtistImageProvider(song.Artist);
 							TagLib.File mp3 = TagLib.File.Create(outFilename);
-							TagLib.Picture aPicProvider = TagLib.Picture.CreateFromPath(provider.GetFilename());
+							TagLib.Picture picture = TagLib.Picture.CreateFromPath(provider.GetFilename());
 							
-							mp3.Tag.Pictures = new TagLib.IPicture[1] {aPicProvider};
+							mp3.Tag.Pictures = new TagLib.IPicture[1] {picture};
 							mp3.Save();
 						} catch {
 							Log("Impossibile inserire thumbnail sul file " + outFilename);

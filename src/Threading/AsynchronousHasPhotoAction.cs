@@ -12,29 +12,28 @@ namespace Zalvozo.MusicPlayer.Threading
         // Methods
         protected override void AsyncAction()
         {
-            base.NotifyStart("ricerca artisti");
-            base.NotifyProgress("Avvio della ricerca degli artisti senza foto", 0);
+            NotifyStart("ricerca artisti");
+            NotifyProgress("Avvio della ricerca degli artisti senza foto", 0);
             string[] artists = Database.GetArtists();
             for (int i = 0; i < artists.Length; i++)
             {
-                string each = artists[i];
-                if (!base.enabled)
+                string artist = artists[i];
+                if (!enabled)
                 {
                     break;
                 }
-                base.NotifyProgress("Ricerca sull'artista: " + each, (int)((i * 100.0) / artists.Length));
+                NotifyProgress("Ricerca sull'artista: " + artist, (int)((i * 100.0) / artists.Length));
                 List<string> photos = ImageUtil.GetImagesFromDirectory(
                     Settings.Default.MusicFolder + 
-                    Database.MUSIC_ROOT_DIR + each + 
+                    Database.MUSIC_ROOT_DIR + artist + 
                     Path.DirectorySeparatorChar + "Photos"
                 );
                 if ((photos == null) || (photos.Count <= 0))
                 {
-                    base.Log("Nessuna foto per l'artista " + each);
+                    Log("Nessuna foto per l'artista " + artist);
                 }
-                photos = null;
             }
-            base.NotifyEnd();
+            NotifyEnd();
         }
     }
 }
