@@ -13,7 +13,7 @@ namespace Zalvozo.MusicPlayer.Interop
         // Handles and pointers are pointer-sized, so they hold on 64 bits too.
         [DllImport("user32", EntryPoint = "FindWindowExA")]
         private static extern IntPtr FindWindowEx(
-            IntPtr hWnd1, IntPtr hWnd2, string IpSz1, string IpSz2);
+            IntPtr hWnd1, IntPtr hWnd2, string lpszClass, string lpszWindow);
 
         [DllImport("user32", EntryPoint = "SendMessageA")]
         private static extern IntPtr SendMessage(IntPtr Hwnd, int wMsg, IntPtr wParam, IntPtr lParam);
@@ -64,7 +64,7 @@ namespace Zalvozo.MusicPlayer.Interop
 
             handle = FindWindowEx(IntPtr.Zero, handle, "MsnMsgrUIManager", null);
             if (handle != IntPtr.Zero)
-                SendMessage(handle, 74, IntPtr.Zero, VarPtr(data, out copy));
+                SendMessage(handle, WM_COPYDATA, IntPtr.Zero, VarPtr(data, out copy));
             text.Free();
             if (copy.IsAllocated)
                 copy.Free();

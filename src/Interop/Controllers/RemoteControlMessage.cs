@@ -11,7 +11,7 @@ namespace Zalvozo.MusicPlayer.Interop.Controllers
         protected RemoteControlMessageType messageType;
         protected string param;
 
-        // Construcotors
+        // Constructors
         public RemoteControlMessage()
         {}
 

@@ -114,7 +114,6 @@ namespace Zalvozo.MusicPlayer.Interop.SoundServer
           byte[] byteMessage = connector.Receive(ref remoteEP);
 
           Message message = Message.Parse(byteMessage, byteMessage.Length);
-          byteMessage = null;
           if (!HandleMessage(message, remoteEP) && MessageReceived != null)
             MessageReceived(remoteEP, message);
 
